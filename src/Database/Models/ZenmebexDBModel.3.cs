@@ -1,0 +1,433 @@
+using DocumentFormat.OpenXml.Presentation;
+using iPressNG16.core.DeviceModel;
+using iPressNG16.core.LocalDataModel;
+using iPressNG2016.Desktop.Database.BusinessLogic;
+using iPressNG2016.Desktop.Database.Control;
+using iPressNG2016.Desktop.Models;
+using iPressNG2016.Desktop.Updater.DesktopContext;
+using Prism.Interactivity.InteractionRequest;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+
+
+namespace iPressNG2016.Desktop.Database.Models
+{
+    public partial class ZenmebexDBModel : INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Builds the profile struct sent to the tool for the tool profile stored at the given
+        /// position. Pressures are passed through as float. Currents and calibration values are
+        /// scaled by 1000 into UInt16. Counts, flags and units are narrowed to byte.
+        /// </summary>
+        public UserProfileParameter_Struct DbMap_GetUserProfileParameter(byte index)
+        {
+           
+            // The first profile whose ToolProfilePosition equals index wins, so duplicate
+            // positions hide every later profile. Reading .Value throws if any profile has no
+            // position set.
+            ZenmebexDBToolProfile PP = ParameterRevision.ToolProfiles.FirstOrDefault(x => x.ToolProfilePosition.Value == index);
+            // If no profile has this position, the caller gets an all-default struct and cannot
+            // tell it from a stored profile of zeros.
+            if (PP == null)
+            {
+                UserProfileParameter_Struct PPnull = new UserProfileParameter_Struct();
+                return PPnull;
+            }
+
+
+
+            // From here on, every nullable source field must hold a value. Any unset field throws
+            // InvalidOperationException when read through .Value.
+            UserProfileParameter_Struct x2 = new UserProfileParameter_Struct();
+
+
+            x2.CustomPressureBorder1 = (float)PP.ProfileParameterization.PressureProfile.CustomPressureBorder1.Value;
+            x2.BurstPressure = (float)PP.ProfileParameterization.PressureProfile.BurstPressure.Value;
+            // Current and calibration values are multiplied by 1000 and truncated toward zero when
+            // cast. For example, 1.2345 becomes 1234.5, which is stored as 1234. UInt16 holds
+            // results only from 0 to 65535, so source values must stay within 0 to 65.535.
+            x2.CalibrationMax = (UInt16)((PP.ProfileParameterization.CurrentProfile.CalibrationMax.Value) * 1000);
+            x2.CalibrationMin = (UInt16)((PP.ProfileParameterization.CurrentProfile.CalibrationMin.Value) * 1000);
+            x2.CalibrationOffset = (UInt16)((PP.ProfileParameterization.CurrentProfile.CalibrationOffset.Value) * 1000);
+            x2.CurrentBorderLower = (UInt16)((PP.ProfileParameterization.CurrentProfile.CurrentBorderLower.Value) * 1000);
+            x2.CurrentBorderLowerSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentBorderLowerSamples.Value;
+            x2.CurrentBorderUpper = (UInt16)((PP.ProfileParameterization.CurrentProfile.CurrentBorderUpper.Value) * 1000);
+            x2.CurrentBorderUpperSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentBorderUpperSamples.Value;
+            x2.CurrentFuse = (UInt16)((PP.ProfileParameterization.CurrentProfile.CurrentFuse.Value) * 1000);
+            x2.CurrentFuseSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentFuseSamples.Value;
+            x2.ErrorSignalsInOperation = (byte)PP.ProfileParameterization.PressDataProfile.ErrorSignalsInOperation.Value;
+            x2.ErrorSignalsNotInOperation = (byte)PP.ProfileParameterization.PressDataProfile.ErrorSignalsNotInOperation.Value;
+            x2.HoldPressure = (float)PP.ProfileParameterization.PressureProfile.HoldPressure.Value;
+            // The boolean is sent as 1 for true and 0 for false.
+            x2.MaxPressureConfigurable = (byte)(PP.ProfileParameterization.PressureProfile.MaxPressureConfigureable.Value ? 1 : 0);
+            x2.MinPressure = (float)PP.ProfileParameterization.PressureProfile.MinPressure.Value;
+            x2.PresampleDelay = (UInt16)PP.ProfileParameterization.PressDataProfile.PresampleDelay.Value;
+            x2.PressureBorderLower = (float)PP.ProfileParameterization.PressureProfile.PressureBorderLower.Value;
+            x2.PressureBorderLowerSamples = (byte)PP.ProfileParameterization.PressureProfile.PressureBorderLowerSamples.Value;
+            x2.PressureBorderUpper = (float)PP.ProfileParameterization.PressureProfile.PressureBorderUpper.Value;
+            x2.PressureBorderUpperSamples = (byte)PP.ProfileParameterization.PressureProfile.PressureBorderUpperSamples.Value;
+            x2.PressureHistoryOffset = (byte)PP.ProfileParameterization.PressureProfile.PressureHistoryOffset.Value;
+            x2.PressureUnit = (byte)PP.ProfileParameterization.PressureProfile.PressureUnit.Value;
+            x2.SleepTime = (UInt16)PP.ProfileParameterization.PressDataProfile.SleepTime.Value;
+            x2.RemoteSleepTime = (UInt16)PP.ProfileParameterization.PressDataProfile.RemoteSleepTime.Value;
+
+            // Each of the ten timeout slots is looked up by its Position, 0 through 9. If a slot
+            // is missing, FirstOrDefault returns null and reading TimeoutValue throws
+            // NullReferenceException. Every stored timeout set therefore needs all ten positions.
+            // Duplicate positions resolve to the first match.
+            x2.Timeout_0 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 0).TimeoutValue.Value;
+            x2.Timeout_1 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 1).TimeoutValue.Value;
+            x2.Timeout_2 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 2).TimeoutValue.Value;
+            x2.Timeout_3 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 3).TimeoutValue.Value;
+            x2.Timeout_4 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 4).TimeoutValue.Value;
+            x2.Timeout_5 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 5).TimeoutValue.Value;
+            x2.Timeout_6 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 6).TimeoutValue.Value;
+            x2.Timeout_7 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 7).TimeoutValue.Value;
+            x2.Timeout_8 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 8).TimeoutValue.Value;
+            x2.Timeout_9 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 9).TimeoutValue.Value;
+
+
+            // Encoded the same way as MaxPressureConfigurable: 1 for true, 0 for false.
+            x2.WhiteLedConfigurable = (byte)(PP.ProfileParameterization.PressDataProfile.WhiteLEDConfigureable.Value ? 1 : 0);
+            x2.WhiteLedDuration = (UInt16)PP.ProfileParameterization.PressDataProfile.WhiteLEDDuration.Value;
+            // Convert.ToByte turns a boolean into 1 or 0. For a number, it throws
+            // OverflowException outside 0 to 255.
+            x2.RemoteControl = Convert.ToByte(PP.RemoteControl.Value);
+
+            // The stored number is cast straight to the enum with no range check. An unknown
+            // number passes through as an undefined enum value.
+            x2.PressureShowMode = (IPressureShowMode)PP.ProfileParameterization.PressureProfile.PressureShowMode.Value;
+
+
+            return x2;
+
+
+
+        }
+
+       
+
+
+
+
+
+
+
+
+
+
+
+
+        //Datenbank
+        public ParameterRevision SetDB_ParameterRevision(int revisionId)
+        {
+            // Creates a fresh database record graph from the in-memory revision. revisionId is
+            // stored in ParameterRevision1. Nothing here reads or changes existing rows. Decimal,
+            // ushort and similar conversions inside the child builders follow the scale rules
+            // noted at each one.
+            ParameterRevision dbparam = new ParameterRevision()
+            {
+                ParameterRevisionName = this.ParameterRevision.Name.Value,
+                Note = this.ParameterRevision.Note.Value,
+           
+
+                ParameterRevision1 = revisionId,
+                MinimumReqiuredFirmwareVersionBuild = this.ParameterRevision.MinimumRequiredFirmwareVersionBuild.Value,
+                MinimumReqiuredFirmwareVersionMinor = this.ParameterRevision.MinimumRequiredFirmwareVersionMinor.Value,
+                MinimumReqiuredFirmwareVersionMajor = this.ParameterRevision.MinimumRequiredFirmwareVersionMajor.Value,
+                MinimumReqiuredHardwareRevision = this.ParameterRevision.MinimumReqiuredHardwareRevision.Value,
+                AdjustmentPressure = this.ParameterRevision.AdjustmentPressure.Value,
+                Tolerance = this.ParameterRevision.Tolerance.Value
+
+    };
+
+            // Tool profiles are attached to the new revision before the general parameterization.
+            // Both end up in the same object graph that the caller submits.
+            dbparam.ToolProfile.AddRange(SetDB_ToolProfiles());
+
+
+
+           
+
+
+            // The general parameterization is created first with only its name and note. Its child
+            // records are then built one by one and hung on it.
+            var gen= SetDB_GeneralParameterization();
+            // Each child builder reads its own sub-section of
+            // ParameterRevision.GeneralParameterization. If a sub-section or any of its value
+            // fields is unset, the whole call throws before anything is returned.
+            gen.AccessCode = this.SetDB_AccessCode();
+            gen.DeviceConfiguration = SetDB_DeviceConfiguration();
+            gen.RealTimeClock = SetDB_RealTimeClock();
+            gen.PressDataGeneral = SetDB_PressDataGeneral();
+            gen.BatteryData = SetDB_BatteryData();
+            gen.PressureGeneral = SetDB_PressureGeneral();
+            gen.CurrentGeneral = SetDB_CurrentGeneral();
+            gen.TimeoutSetGeneral = SetDB_TimeoutSetGeneral();
+            
+
+
+            // The child records are assigned before the general record is linked to the revision,
+            // so the returned graph is complete.
+            dbparam.GeneralParameterization = gen;
+            // Every revision built here is flagged as the default. Any uniqueness of the default
+            // flag across revisions has to be handled by the caller.
+            dbparam.IsDefault = true;
+
+
+            return dbparam;
+        }
+
+        /// <summary>
+        /// Copies only the name and note. The caller attaches the child sections.
+        /// </summary>
+        private GeneralParameterization SetDB_GeneralParameterization()
+        {
+            GeneralParameterization GeneralParameterization = new GeneralParameterization()
+            {
+                GeneralParameterizationName = this.ParameterRevision.GeneralParameterization.Name.Value,
+                Note = this.ParameterRevision.GeneralParameterization.Note.Value
+
+            };
+
+
+            return GeneralParameterization;
+        }
+
+        /// <summary>
+        /// Copies the access settings one to one. The MQTT port is narrowed to int. The four IP
+        /// blocks, APN and SIM values are stored as they are.
+        /// </summary>
+        private AccessCode SetDB_AccessCode()
+        {
+            // Passwords and the SIM PIN are written into the record unchanged, exactly as held in
+            // the model.
+            AccessCode AccessCode1 = new AccessCode()
+            {
+                AccessCodeName = this.ParameterRevision.GeneralParameterization.AccessCode.Name.Value,
+                MQTTBrokerIPBlock1 = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerIPBlock1.Value,
+                MQTTBrokerIPBlock2 = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerIPBlock2.Value,
+                MQTTBrokerIPBlock3 = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerIPBlock3.Value,
+                MQTTBrokerIPBlock4 = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerIPBlock4.Value,
+                MQTTBrokerPort = (int)this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerPort.Value,
+                APNName = this.ParameterRevision.GeneralParameterization.AccessCode.APNName.Value,
+                APNUser = this.ParameterRevision.GeneralParameterization.AccessCode.APNUser.Value,
+                APNPassword = this.ParameterRevision.GeneralParameterization.AccessCode.APNPassword.Value,
+                Note = this.ParameterRevision.GeneralParameterization.AccessCode.Note.Value,
+                MQTTBrokerPassword = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTPassword.Value,
+                MQTTBrokerAddress = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerAddress.Value,
+                MQTTBrokerUser = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTUser.Value,
+                SimPin= this.ParameterRevision.GeneralParameterization.AccessCode.SimPin.Value
+
+            };
+
+
+            return AccessCode1;
+
+        }
+
+        /// <summary>
+        /// Copies hardware options and identifiers one to one. The effective area is converted to
+        /// decimal. The battery type is stored only by its ID, so BatteryType must be set on the
+        /// model.
+        /// </summary>
+        private DeviceConfiguration SetDB_DeviceConfiguration()
+        {
+            // PressureEffectiveArea is cast to decimal. A non-finite source value would make that
+            // cast throw OverflowException.
+            DeviceConfiguration DeviceConfiguration = new DeviceConfiguration()
+            {
+                DeviceConfigurationName = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.Name.Value,
+                Note = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.Note.Value,
+                Valve = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.Valve.Value,
+                PressureSensor = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.PressureSensor.Value,
+                BluetoothModule = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.BluetoothModule.Value,
+                GSMModule = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.GSMModule.Value,
+                OLEDModule = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.OLEDModule.Value,
+                RealTimeClock = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.RealTimeClock.Value,
+                ActivationState = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.ActivationState.Value,
+                DisplayLogoID = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.DisplayLogoID.Value,
+                PressureEffectiveArea = (decimal)this.ParameterRevision.GeneralParameterization.DeviceConfiguration.PressureEffectiveArea.Value,
+                BatteryTypeID = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.BatteryType.BatteryTypeID
+                
+            };
+
+
+            return DeviceConfiguration;
+
+        }
+
+        /// <summary>
+        /// Copies the clock and service interval limits without scaling.
+        /// </summary>
+        private RealTimeClock SetDB_RealTimeClock()
+        {
+            RealTimeClock RealTimeClock1 = new RealTimeClock()
+            {
+                RealTimeClockName = this.ParameterRevision.GeneralParameterization.RealTimeClock.Name.Value,
+                Note = this.ParameterRevision.GeneralParameterization.RealTimeClock.Note.Value,
+                DaysMax = this.ParameterRevision.GeneralParameterization.RealTimeClock.DaysMax.Value,
+                DaysBonus = this.ParameterRevision.GeneralParameterization.RealTimeClock.DaysBonus.Value,
+                CrimpsActivateServiceInterval = this.ParameterRevision.GeneralParameterization.RealTimeClock.CrimpsActivateServiceInterval.Value,
+                AutoTrackingPeriod = this.ParameterRevision.GeneralParameterization.RealTimeClock.AutoTrackingPeriod.Value
+
+            };
+
+            return RealTimeClock1;
+
+        }
+
+        /// <summary>
+        /// Copies the press data limits. Integer fields are narrowed by cast and fractional fields
+        /// go to decimal. None of them is scaled, unlike the battery levels.
+        /// </summary>
+        private PressDataGeneral SetDB_PressDataGeneral()
+        {
+            // PWMDutyCycle is narrowed to Int16, so it must fit from -32768 to 32767. The other
+            // int casts truncate any fraction toward zero.
+            PressDataGeneral PressDataGeneral1 = new PressDataGeneral()
+            {
+                PressDataGeneralName = this.ParameterRevision.GeneralParameterization.PressDataGeneral.Name.Value,
+                Note = this.ParameterRevision.GeneralParameterization.PressDataGeneral.Note.Value,
+                CrimpsBonus = this.ParameterRevision.GeneralParameterization.PressDataGeneral.CrimpsBonus.Value,
+                CrimpsMax = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.CrimpsMax.Value,
+                PcbTemperatureMax = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.PcbTemperatureMax.Value,
+                PcbTemperatureHysteresis = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.PcbTemperatureHysteresis.Value,
+                ErrorSignalsInOperationMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.ErrorSignalsInOperationMax.Value,
+                ErrorSignalsInOperationMin = this.ParameterRevision.GeneralParameterization.PressDataGeneral.ErrorSignalsInOperationMin.Value,
+                ErrorSignalsNotInOperationMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.ErrorSignalsNotInOperationMax.Value,
+                ErrorSignalsNotInOperationMin = this.ParameterRevision.GeneralParameterization.PressDataGeneral.ErrorSignalsNotInOperationMin.Value,
+                PresampleDelayMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.PresampleDelayMax.Value,
+                PresampleDelayMin = this.ParameterRevision.GeneralParameterization.PressDataGeneral.PresampleDelayMin.Value,
+                PWMDutyCycle = (Int16)this.ParameterRevision.GeneralParameterization.PressDataGeneral.PWMDutyCycle.Value,
+                PWMValveTime= (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.PWMValveTime.Value,
+                SleepTimeMax= (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.SleepTimeMax.Value,
+                SleepTimeMin = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.SleepTimeMin.Value,
+                WhiteLEDDurationMax = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.WhiteLEDDurationMax.Value,
+                WhiteLEDDurationMin = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.WhiteLEDDurationMin.Value,
+                WhiteLEDConfigurableMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.WhiteLEDConfigurableMax.Value,
+                WhiteLEDConfigurableMin = this.ParameterRevision.GeneralParameterization.PressDataGeneral.WhiteLEDConfigurableMin.Value,
+
+                BendDetectionActivate= this.ParameterRevision.GeneralParameterization.PressDataGeneral.BendDetectionActivate.Value,
+                BendDetectionMinPressure= (decimal)this.ParameterRevision.GeneralParameterization.PressDataGeneral.BendDetectionMinPressure.Value,
+                BendDetectionPlateauLength= this.ParameterRevision.GeneralParameterization.PressDataGeneral.BendDetectionPlateauLength.Value,
+                BendDetectionStepHeight = (decimal)this.ParameterRevision.GeneralParameterization.PressDataGeneral.BendDetectionStepHeight.Value,
+                BendDetectionStepCount = this.ParameterRevision.GeneralParameterization.PressDataGeneral.BendDetectionStepCount.Value,
+                OffsetRunback = (decimal)this.ParameterRevision.GeneralParameterization.PressDataGeneral.OffsetRunback.Value,
+                CrimpConsumption = (decimal)this.ParameterRevision.GeneralParameterization.PressDataGeneral.CrimpConsumption.Value,
+                AutoTrackingConsumption = (decimal)this.ParameterRevision.GeneralParameterization.PressDataGeneral.AutoTrackingConsumption.Value,
+                EnergyIntegralMinutes = this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralMinutes.Value,
+                EnergyIntegralLimitLower= (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralLimitLower.Value,
+                EnergyIntegralLimitUpper = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralLimitUpper.Value,
+                EnergyIntegralTemperatureLower = this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralTemperatureLower.Value,
+                EnergyIntegralTemperatureUpper = this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralTemperatureUpper.Value,
+                MaxFailedOperationsRunningMotor = this.ParameterRevision.GeneralParameterization.PressDataGeneral.MaxFailedOperationsRunningMotor.Value,
+                EndSwitchDelay = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.EndSwitchDelay.Value,
+                ForbidSingleCycleAfterBonus= this.ParameterRevision.GeneralParameterization.PressDataGeneral.ForbidSingleCycleAfterBonus.Value,
+                BLEAdvertisement = this.ParameterRevision.GeneralParameterization.PressDataGeneral.BLEAdvertisement.Value,
+                BurstCurrentBorder = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.BurstCurrentBorder.Value,
+                BurstCurrentHysteresis = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.BurstCurrentHysteresis.Value,
+                BurstCurrentCounterMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.BurstCurrentCounterMax.Value,
+                AllowedPressureUnits = this.ParameterRevision.GeneralParameterization.PressDataGeneral.AllowedPressureUnits.Value
+
+
+    };
+
+            return PressDataGeneral1;
+
+        }
+
+        /// <summary>
+        /// Builds the battery record. Voltage levels are scaled by 1000 to int, and the capacity by
+        /// 10 to byte.
+        /// </summary>
+        private BatteryData SetDB_BatteryData()
+        {
+            // Battery levels are multiplied by 1000 and truncated. For example, 3.6 becomes 3600
+            // and 3.4567 becomes 3456. The two auto-tracking levels are read from properties on
+            // GeneralParameterization itself, not from BatteryData. BatteryLevelErrorInMs is
+            // copied without scaling. TotalBatteryCapacity times 10 must fit in a byte, so 12.5
+            // becomes 125, and only source values from 0 to 25.5 fit.
+            BatteryData BatteryData1 = new BatteryData()
+            {
+                BatteryDataName = this.ParameterRevision.GeneralParameterization.BatteryData.Name.Value,
+                Note = this.ParameterRevision.GeneralParameterization.BatteryData.Note.Value,
+                BatteryLevel1 = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel1.Value*1000),
+                BatteryLevel2 = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel2.Value * 1000),
+                BatteryLevel3 = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel3.Value * 1000),
+                BatteryLevel4 = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel4.Value * 1000),
+                BatteryLevelEmpty = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelEmpty.Value * 1000),
+                BatteryLevelSampleStop = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelSampleStop.Value * 1000),
+
+
+
+                BatteryLevelWarn = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelWarn.Value * 1000),
+                BatterySampleStopSamples = this.ParameterRevision.GeneralParameterization.BatteryData.BatterySampleStopSamples.Value,
+                BatteryTemperatureLow = this.ParameterRevision.GeneralParameterization.BatteryData.BatteryTemperatureLow.Value,
+                BatteryTemperatureMax = this.ParameterRevision.GeneralParameterization.BatteryData.BatteryTemperatureMax.Value,
+                BatteryLevelWarnAutoTracking= (int)(this.ParameterRevision.GeneralParameterization.BatteryLevelWarnToolTracking * 1000),
+                BatteryLevelReserveAutoTracking = (int)(this.ParameterRevision.GeneralParameterization.BatteryLevelReservesToolTracking * 1000),
+                BatteryLevelError= (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelError.Value * 1000),
+                BatteryLevelErrorInMs= (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelErrorInMs.Value),
+
+                TotalBatteryCapacity =(byte)( this.ParameterRevision.GeneralParameterization.BatteryData.TotalBatteryCapacity.Value*10),
+                WarningReservesAutoTracking = this.ParameterRevision.GeneralParameterization.BatteryData.WarningReservesAutoTracking.Value,
+                AutoTrackingReserves = this.ParameterRevision.GeneralParameterization.BatteryData.AutoTrackingReserves.Value,
+                SleepReserves =  this.ParameterRevision.GeneralParameterization.BatteryData.SleepReserves.Value
+
+    };
+
+            return BatteryData1;
+
+        }
+
+        /// <summary>
+        /// Copies the pressure limits as decimal and the sample counts and offsets unchanged. The
+        /// pressure unit bounds are narrowed to short.
+        /// </summary>
+        private PressureGeneral SetDB_PressureGeneral()
+        {
+            // The Min and Max pairs are copied independently. Nothing here checks that a Min does
+            // not exceed its Max.
+            PressureGeneral PressureGeneral1 = new PressureGeneral()
+            {
+                PressureGeneralName = this.ParameterRevision.GeneralParameterization.PressureGeneral.Name.Value,
+                Note = this.ParameterRevision.GeneralParameterization.PressureGeneral.Note.Value,
+
+
+                CustomPressureBorder1Max = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.CustomPressureBorder1Max.Value,
+                CustomPressureBorder1Min = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.CustomPressureBorder1Min.Value,
+                BurstPressureMax = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.BurstPressureMax.Value,
+                BurstPressureMin = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.BurstPressureMin.Value,
+                HoldPressureMax = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.HoldPressureMax.Value,
+                HoldPressureMin = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.HoldPressureMin.Value,
+                MinPressureMax = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.MinPressureMax.Value,
+                MinPressureMin = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.MinPressureMin.Value,
+                PressureBorderLowerMax = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderLowerMax.Value,
+                PressureBorderLowerMin = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderLowerMin.Value,
+                PressureBorderLowerSamplesMax = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderLowerSamplesMax.Value,
+                PressureBorderLowerSamplesMin = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderLowerSamplesMin.Value,
+                PressureBorderUpperMax = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderUpperMax.Value,
+                PressureBorderUpperMin = (decimal)this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderUpperMin.Value,
+                PressureBorderUpperSamplesMax = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderUpperSamplesMax.Value,
+                PressureBorderUpperSamplesMin = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderUpperSamplesMin.Value,
+                PressureHistoryOffsetMax = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureHistoryOffsetMax.Value,
+                PressureHistoryOffsetMin = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureHistoryOffsetMin.Value,
+                PressureUnitMax = (short)this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureUnitMax.Value,
+                PressureUnitMin = (short)this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureUnitMin.Value
+
+
+            };
+           
+      
+
+            return PressureGeneral1;
+        }
+
+
+    }
+}

@@ -1,0 +1,40 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace iPressNG2016.Desktop.View.UserControls
+{
+    /// <summary>
+    /// Interaction logic for DatabaseMaskPressureProfile.xaml
+    /// </summary>
+    public partial class DatabaseMaskPressureProfile : UserControl
+    {
+        /// <summary>
+        /// Defaults to false, so the info header stays visible unless DeviceData is set to true.
+        /// </summary>
+        public static readonly DependencyProperty DeviceDataProperty
+            = DependencyProperty.Register("DeviceData", typeof(bool), typeof(DatabaseMaskPressureProfile), new PropertyMetadata(false));
+
+        public DatabaseMaskPressureProfile()
+        {
+            InitializeComponent();
+        }
+
+        public bool DeviceData
+        {
+            get { return (bool)GetValue(DeviceDataProperty); }
+            set { SetValue(DeviceDataProperty, value); }
+        }
+
+        /// <summary>
+        /// Reads DeviceData only when the header loads; changing it afterwards leaves the header as
+        /// it is.
+        /// </summary>
+        private void info_header_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (DeviceData)
+            {
+                this.InfoHeader.Visibility = Visibility.Collapsed;
+            }
+        }
+    }
+}
