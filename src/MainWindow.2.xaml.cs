@@ -102,7 +102,7 @@ namespace iPressNG2016.Desktop
                    new ReadData_struct
                     {
                         KindOfData = NG2016DataBlock.HistoryData,
-                        ProgressShare = (byte) ((historyIndex + 1) / historyListFailPressAll.Count),
+                        ProgressShare = (byte) ((historyIndex + 1) * 100 / historyListFailPressAll.Count),
                         Offset = historyListFailPressAll[historyIndex]
                     }
                 };
@@ -237,9 +237,9 @@ namespace iPressNG2016.Desktop
                     _controller = await this.ShowProgressAsync((string)System.Windows.Application.Current.FindResource("MsgInfoTitle"), (string)System.Windows.Application.Current.FindResource("GenerateReport"), false);
                     _controller.SetIndeterminate();
 
-                    // The output name is the dialog's filename followed by the current long time
-                    // string.
-                    await Task.Factory.StartNew(() => report.CreateOperatingProtocoll(parameter.Filename + "_" + DateTime.Now.ToLongTimeString()));
+                    // The output name is the dialog's filename followed by the current time as
+                    // HHmmss.
+                    await Task.Factory.StartNew(() => report.CreateOperatingProtocoll(parameter.Filename + "_" + DateTime.Now.ToString("HHmmss")));
                 }
                 catch (Exception ex)
                 {
@@ -254,7 +254,7 @@ namespace iPressNG2016.Desktop
             }
             else
             {
-                await this.ShowMessageAsync((string)System.Windows.Application.Current.FindResource("MsgErrorTitle"), (string)System.Windows.Application.Current.FindResource("MsgErrorReadingProjectHistory"));
+                await this.ShowMessageAsync((string)System.Windows.Application.Current.FindResource("MsgErrorTitle"), (string)System.Windows.Application.Current.FindResource("MsgErrorReadingHistoryData"));
             }
         }
 
@@ -387,8 +387,8 @@ namespace iPressNG2016.Desktop
             // characters outside that range are removed from the file name.
             iPressId = Regex.Replace(iPressId, "[^\\u0030-\\u007A]", string.Empty);
 
-            // The name is the device id, then the date as ddMMyy, then the time as hhmmss.
-            return iPressId + "_" + DateTime.Now.ToString("ddMMyy") + "_" + DateTime.Now.ToString("hhmmss");
+            // The name is the device id, then the date as ddMMyy, then the time as HHmmss.
+            return iPressId + "_" + DateTime.Now.ToString("ddMMyy") + "_" + DateTime.Now.ToString("HHmmss");
         }
 
         private async Task ReadAndCreateProjectProtocol(string reportFilename)
@@ -411,7 +411,7 @@ namespace iPressNG2016.Desktop
                    new ReadData_struct
                     {
                         KindOfData = NG2016DataBlock.HistoryData,
-                        ProgressShare = (byte) ((historyIndex + 1) / historyList.Count),
+                        ProgressShare = (byte) ((historyIndex + 1) * 100 / historyList.Count),
                         Offset = historyList[historyIndex]
                     }
                 };

@@ -337,9 +337,9 @@ namespace iPressNG2016.Desktop
                         double operatingTime = historyData.OperatingTime * 4u; // stroke time
                         operatingTime = operatingTime / 1000;
 
-                        writer.WriteLine("{0},{1},{2},{3:N0},{4},{5},{6},{7},{8},{9},{10},{11}",
+                        writer.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11}",
                             historyData.ToolOperationID, operationDate, historyData.Temperature,
-                            historyData.Pressure,
+                            historyData.Pressure.ToString(System.Globalization.CultureInfo.InvariantCulture),
                             operatingTime, historyData.BatteryVoltageMain, historyData.CurrentConsumption,
                             historyData.OperationStop,
                             historyData.OperationInfo, historyData.Precision, historyData.Latitude,
