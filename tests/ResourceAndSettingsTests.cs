@@ -1,0 +1,88 @@
+namespace iPressNG2016.Desktop.Tests
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Text.RegularExpressions;
+    using System.Xml.Linq;
+    using iPressNG2016.Desktop.Properties;
+    using iPressNG2016.Desktop.SettingOptions;
+    using Xunit;
+
+    public class ResourceAndSettingsTests
+    {
+        private static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
+
+        private static string SourceFolder()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "src", "Desktop.csproj")))
+            {
+                dir = dir.Parent;
+            }
+            return Path.Combine(dir.FullName, "src");
+        }
+
+        [Fact]
+        public void Every_resource_key_the_code_looks_up_is_in_each_language_dictionary()
+        {
+            var src = SourceFolder();
+            var keys = Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories)
+                .Where(f => !f.Contains(Path.DirectorySeparatorChar + "obj" + Path.DirectorySeparatorChar))
+                .SelectMany(f => Regex.Matches(File.ReadAllText(f), "FindResource\\(\"([^\"]+)\"\\)").Cast<Match>())
+                .Select(m => m.Groups[1].Value)
+                .Distinct()
+                .ToList();
+            Assert.Contains("MsgErrorTitle", keys);
+
+            // SwitchLanguage loads Languages/<name>.xaml for each value of the enum.
+            foreach (Languages language in Enum.GetValues(typeof(Languages)))
+            {
+                var dictionary = XDocument.Load(Path.Combine(src, "Languages", language + ".xaml"));
+                var defined = dictionary.Root.Elements()
+                    .Where(e => !string.IsNullOrWhiteSpace(e.Value))
+                    .Select(e => (string)e.Attribute(Xaml + "Key"))
+                    .ToList();
+                Assert.Empty(keys.Except(defined).Select(k => language + ": " + k));
+            }
+        }
+
+        [Fact]
+        public void Saved_settings_are_read_back_after_a_reload_and_unsaved_ones_are_dropped()
+        {
+            var settings = Settings.Default;
+            var global = GlobalSettings.Default;
+            int sn = settings.SN;
+            bool includeNote = settings.FilterIncludeNote;
+            byte unit = global.Pressure_Unit;
+            try
+            {
+                // As the programming job counts the serial number on and the filter check box and
+                // the settings dialog save their values.
+                settings.SN++;
+                settings.FilterIncludeNote = !includeNote;
+                settings.Save();
+                global.Pressure_Unit = (byte)(unit == 0 ? 1 : 0);
+                global.Save();
+
+                // A dialog closed without saving leaves a changed value, which the reload drops.
+                settings.SN = 0;
+                global.Pressure_Unit = 7;
+                settings.Reload();
+                global.Reload();
+
+                Assert.Equal(sn + 1, settings.SN);
+                Assert.Equal(!includeNote, settings.FilterIncludeNote);
+                Assert.Equal(unit == 0 ? 1 : 0, global.Pressure_Unit);
+            }
+            finally
+            {
+                settings.SN = sn;
+                settings.FilterIncludeNote = includeNote;
+                settings.Save();
+                global.Pressure_Unit = unit;
+                global.Save();
+            }
+        }
+    }
+}
