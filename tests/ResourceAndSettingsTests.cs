@@ -48,6 +48,21 @@ namespace iPressNG2016.Desktop.Tests
         }
 
         [Fact]
+        public void The_language_list_of_the_settings_dialog_is_in_the_order_of_the_enum()
+        {
+            XNamespace wpf = "http://schemas.microsoft.com/winfx/2006/xaml/presentation";
+            var dialog = XDocument.Load(Path.Combine(SourceFolder(), "SettingsDialog.xaml"));
+            var list = dialog.Descendants(wpf + "ComboBox")
+                .Single(c => (string)c.Attribute("SelectionChanged") == "combo_settings_language_SelectionChanged");
+
+            // The handler casts SelectedIndex to Languages, so item i must name the value i.
+            var tags = list.Elements(wpf + "ComboBoxItem").Select(i => (string)i.Attribute("Tag")).ToArray();
+            var names = Enum.GetValues(typeof(Languages)).Cast<Languages>().OrderBy(l => (int)l).Select(l => l.ToString()).ToArray();
+            Assert.Equal(names, tags);
+            Assert.Equal(Enumerable.Range(0, names.Length), Enum.GetValues(typeof(Languages)).Cast<int>().OrderBy(i => i));
+        }
+
+        [Fact]
         public void Saved_settings_are_read_back_after_a_reload_and_unsaved_ones_are_dropped()
         {
             var settings = Settings.Default;
