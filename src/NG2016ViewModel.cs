@@ -11,12 +11,9 @@ using System.Windows;
 using System.Windows.Input;
 using iPressNG16.core.DeviceModel;
 using iPressNG2016.Desktop.SettingOptions;
-using iPressNG2016.Desktop.View;
-using iPressNG2016.Desktop.View.UserControls;
 using iPressNG2016.Desktop.ViewModel;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
-using Microsoft.Practices.Prism.Events;
 
 namespace iPressNG2016.Desktop
 {
@@ -193,6 +190,7 @@ namespace iPressNG2016.Desktop
 
             // reload old user-settings
             iPressNG2016.Desktop.Properties.Settings.Default.Reload();
+            Properties.GlobalSettings.Default.Reload();
 
             // apply new pressure unit
             PressureUnit = (PressureUnits)Properties.GlobalSettings.Default.Pressure_Unit;
