@@ -11,7 +11,7 @@ namespace iPressNG2016.Desktop.Database.Models
 		private T _value;
 		private string _attributeName = "";
 
-		public ZenmebexAttribute(T valueMin, T valueMax, int? maxLength, string attributeName = null)
+		public ZenmebexAttribute(T valueMin, T valueMax, int? maxLength = null, string attributeName = null)
 		{
 			ValueMin = valueMin;
 			ValueMax = valueMax;

@@ -2,14 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Windows.Documents;
-using System.Xml.Schema;
-using System.Xml.Serialization;
 using iPressNG16.core.DeviceModel;
-using iPressNG2016.Desktop;
-using iPressNG2016.Desktop.Database.Models.MESV2015;
-using iPressNG2016.Desktop.Database.Models.MESV2015.LabelParts;
-using iPressNG2016.Desktop.Memory;
 
 namespace iPressNG2016.Desktop.Database.Models {
     public partial class ZenmebexDBModel : INotifyPropertyChanged {
@@ -21,13 +14,13 @@ namespace iPressNG2016.Desktop.Database.Models {
                 Name = { Value = deviceConfiguration.DeviceConfigurationName },
                 Note = { Value = deviceConfiguration.Note },
                 ActivationState = { Value = deviceConfiguration.ActivationState.HasValue && deviceConfiguration .ActivationState.Value },
-                BluetoothModule = { Value = deviceConfiguration.BluetoothModule ?? false },
-                GSMModule = { Value = deviceConfiguration.GSMModule ?? false },
-                OLEDModule = { Value = deviceConfiguration.OLEDModule ?? false },
-                PressureSensor = { Value = deviceConfiguration.PressureSensor ?? false },
-                RealTimeClock = { Value = deviceConfiguration.RealTimeClock ?? false },
-                Valve = { Value = deviceConfiguration.Valve ?? false },
-                PressureEffectiveArea = { Value = (float) (deviceConfiguration.PressureEffectiveArea ?? 0.0) }
+                BluetoothModule = { Value = deviceConfiguration.BluetoothModule ?? 0 },
+                GSMModule = { Value = deviceConfiguration.GSMModule ?? 0 },
+                OLEDModule = { Value = deviceConfiguration.OLEDModule ?? 0 },
+                PressureSensor = { Value = deviceConfiguration.PressureSensor ?? 0 },
+                RealTimeClock = { Value = deviceConfiguration.RealTimeClock ?? 0 },
+                Valve = { Value = deviceConfiguration.Valve ?? 0 },
+                PressureEffectiveArea = { Value = (float) (deviceConfiguration.PressureEffectiveArea ?? 0m) }
             };
 
             var currentBatteryType = ret.BatteryType;
@@ -104,6 +97,8 @@ namespace iPressNG2016.Desktop.Database.Models {
 
         private ZenmebexDBRealtimeClock GetDB_RealTimeClock(RealTimeClock realTimeClock) {
             return new ZenmebexDBRealtimeClock { 
+                Name = { Value = realTimeClock.RealTimeClockName },
+                Note = { Value = realTimeClock.Note },
                 DaysMax = { Value = realTimeClock.DaysMax ?? 0 },
                 DaysBonus = { Value = realTimeClock.DaysBonus ?? 0 },
                 CrimpsActivateServiceInterval = { Value = realTimeClock.CrimpsActivateServiceInterval ?? 0 },
@@ -254,7 +249,7 @@ namespace iPressNG2016.Desktop.Database.Models {
                 PressureBorderUpperSamples = { Value = pressureProfile.PressureBorderUpperSamples },
                 PressureHistoryOffset = { Value = pressureProfile.PressureHistoryOffset },
                 PressureUnit = { Value = pressureProfile.PressureUnit },
-                PressureShowMode = { Value = pressureProfile.PressureShowMode }
+                PressureShowMode = { Value = (byte)pressureProfile.PressureShowMode }
             };
         }
 
@@ -466,7 +461,7 @@ namespace iPressNG2016.Desktop.Database.Models {
             ret.MQTTBrokerIPBlock4.Value = model.iPressData.ServerIpAddress[3];
             ret.MQTTBrokerPort.Value = model.iPressData.ServerPort;
             ret.Name.Value = string.Empty;
-            ret.Name.Value = string.Empty;
+            ret.Note.Value = string.Empty;
             ret.SimPin.Value = model.iPressData.SimPin;
             ret.MQTTBrokerAddress.Value = new string(model.iPressData.MqttBrokerDomain).Replace("\0", string.Empty);
             ret.MQTTPassword.Value = new string(model.iPressData.MqttPassword).Replace("\0", string.Empty);

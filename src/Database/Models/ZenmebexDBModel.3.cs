@@ -1,17 +1,9 @@
-using DocumentFormat.OpenXml.Presentation;
+using ExtensionMethods;
 using iPressNG16.core.DeviceModel;
-using iPressNG16.core.LocalDataModel;
-using iPressNG2016.Desktop.Database.BusinessLogic;
-using iPressNG2016.Desktop.Database.Control;
-using iPressNG2016.Desktop.Models;
-using iPressNG2016.Desktop.Updater.DesktopContext;
-using Prism.Interactivity.InteractionRequest;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
-using System.Xml.Serialization;
 
 
 namespace iPressNG2016.Desktop.Database.Models
@@ -426,6 +418,312 @@ namespace iPressNG2016.Desktop.Database.Models
       
 
             return PressureGeneral1;
+        }
+
+        /// <summary>
+        /// Builds the five tool profiles with their parameters and state tables. Currents are
+        /// scaled by 1000 to int, as GetDB_CurrentProfile divides them. Every timeout gets its
+        /// position and type rows, as Timeout.Clone copies them.
+        /// </summary>
+        private List<ToolProfile> SetDB_ToolProfiles()
+        {
+            return this.ParameterRevision.ToolProfiles.Select(toolProfile => new ToolProfile()
+            {
+                ToolProfileName = toolProfile.Name.Value,
+                Note = toolProfile.Note.Value,
+                ToolProfilePosition = toolProfile.ToolProfilePosition.Value,
+                ToolProfileDefault = toolProfile.ToolProfileDefault.Value,
+                ProfileParameterization = new ProfileParameterization()
+                {
+                    ProfileParameterizationName = toolProfile.ProfileParameterization.Name.Value,
+                    Note = toolProfile.ProfileParameterization.Note.Value,
+                    RemoteControl = toolProfile.RemoteControl.Value,
+                    CurrentProfile = SetDB_CurrentProfile(toolProfile.ProfileParameterization.CurrentProfile),
+                    PressureProfile = SetDB_PressureProfile(toolProfile.ProfileParameterization.PressureProfile),
+                    PressDataProfile = SetDB_PressDataProfile(toolProfile.ProfileParameterization.PressDataProfile),
+                    TimeoutSetProfile = SetDB_TimeoutSetProfile(toolProfile.ProfileParameterization.TimeoutSetProfile)
+                },
+                StateTable = SetDB_StateTable(toolProfile.OriginalStateTable)
+            }).ToList();
+        }
+
+        private StateTable SetDB_StateTable(ZenmebexDBStateTable stateTable)
+        {
+            if (stateTable == null)
+            {
+                return null;
+            }
+            StateTable StateTable1 = new StateTable()
+            {
+                StateTableName = stateTable.Name.Value,
+                Note = stateTable.Note.Value,
+                FullStateTable = stateTable.FullStateTable.Value
+            };
+            foreach (var phase in stateTable.Phases ?? new List<ZenmebexDBPhase>())
+            {
+                StateTable1.Phase.Add(new Phase()
+                {
+                    PhaseName = phase.PhaseName.Value,
+                    PhaseType = phase.PhaseType.Value,
+                    Note = phase.Note.Value,
+                    Definition = phase.Definition.Value
+                });
+            }
+            return StateTable1;
+        }
+
+        private CurrentProfile SetDB_CurrentProfile(ZenmebexDBCurrentProfile currentProfile)
+        {
+            return new CurrentProfile()
+            {
+                CurrentProfileName = currentProfile.Name.Value,
+                Note = currentProfile.Note.Value,
+                CalibrationMax = (int)Math.Round(currentProfile.CalibrationMax.Value * 1000),
+                CalibrationMin = (int)Math.Round(currentProfile.CalibrationMin.Value * 1000),
+                CalibrationOffset = (int)Math.Round(currentProfile.CalibrationOffset.Value * 1000),
+                CurrentBorderLower = (int)Math.Round(currentProfile.CurrentBorderLower.Value * 1000),
+                CurrentBorderLowerSamples = currentProfile.CurrentBorderLowerSamples.Value,
+                CurrentBorderUpper = (int)Math.Round(currentProfile.CurrentBorderUpper.Value * 1000),
+                CurrentBorderUpperSamples = currentProfile.CurrentBorderUpperSamples.Value,
+                CurrentFuse = (int)Math.Round(currentProfile.CurrentFuse.Value * 1000),
+                CurrentFuseSamples = currentProfile.CurrentFuseSamples.Value
+            };
+        }
+
+        private PressureProfile SetDB_PressureProfile(ZenmebexDBPressureProfile pressureProfile)
+        {
+            return new PressureProfile()
+            {
+                PressureProfileName = pressureProfile.Name.Value,
+                Note = pressureProfile.Note.Value,
+                CustomPressureBorder1 = (decimal)pressureProfile.CustomPressureBorder1.Value,
+                HoldPressure = (decimal)pressureProfile.HoldPressure.Value,
+                BurstPressure = (decimal)pressureProfile.BurstPressure.Value,
+                MinPressure = (decimal)pressureProfile.MinPressure.Value,
+                MaxPressureConfigurable = pressureProfile.MaxPressureConfigureable.Value,
+                PressureBorderLower = (decimal)pressureProfile.PressureBorderLower.Value,
+                PressureBorderLowerSamples = pressureProfile.PressureBorderLowerSamples.Value,
+                PressureBorderUpper = (decimal)pressureProfile.PressureBorderUpper.Value,
+                PressureBorderUpperSamples = pressureProfile.PressureBorderUpperSamples.Value,
+                PressureHistoryOffset = pressureProfile.PressureHistoryOffset.Value,
+                PressureUnit = pressureProfile.PressureUnit.Value,
+                PressureShowMode = pressureProfile.PressureShowMode.Value
+            };
+        }
+
+        /// <summary>
+        /// The two flags are stored as 1 for true and 0 for false, the numbers GetDB_PressDataProfile
+        /// reads back.
+        /// </summary>
+        private PressDataProfile SetDB_PressDataProfile(ZenmebexDBPressDataProfile pressDataProfile)
+        {
+            return new PressDataProfile()
+            {
+                PressDataProfileName = pressDataProfile.Name.Value,
+                Note = pressDataProfile.Note.Value,
+                ErrorSignalsInOperation = pressDataProfile.ErrorSignalsInOperation.Value,
+                ErrorSignalsNotInOperation = pressDataProfile.ErrorSignalsNotInOperation.Value,
+                PresampleDelay = pressDataProfile.PresampleDelay.Value,
+                SleepTime = (int)pressDataProfile.SleepTime.Value,
+                RemoteSleepTime = (int)pressDataProfile.RemoteSleepTime.Value,
+                WhiteLEDConfigurable = (byte)(pressDataProfile.WhiteLEDConfigureable.Value ? 1 : 0),
+                WhiteLEDDuration = (int)pressDataProfile.WhiteLEDDuration.Value,
+                Valid = (byte)(pressDataProfile.Valid.Value ? 1 : 0)
+            };
+        }
+
+        private TimeoutSetProfile SetDB_TimeoutSetProfile(ZenmebexDBTimeoutSetProfile timeoutSetProfile)
+        {
+            TimeoutSetProfile TimeoutSetProfile1 = new TimeoutSetProfile()
+            {
+                TimeoutSetProfileName = timeoutSetProfile.Name.Value,
+                Note = timeoutSetProfile.Note.Value
+            };
+            foreach (var timeout in timeoutSetProfile.Timeout)
+            {
+                TimeoutSetProfile1.Timeout.Add(new Timeout()
+                {
+                    TimeoutValue = (int)timeout.TimeoutValue.Value,
+                    TimeoutPosition = new TimeoutPosition() { Position = timeout.Position.Value.ToString() },
+                    TimeoutType = new TimeoutType() { Type = timeout.Type.Value }
+                });
+            }
+            return TimeoutSetProfile1;
+        }
+
+        /// <summary>
+        /// Copies the current limits, scaled by 1000 to int as GetDB_CurrentGeneral divides them.
+        /// </summary>
+        private CurrentGeneral SetDB_CurrentGeneral()
+        {
+            var currentGeneral = this.ParameterRevision.GeneralParameterization.CurrentGeneral;
+            return new CurrentGeneral()
+            {
+                CurrentGeneralName = currentGeneral.Name.Value,
+                Note = currentGeneral.Note.Value,
+                CurrentBorderLowerMin = (int)Math.Round(currentGeneral.CurrentBorderLowerMin.Value * 1000),
+                CurrentBorderLowerMax = (int)Math.Round(currentGeneral.CurrentBorderLowerMax.Value * 1000),
+                CurrentBorderLowerSamplesMin = currentGeneral.CurrentBorderLowerSamplesMin.Value,
+                CurrentBorderLowerSamplesMax = currentGeneral.CurrentBorderLowerSamplesMax.Value,
+                CurrentBorderUpperMin = (int)Math.Round(currentGeneral.CurrentBorderUpperMin.Value * 1000),
+                CurrentBorderUpperMax = (int)Math.Round(currentGeneral.CurrentBorderUpperMax.Value * 1000),
+                CurrentBorderUpperSamplesMin = currentGeneral.CurrentBorderUpperSamplesMin.Value,
+                CurrentBorderUpperSamplesMax = currentGeneral.CurrentBorderUpperSamplesMax.Value,
+                CurrentFuseMin = (int)Math.Round(currentGeneral.CurrentFuseMin.Value * 1000),
+                CurrentFuseMax = (int)Math.Round(currentGeneral.CurrentFuseMax.Value * 1000),
+                CurrentFuseSamplesMin = currentGeneral.CurrentFuseSamplesMin.Value,
+                CurrentFuseSamplesMax = currentGeneral.CurrentFuseSamplesMax.Value,
+                CalibrationMinMin = (int)Math.Round(currentGeneral.CalibrationMinMin.Value * 1000),
+                CalibrationMinMax = (int)Math.Round(currentGeneral.CalibrationMinMax.Value * 1000),
+                CalibrationMaxMin = (int)Math.Round(currentGeneral.CalibrationMaxMin.Value * 1000),
+                CalibrationMaxMax = (int)Math.Round(currentGeneral.CalibrationMaxMax.Value * 1000),
+                CalibrationOffsetMin = (int)Math.Round(currentGeneral.CalibrationOffsetMin.Value * 1000),
+                CalibrationOffsetMax = (int)Math.Round(currentGeneral.CalibrationOffsetMax.Value * 1000)
+            };
+        }
+
+        private TimeoutSetGeneral SetDB_TimeoutSetGeneral()
+        {
+            return new TimeoutSetGeneral()
+            {
+                TimeoutSetGeneralName = this.ParameterRevision.GeneralParameterization.TimeoutSetGeneral.Name.Value,
+                Note = this.ParameterRevision.GeneralParameterization.TimeoutSetGeneral.Note.Value,
+                TimeoutValueMin = (int)this.ParameterRevision.GeneralParameterization.TimeoutSetGeneral.TimeoutValueMin.Value,
+                TimeoutValueMax = (int)this.ParameterRevision.GeneralParameterization.TimeoutSetGeneral.TimeoutValueMax.Value
+            };
+        }
+
+        //Gerät
+        /// <summary>
+        /// Writes the general parameterization into the tool's main block and its value limits,
+        /// the reverse of LoadIPressData: voltages and currents are scaled by 1000, the battery
+        /// capacity by 10, texts cut to their fields. The timeout limits apply to all ten slots.
+        /// Other fields of the main block, such as the parameter string, are kept. The profiles
+        /// themselves come from DbMap_GetUserProfileParameter.
+        /// </summary>
+        public DeviceModelNG2016 SetDevice_ParameterRevision(ref DeviceModelNG2016 model)
+        {
+            var general = this.ParameterRevision.GeneralParameterization;
+            var data = model.iPressData;
+
+            data.DaysMax = (ushort)general.RealTimeClock.DaysMax.Value;
+            data.DaysBonus = general.RealTimeClock.DaysBonus.Value;
+            data.CrimpsActivateServiceInterval = general.RealTimeClock.CrimpsActivateServiceInterval.Value;
+            data.AutoTrackingPeriod = general.RealTimeClock.AutoTrackingPeriod.Value;
+
+            data.ApnName = general.AccessCode.APNName.Value.StringToCharArray(data.ApnName.Length);
+            data.ApnUser = general.AccessCode.APNUser.Value.StringToCharArray(data.ApnUser.Length);
+            data.ApnPassword = general.AccessCode.APNPassword.Value.StringToCharArray(data.ApnPassword.Length);
+            data.ServerIpAddress = new[] { general.AccessCode.MQTTBrokerIPBlock1.Value, general.AccessCode.MQTTBrokerIPBlock2.Value, general.AccessCode.MQTTBrokerIPBlock3.Value, general.AccessCode.MQTTBrokerIPBlock4.Value };
+            data.ServerPort = general.AccessCode.MQTTBrokerPort.Value;
+            data.SimPin = (ushort)general.AccessCode.SimPin.Value;
+            data.MqttBrokerDomain = general.AccessCode.MQTTBrokerAddress.Value.StringToCharArray(data.MqttBrokerDomain.Length);
+            data.MqttUser = general.AccessCode.MQTTUser.Value.StringToCharArray(data.MqttUser.Length);
+            data.MqttPassword = general.AccessCode.MQTTPassword.Value.StringToCharArray(data.MqttPassword.Length);
+
+            var battery = general.BatteryData;
+            data.Battery = new Battery_Struct()
+            {
+                BatteryLevel1 = (ushort)Math.Round(battery.BatteryLevel1.Value * 1000),
+                BatteryLevel2 = (ushort)Math.Round(battery.BatteryLevel2.Value * 1000),
+                BatteryLevel3 = (ushort)Math.Round(battery.BatteryLevel3.Value * 1000),
+                BatteryLevel4 = (ushort)Math.Round(battery.BatteryLevel4.Value * 1000),
+                BatteryLevelEmpty = (ushort)Math.Round(battery.BatteryLevelEmpty.Value * 1000),
+                BatteryLevelWarn = (ushort)Math.Round(battery.BatteryLevelWarn.Value * 1000),
+                BatteryLevelError = (ushort)Math.Round(battery.BatteryLevelError.Value * 1000),
+                BatteryLevelErrorInMs = battery.BatteryLevelErrorInMs.Value,
+                BatteryLevelSampleStop = (ushort)Math.Round(battery.BatteryLevelSampleStop.Value * 1000),
+                BatterySampleStopSamples = battery.BatterySampleStopSamples.Value,
+                BatteryLevelReserveAutoTracking = (ushort)Math.Round(general.BatteryLevelReservesToolTracking * 1000),
+                BatteryLevelWarnAutoTracking = (ushort)Math.Round(general.BatteryLevelWarnToolTracking * 1000),
+                BatteryTemperatureMax = battery.BatteryTemperatureMax.Value,
+                BatteryTemperatureLow = battery.BatteryTemperatureLow.Value,
+                TotalBatteryCapacity = (ushort)Math.Round(battery.TotalBatteryCapacity.Value * 10),
+                WarningReservesAutoTracking = battery.WarningReservesAutoTracking.Value,
+                AutoTrackingReserves = battery.AutoTrackingReserves.Value,
+                SleepReserves = battery.SleepReserves.Value
+            };
+
+            var configuration = general.DeviceConfiguration;
+            data.DeviceConfiguration = new DeviceConfiguration_Struct()
+            {
+                Active = configuration.ActivationState.Value,
+                BluetoothModule = configuration.BluetoothModule.Value,
+                GSMModule = configuration.GSMModule.Value,
+                OLEDModule = configuration.OLEDModule.Value,
+                PressureSensor = configuration.PressureSensor.Value,
+                RTC = configuration.RealTimeClock.Value,
+                Valve = configuration.Valve.Value,
+                ProductionMode = configuration.ProductionMode.Value,
+                PressureEffectiveArea = configuration.PressureEffectiveArea.Value,
+                BatteryType = configuration.BatteryType?.BatteryTypeNumber ?? 0
+            };
+
+            var pressData = general.PressDataGeneral;
+            data.CrimpsBonus = (ushort)pressData.CrimpsBonus.Value;
+            data.CrimpsMax = pressData.CrimpsMax.Value;
+            data.PcbTemperatureHysteresis = pressData.PcbTemperatureHysteresis.Value;
+            data.PcbTemperatureMax = pressData.PcbTemperatureMax.Value;
+            data.ValvePwmDutyCycle = pressData.PWMDutyCycle.Value;
+            data.ValveTime = pressData.PWMValveTime.Value;
+            data.StopDetectionActivate = pressData.BendDetectionActivate.Value;
+            data.StopDetectionMinPressure = pressData.BendDetectionMinPressure.Value;
+            data.StopDetectionPlateauLength = pressData.BendDetectionPlateauLength.Value;
+            data.StopDetectionStepCount = pressData.BendDetectionStepCount.Value;
+            data.StopDetectionStepHeight = pressData.BendDetectionStepHeight.Value;
+            data.OffsetRunback = pressData.OffsetRunback.Value;
+            data.CrimpConsumption = pressData.CrimpConsumption.Value;
+            data.AutoTrackingConsumption = (float)pressData.AutoTrackingConsumption.Value;
+            data.EnergyIntegralMinutes = pressData.EnergyIntegralMinutes.Value;
+            data.EnergyIntegralLimitLower = pressData.EnergyIntegralLimitLower.Value;
+            data.EnergyIntegralLimitUpper = pressData.EnergyIntegralLimitUpper.Value;
+            data.EnergyIntegralTemperatureLower = pressData.EnergyIntegralTemperatureLower.Value;
+            data.EnergyIntegralTemperatureUpper = pressData.EnergyIntegralTemperatureUpper.Value;
+            data.MaxFailedOperationsRunningMotor = pressData.MaxFailedOperationsRunningMotor.Value;
+            data.EndSwitchDelay = (ushort)pressData.EndSwitchDelay.Value;
+            model.iPressData = data;
+
+            var pressure = general.PressureGeneral;
+            var current = general.CurrentGeneral;
+            var timeout = general.TimeoutSetGeneral;
+            UserProfileParameter_Struct LimitsStruct(bool upper)
+            {
+                ushort timeoutLimit = (ushort)(upper ? timeout.TimeoutValueMax.Value : timeout.TimeoutValueMin.Value);
+                return new UserProfileParameter_Struct()
+                {
+                    PresampleDelay = (ushort)(upper ? pressData.PresampleDelayMax.Value : pressData.PresampleDelayMin.Value),
+                    ErrorSignalsInOperation = upper ? pressData.ErrorSignalsInOperationMax.Value : pressData.ErrorSignalsInOperationMin.Value,
+                    ErrorSignalsNotInOperation = upper ? pressData.ErrorSignalsNotInOperationMax.Value : pressData.ErrorSignalsNotInOperationMin.Value,
+                    SleepTime = (ushort)(upper ? pressData.SleepTimeMax.Value : pressData.SleepTimeMin.Value),
+                    WhiteLedDuration = (ushort)(upper ? pressData.WhiteLEDDurationMax.Value : pressData.WhiteLEDDurationMin.Value),
+                    WhiteLedConfigurable = (byte)((upper ? pressData.WhiteLEDConfigurableMax.Value : pressData.WhiteLEDConfigurableMin.Value) ? 1 : 0),
+                    PressureBorderLower = (float)(upper ? pressure.PressureBorderLowerMax.Value : pressure.PressureBorderLowerMin.Value),
+                    PressureBorderLowerSamples = (byte)(upper ? pressure.PressureBorderLowerSamplesMax.Value : pressure.PressureBorderLowerSamplesMin.Value),
+                    PressureBorderUpper = (float)(upper ? pressure.PressureBorderUpperMax.Value : pressure.PressureBorderUpperMin.Value),
+                    PressureBorderUpperSamples = (byte)(upper ? pressure.PressureBorderUpperSamplesMax.Value : pressure.PressureBorderUpperSamplesMin.Value),
+                    PressureHistoryOffset = (byte)(upper ? pressure.PressureHistoryOffsetMax.Value : pressure.PressureHistoryOffsetMin.Value),
+                    MinPressure = (float)(upper ? pressure.MinPressureMax.Value : pressure.MinPressureMin.Value),
+                    CustomPressureBorder1 = (float)(upper ? pressure.CustomPressureBorder1Max.Value : pressure.CustomPressureBorder1Min.Value),
+                    HoldPressure = (float)(upper ? pressure.HoldPressureMax.Value : pressure.HoldPressureMin.Value),
+                    BurstPressure = (float)(upper ? pressure.BurstPressureMax.Value : pressure.BurstPressureMin.Value),
+                    PressureUnit = upper ? pressure.PressureUnitMax.Value : pressure.PressureUnitMin.Value,
+                    CurrentBorderLower = (ushort)Math.Round((upper ? current.CurrentBorderLowerMax.Value : current.CurrentBorderLowerMin.Value) * 1000),
+                    CurrentBorderLowerSamples = (byte)(upper ? current.CurrentBorderLowerSamplesMax.Value : current.CurrentBorderLowerSamplesMin.Value),
+                    CurrentBorderUpper = (ushort)Math.Round((upper ? current.CurrentBorderUpperMax.Value : current.CurrentBorderUpperMin.Value) * 1000),
+                    CurrentBorderUpperSamples = (byte)(upper ? current.CurrentBorderUpperSamplesMax.Value : current.CurrentBorderUpperSamplesMin.Value),
+                    CurrentFuse = (ushort)Math.Round((upper ? current.CurrentFuseMax.Value : current.CurrentFuseMin.Value) * 1000),
+                    CurrentFuseSamples = (byte)(upper ? current.CurrentFuseSamplesMax.Value : current.CurrentFuseSamplesMin.Value),
+                    CalibrationMin = (ushort)Math.Round((upper ? current.CalibrationMinMax.Value : current.CalibrationMinMin.Value) * 1000),
+                    CalibrationMax = (ushort)Math.Round((upper ? current.CalibrationMaxMax.Value : current.CalibrationMaxMin.Value) * 1000),
+                    CalibrationOffset = (ushort)Math.Round((upper ? current.CalibrationOffsetMax.Value : current.CalibrationOffsetMin.Value) * 1000),
+                    Timeout_0 = timeoutLimit, Timeout_1 = timeoutLimit, Timeout_2 = timeoutLimit, Timeout_3 = timeoutLimit, Timeout_4 = timeoutLimit,
+                    Timeout_5 = timeoutLimit, Timeout_6 = timeoutLimit, Timeout_7 = timeoutLimit, Timeout_8 = timeoutLimit, Timeout_9 = timeoutLimit
+                };
+            }
+            model.ValueLimitsLower = LimitsStruct(false);
+            model.ValueLimitsUpper = LimitsStruct(true);
+
+            return model;
         }
 
 

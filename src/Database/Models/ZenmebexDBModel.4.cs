@@ -1,4 +1,3 @@
-using iPressNG16.core.DeviceModel;
 using iPressNG16.core.Utilities;
 using iPressNG2016.Desktop.ViewModel;
 using System;
@@ -11,6 +10,13 @@ namespace iPressNG2016.Desktop.Database.Models
     {
         public partial class ZenmebexDBGeneralParameterization : INotifyPropertyChanged
         {
+            public event PropertyChangedEventHandler PropertyChanged;
+
+            public void OnPropertyChanged(string propertyName)
+            {
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            }
+
             public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
             public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
             public ZenmebexDBRealtimeClock RealTimeClock { get; set; } = new ZenmebexDBRealtimeClock();

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Linq;
+using iPressNG16.core.DeviceModel;
 
 
 namespace iPressNG2016.Desktop.Database.Models
@@ -148,6 +149,142 @@ namespace iPressNG2016.Desktop.Database.Models
             public List<ZenmebexDBToolProfile> ToolProfiles { get; set; } = new List<ZenmebexDBToolProfile>(new[] { new ZenmebexDBToolProfile(true), new ZenmebexDBToolProfile(true), new ZenmebexDBToolProfile(true), new ZenmebexDBToolProfile(true), new ZenmebexDBToolProfile(true) });
         }
 
+
+        /// <summary>
+        /// One of the five profiles of a revision: its parameters and its state table
+        /// </summary>
+        public class ZenmebexDBToolProfile
+        {
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexAttribute<byte> ToolProfilePosition { get; set; } = new ZenmebexAttribute<byte>(0, 4);
+            public ZenmebexAttribute<bool> ToolProfileDefault { get; set; } = new ZenmebexAttribute<bool>(false, true);
+            public ZenmebexAttribute<byte> RemoteControl { get; set; } = new ZenmebexAttribute<byte>(0, 255);
+            public ZenmebexAttribute<IPressureShowMode> PressureShowMode { get; set; } = new ZenmebexAttribute<IPressureShowMode>(0, (IPressureShowMode)255);
+            public ZenmebexDBProfileParameterization ProfileParameterization { get; set; }
+            public ZenmebexDBStateTable OriginalStateTable { get; set; }
+            public bool UseOriginalStatetable { get; set; }
+
+            /// <summary>
+            /// With true the profile gets default parameters and an empty state table; with false
+            /// the caller assigns both.
+            /// </summary>
+            public ZenmebexDBToolProfile(bool createDefaults)
+            {
+                if (createDefaults)
+                {
+                    ProfileParameterization = new ZenmebexDBProfileParameterization();
+                    OriginalStateTable = new ZenmebexDBStateTable { Phases = new List<ZenmebexDBPhase>() };
+                }
+            }
+        }
+
+        /// <summary>
+        /// Parameters of one tool profile
+        /// </summary>
+        public class ZenmebexDBProfileParameterization
+        {
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexDBCurrentProfile CurrentProfile { get; set; } = new ZenmebexDBCurrentProfile();
+            public ZenmebexDBPressureProfile PressureProfile { get; set; } = new ZenmebexDBPressureProfile();
+            public ZenmebexDBPressDataProfile PressDataProfile { get; set; } = new ZenmebexDBPressDataProfile();
+            public ZenmebexDBTimeoutSetProfile TimeoutSetProfile { get; set; } = new ZenmebexDBTimeoutSetProfile();
+        }
+
+        /// <summary>
+        /// The ten timeouts of a tool profile
+        /// </summary>
+        public class ZenmebexDBTimeoutSetProfile
+        {
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public List<ZenmebexDBTimeout> Timeout { get; set; } = new List<ZenmebexDBTimeout>(10);
+
+            /// <summary>
+            /// A new set holds one timeout for each position 0 to 9.
+            /// </summary>
+            public ZenmebexDBTimeoutSetProfile()
+            {
+                for (byte i = 0; i < 10; i++)
+                {
+                    Timeout.Add(new ZenmebexDBTimeout { Position = { Value = i } });
+                }
+            }
+        }
+
+        /// <summary>
+        /// One timeout of a tool profile, at its position 0 to 9
+        /// </summary>
+        public class ZenmebexDBTimeout
+        {
+            public ZenmebexAttribute<byte> Position { get; set; } = new ZenmebexAttribute<byte>(0, 9);
+            // Measured in ms
+            public ZenmebexAttribute<uint> TimeoutValue { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue);
+            public ZenmebexAttribute<string> Type { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+        }
+
+        /// <summary>
+        /// Pressure parameters of a tool profile
+        /// </summary>
+        public class ZenmebexDBPressureProfile
+        {
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            // Measured in bar
+            public ZenmebexAttribute<double> CustomPressureBorder1 { get; set; } = new ZenmebexAttribute<double>(0, 800);
+            public ZenmebexAttribute<double> HoldPressure { get; set; } = new ZenmebexAttribute<double>(0, 800);
+            public ZenmebexAttribute<double> BurstPressure { get; set; } = new ZenmebexAttribute<double>(0, 800);
+            public ZenmebexAttribute<double> MinPressure { get; set; } = new ZenmebexAttribute<double>(0, 800);
+            public ZenmebexAttribute<bool> MaxPressureConfigureable { get; set; } = new ZenmebexAttribute<bool>(false, true);
+            public ZenmebexAttribute<double> PressureBorderLower { get; set; } = new ZenmebexAttribute<double>(0, 800);
+            public ZenmebexAttribute<short> PressureBorderLowerSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+            public ZenmebexAttribute<double> PressureBorderUpper { get; set; } = new ZenmebexAttribute<double>(0, 800);
+            public ZenmebexAttribute<short> PressureBorderUpperSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+            public ZenmebexAttribute<short> PressureHistoryOffset { get; set; } = new ZenmebexAttribute<short>((short)1, (short)150);
+            public ZenmebexAttribute<byte> PressureUnit { get; set; } = new ZenmebexAttribute<byte>(0, 1);
+            public ZenmebexAttribute<byte> PressureShowMode { get; set; } = new ZenmebexAttribute<byte>(0, 255);
+        }
+
+        /// <summary>
+        /// Press data parameters of a tool profile
+        /// </summary>
+        public class ZenmebexDBPressDataProfile
+        {
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexAttribute<byte> ErrorSignalsInOperation { get; set; } = new ZenmebexAttribute<byte>(0, 255);
+            public ZenmebexAttribute<byte> ErrorSignalsNotInOperation { get; set; } = new ZenmebexAttribute<byte>(0, 255);
+            // Measured in ms
+            public ZenmebexAttribute<ushort> PresampleDelay { get; set; } = new ZenmebexAttribute<ushort>((ushort)0, ushort.MaxValue);
+            // Measured in ms
+            public ZenmebexAttribute<uint> SleepTime { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue);
+            // Measured in ms
+            public ZenmebexAttribute<uint> RemoteSleepTime { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue);
+            public ZenmebexAttribute<bool> WhiteLEDConfigureable { get; set; } = new ZenmebexAttribute<bool>(false, true);
+            // Measured in ms
+            public ZenmebexAttribute<uint> WhiteLEDDuration { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue);
+            public ZenmebexAttribute<bool> Valid { get; set; } = new ZenmebexAttribute<bool>(false, true);
+        }
+
+        /// <summary>
+        /// Current parameters of a tool profile
+        /// </summary>
+        public class ZenmebexDBCurrentProfile
+        {
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
+            // Measured in A
+            public ZenmebexAttribute<float> CalibrationMax { get; set; } = new ZenmebexAttribute<float>(0, 60);
+            public ZenmebexAttribute<float> CalibrationMin { get; set; } = new ZenmebexAttribute<float>(0, 60);
+            public ZenmebexAttribute<float> CalibrationOffset { get; set; } = new ZenmebexAttribute<float>(0, 60);
+            public ZenmebexAttribute<float> CurrentBorderLower { get; set; } = new ZenmebexAttribute<float>(0, 60);
+            public ZenmebexAttribute<short> CurrentBorderLowerSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+            public ZenmebexAttribute<float> CurrentBorderUpper { get; set; } = new ZenmebexAttribute<float>(0, 60);
+            public ZenmebexAttribute<short> CurrentBorderUpperSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+            public ZenmebexAttribute<float> CurrentFuse { get; set; } = new ZenmebexAttribute<float>(0, 60);
+            public ZenmebexAttribute<short> CurrentFuseSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+        }
 
         /// <summary>
         /// Logo shown on the display of the real iPress

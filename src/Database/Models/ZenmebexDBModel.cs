@@ -16,6 +16,25 @@ namespace iPressNG2016.Desktop.Database.Models
         /// </summary>
         private static bool _dbavailable = false;
 
+        private static ObservableCollection<ZenmebexDBStateTable> _stateTableTemplateList = new ObservableCollection<ZenmebexDBStateTable>();
+        private static ObservableCollection<ZenmebexDBDisplayLogo> _displayLogoList = new ObservableCollection<ZenmebexDBDisplayLogo>();
+        private static ObservableCollection<ZenmebexDBBatteryType> _batteryTypeList = new ObservableCollection<ZenmebexDBBatteryType>();
+
+        private ZenmebexDBParameterRevision _parameterRevision = new ZenmebexDBParameterRevision();
+
+        /// <summary>
+        /// The revision being edited: loaded from the database or the tool, or a new one.
+        /// </summary>
+        public ZenmebexDBParameterRevision ParameterRevision
+        {
+            get => _parameterRevision;
+            set
+            {
+                _parameterRevision = value;
+                OnPropertyChanged(nameof(ParameterRevision));
+            }
+        }
+
         /// <summary>
         /// The setter replaces the collection and raises StaticPropertyChanged so that bindings
         /// pick up the new instance. The refresh methods instead clear and refill the existing
@@ -99,9 +118,9 @@ namespace iPressNG2016.Desktop.Database.Models
                 RefreshBatteryTypeList();
                 try
                 {
-                    // Below the User level nothing is read, so after the clears above the template
+                    // Below the Production level nothing is read, so after the clears above the template
                     // list stays empty.
-                    if (LicenceHelper.GetUserInfo.SelectedUserLevel >= LicenceHelper.UserLevel.User)
+                    if (LicenceHelper.GetUserInfo.SelectedUserLevel >= LicenceHelper.Level.LevelProduction)
                     {
                         using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
                         {
@@ -137,7 +156,7 @@ namespace iPressNG2016.Desktop.Database.Models
 
         /// <summary>
         /// Clears first, so repeated calls do not duplicate entries. Only the logo name and ID are
-        /// selected, so no other logo columns are fetched. Below the User level the list is left
+        /// selected, so no other logo columns are fetched. Below the Production level the list is left
         /// empty.
         /// </summary>
         public static void RefreshDisplayLogoList()
@@ -145,7 +164,7 @@ namespace iPressNG2016.Desktop.Database.Models
             try
             {
                 DisplayLogoList.Clear();
-                if (LicenceHelper.GetUserInfo.SelectedUserLevel >= LicenceHelper.UserLevel.User)
+                if (LicenceHelper.GetUserInfo.SelectedUserLevel >= LicenceHelper.Level.LevelProduction)
                 {
                     using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
                     {
@@ -174,14 +193,14 @@ namespace iPressNG2016.Desktop.Database.Models
 
         /// <summary>
         /// Follows the same pattern as the logo list: clear, check the user level, then fill from a
-        /// three-column projection. Below the User level the list is left empty.
+        /// three-column projection. Below the Production level the list is left empty.
         /// </summary>
         public static void RefreshBatteryTypeList()
         {
             try
             {
                 BatteryTypeList.Clear();
-                if (LicenceHelper.GetUserInfo.SelectedUserLevel >= LicenceHelper.UserLevel.User)
+                if (LicenceHelper.GetUserInfo.SelectedUserLevel >= LicenceHelper.Level.LevelProduction)
                 {
                     using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
                     {
