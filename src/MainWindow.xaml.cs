@@ -7,7 +7,6 @@ namespace iPressNG2016.Desktop
     using System.Windows;
     using System.Windows.Controls;
 
-    using iPressNG2016.Desktop.Com.THB;
     using iPressNG2016.Desktop.Database.Models;
     using iPressNG2016.Desktop.Helper;
     using iPressNG2016.Desktop.ViewModel;
@@ -18,7 +17,6 @@ namespace iPressNG2016.Desktop
     using MahApps.Metro.Controls.Dialogs;
     using MahApps.Metro.Controls;
     using System.IO;
-    using iPressNG2016.Desktop.Com.PCSWorx;
 
     public partial class MainWindow
     {
