@@ -1,4 +1,4 @@
-namespace iPressNG2016.Desktop
+namespace iPressNG2016.Desktop.PhaseModel
 {
   public class Parameter
   {

@@ -1,7 +1,5 @@
 using iPressNG16.core;
-using iPressNG16.Desktop;
 using iPressNG2016.Desktop.Database.Models;
-using iPressNG2016.Desktop.Model.ConfigurationData;
 using iPressNG2016.Desktop.ViewModel;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
@@ -16,7 +14,7 @@ namespace iPressNG2016.Desktop.View.UserControls
 {
     /// <summary>
     /// View model for the user administration screen. User lists and roles are only loaded at
-    /// licence level Advanced or higher; below that every list comes back empty.
+    /// licence level ProductionAdvanced or higher; below that every list comes back empty.
     /// </summary>
     public class AdministrationUserModel : CRUDViewModel
     {
@@ -202,7 +200,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             {
                 var result = new List<Role>();
                 var rights = LicenceHelper.CheckLicence(false);
-                if (rights.SelectedUserLevel >= LicenceHelper.Level.Advanced)
+                if (rights.SelectedUserLevel >= LicenceHelper.Level.LevelProductionAdvanced)
                 {
                     using (var dbContext = ZenmebexDatabaseViewModel.DatabaseContext())
                     {
@@ -264,7 +262,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 try
                 {
                     var rights = LicenceHelper.CheckLicence(false);
-                    if (rights.SelectedUserLevel >= LicenceHelper.Level.Advanced)
+                    if (rights.SelectedUserLevel >= LicenceHelper.Level.LevelProductionAdvanced)
                     {
                         using (var dbContext = ZenmebexDatabaseViewModel.DatabaseContext())
                         {
@@ -376,10 +374,9 @@ namespace iPressNG2016.Desktop.View.UserControls
         {
             get
             {
-                // Stops the logged-in user from deleting their own account by comparing the edited
-                // Id with the licence ID. A new user (Id -1) can pass this check, but the action
-                // then needs a SelectedUser.
-                return (ipressUser != null && ipressUser.Id != LicenceHelper.CheckLicence(false).ID);
+                // Stops the logged-in user from deleting their own account by comparing the
+                // selected user's ID, which the action deletes, with the licence ID.
+                return (SelectedUser != null && SelectedUser.UserID != LicenceHelper.CheckLicence(false).ID);
             }
         }
 

@@ -1,4 +1,3 @@
-using MahApps.Metro.Controls.Dialogs;
 using System.ComponentModel;
 using System.Windows;
 

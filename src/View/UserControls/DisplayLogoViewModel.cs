@@ -11,9 +11,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using iPressNG2016.Desktop.Database.Models;
 using iPressNG2016.Desktop.ViewModel;
-using iPressNG2016.Desktop.Windows.Security;
 using iPressNG16.core;
-using iPressNG16.core.Security;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Win32;
@@ -200,9 +198,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             set
             {
                 _ipressDisplayLogo = value;
-                // The name raised here differs in case from the property name, so bindings to
-                // IpressDisplayLogo may not refresh from this notification.
-                OnPropertyChanged("ipressDisplayLogo");
+                OnPropertyChanged("IpressDisplayLogo");
             }
         }
 
@@ -213,11 +209,11 @@ namespace iPressNG2016.Desktop.View.UserControls
                 List<iPressDisplayLogo> logosList = new List<iPressDisplayLogo>();
                 try
                 {
-                    // The list is filled only for Power level or above; lower levels, or any
+                    // The list is filled only for ProductionAdvanced level or above; lower levels, or any
                     // failure reading the licence or the database, yield an empty list rather than
                     // an error.
-                    Administrator admin = LicenceHelper.CheckLicence(false);
-                    if (admin.SelectedUserLevel >= Administrator.Level.LevelPower)
+                    LicenceHelper.Userinfo admin = LicenceHelper.CheckLicence(false);
+                    if (admin.SelectedUserLevel >= LicenceHelper.Level.LevelProductionAdvanced)
                     {
                         using (ZenmebexDatabaseDataContext dbContext = ZenmebexDatabaseViewModel.DatabaseContext())
                         {

@@ -79,7 +79,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 set
                 {
                     _fwVersionMajor = value;
-                    OnPropertyChanged("FW_Version_String");
+                    OnPropertyChanged("FwVersionString");
                 }
             }
 
@@ -89,7 +89,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 set
                 {
                     _fwVersionMinor = value;
-                    OnPropertyChanged("FW_Version_Minor");
+                    OnPropertyChanged("FwVersionString");
                 }
             }
 
@@ -99,7 +99,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 set
                 {
                     _fwVersionBuild = value;
-                    OnPropertyChanged("FW_Version_String");
+                    OnPropertyChanged("FwVersionString");
                 }
             }
 
@@ -109,7 +109,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 set
                 {
                     _hwRevision = value;
-                    OnPropertyChanged("HW_Revision_String");
+                    OnPropertyChanged("HwRevisionString");
                 }
             }
 
@@ -119,7 +119,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 set
                 {
                     _datastructVersionMajor = value;
-                    OnPropertyChanged("Datastruct_Version_String");
+                    OnPropertyChanged("DatastructVersionString");
                 }
             }
 
@@ -129,7 +129,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 set
                 {
                     _datastructVersionMinor = value;
-                    OnPropertyChanged("Datastruct_Version_String");
+                    OnPropertyChanged("DatastructVersionString");
                 }
             }
 
@@ -222,7 +222,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             set
             {
                 _ipressFirmwareRevision = value;
-                OnPropertyChanged("ipressFirmwareRevision");
+                OnPropertyChanged("IpressFirmwareRevision");
             }
         }
 

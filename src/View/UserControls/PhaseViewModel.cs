@@ -15,7 +15,6 @@ using iPressNG2016.Desktop.ViewModel;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Win32;
-using Prism.Events;
 
 namespace iPressNG2016.Desktop.View.UserControls
 {
@@ -158,7 +157,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             var status = LicenceHelper.CheckLicence(false);
             // Below software-maintainer level the lists come back empty and the database is not
             // queried.
-            if (status.SelectedUserLevel >= LicenceHelper.Level.LevelSoftwareMaintainer)
+            if (status.SelectedUserLevel >= LicenceHelper.Level.LevelAdmin)
             {
                 using (var dbContext = ZenmebexDatabaseViewModel.DatabaseContext())
                 {
