@@ -63,6 +63,41 @@ namespace iPressNG2016.Desktop.Tests
         }
 
         [Fact]
+        public void Every_binding_of_a_database_mask_and_of_a_setting_names_an_existing_property()
+        {
+            var src = SourceFolder();
+            var missing = new System.Collections.Generic.List<string>();
+            var files = Directory.GetFiles(Path.Combine(src, "View", "UserControls"), "*.xaml")
+                .Concat(new[] { Path.Combine(src, "SettingsDialog.xaml") });
+            foreach (var file in files)
+            {
+                var doc = XDocument.Load(file);
+                // A mask says its DataContext in its first comment, e.g. (ZenmebexDBModel.ZenmebexDBBatteryData).
+                var comment = doc.DescendantNodes().OfType<XComment>().Select(c => Regex.Match(c.Value, @"\(ZenmebexDBModel\.(\w+)\)")).FirstOrDefault(m => m.Success);
+                var context = comment == null ? null : typeof(iPressNG2016.Desktop.Database.Models.ZenmebexDBModel).GetNestedType(comment.Groups[1].Value);
+                foreach (var attribute in doc.Descendants().Where(e => !e.Ancestors().Any(a => a.Name.LocalName.EndsWith("Template"))).Attributes())
+                {
+                    var setting = Regex.Match(attribute.Value, @"^\{Binding Source=\{x:Static p:(\w+)\.Default\}, Path=(\w+)\}$");
+                    if (setting.Success)
+                    {
+                        var type = setting.Groups[1].Value == "Settings" ? typeof(Settings) : typeof(GlobalSettings);
+                        if (type.GetProperty(setting.Groups[2].Value) == null) missing.Add(Path.GetFileName(file) + ": " + attribute.Value);
+                        continue;
+                    }
+                    var binding = Regex.Match(attribute.Value, @"^\{Binding ([\w.]+)(,.*)?\}$");
+                    if (context == null || !binding.Success) continue;
+                    var current = context;
+                    foreach (var name in binding.Groups[1].Value.Split('.'))
+                    {
+                        current = current?.GetProperty(name)?.PropertyType;
+                    }
+                    if (current == null) missing.Add(Path.GetFileName(file) + ": " + attribute.Value);
+                }
+            }
+            Assert.Empty(missing);
+        }
+
+        [Fact]
         public void Saved_settings_are_read_back_after_a_reload_and_unsaved_ones_are_dropped()
         {
             var settings = Settings.Default;
