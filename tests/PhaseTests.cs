@@ -6,6 +6,8 @@ namespace iPressNG2016.Desktop.Tests
     using DocumentFormat.OpenXml;
     using DocumentFormat.OpenXml.Packaging;
     using DocumentFormat.OpenXml.Spreadsheet;
+    using ExtensionMethods;
+    using Parameter = iPressNG2016.Desktop.PhaseModel.Parameter;
     using iPressNG2016.Desktop.ViewModel;
     using Xunit;
 
@@ -138,6 +140,30 @@ namespace iPressNG2016.Desktop.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void A_definition_read_back_from_its_xml_is_unchanged_and_takes_the_type_the_screen_writes_into_it()
+        {
+            var phase = new PhaseClass { Phasetype = PhaseType_t.Start };
+            phase.GeneralInformation.Name = "Schließen";
+            phase.GeneralInformation.Description = "Ventil & Motor";
+            phase.Actions.Add(new PhaseAction { Ident = 4, Name = "Ventil zu" });
+            phase.Parameters.Add(new Parameter { Ident = 21, Name = "Druck", DefaultValue = 0.125 });
+            var definition = PhaseReader.ToXElement(phase);
+
+            // As saving a phase does (PhaseViewModel.CreateNewPhaseAction).
+            var stored = definition.FromXElement<PhaseClass>();
+            stored.Phasetype = PhaseType_t.Close;
+            var back = PhaseReader.ToXElement(stored).FromXElement<PhaseClass>();
+
+            Assert.Equal(PhaseType_t.Close, back.Phasetype);
+            Assert.Equal("Schließen", back.GeneralInformation.Name);
+            Assert.Equal("Ventil & Motor", back.GeneralInformation.Description);
+            Assert.Equal("4:Ventil zu", string.Join(",", back.Actions.Select(a => a.Ident + ":" + a.Name)));
+            Assert.Equal("21:Druck:0.125", string.Join(",", back.Parameters.Select(p => p.Ident + ":" + p.Name + ":" + p.DefaultValue.ToString(System.Globalization.CultureInfo.InvariantCulture))));
+            back.Phasetype = PhaseType_t.Start;
+            Assert.True(System.Xml.Linq.XNode.DeepEquals(definition, PhaseReader.ToXElement(back)));
         }
 
         [Fact]
