@@ -51,7 +51,7 @@ namespace SqlServerOnMariaDb
                 }
             }
             statements.Add(sql.Substring(start));
-            return string.Join(";\n\n", statements.Where(s => s.Trim().Length > 0).Select(s =>
+            return string.Join(";\n", statements.Where(s => s.Trim().Length > 0).Select(s =>
             {
                 int position = 0;
                 return Scope(s, ref position);
