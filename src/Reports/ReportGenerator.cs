@@ -5,6 +5,7 @@ using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
+using iPressNG16.core.DeviceModel;
 using iPressNG2016.Desktop.Reports.ReportModel;
 
 namespace iPressNG2016.Desktop.Reports
@@ -132,7 +133,7 @@ namespace iPressNG2016.Desktop.Reports
 
         private string Pressure(float bar)
         {
-            return (PressureUnit == PressureUnit.PSI ? bar * 14.5037738f : bar).ToString("N2");
+            return (PressureUnit == PressureUnit.PSI ? DeviceModelNG2016.PressureBarToPSI(bar) : bar).ToString("N2");
         }
 
         private static Paragraph Heading(string text, int halfPoints)
