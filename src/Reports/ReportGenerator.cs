@@ -126,7 +126,7 @@ namespace iPressNG2016.Desktop.Reports
         {
             var r = _titels.ProjectResultHeader_Titels;
             var rows = new List<string[]> { new[] { r.Zaehler, r.Zeitpunkt, r.Druck } };
-            foreach (var press in pressings ?? new List<PressData>())
+            foreach (var press in pressings)
                 rows.Add(new[] { press.Counter.ToString(), press.Timestamp.ToString("dd.MM.yyyy HH:mm:ss"), Pressure(press.Value) });
             return Table(rows.ToArray());
         }
