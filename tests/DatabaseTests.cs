@@ -1,6 +1,7 @@
 namespace iPressNG2016.Desktop.Tests
 {
     using System;
+    using System.Data.Linq;
     using System.Linq;
     using System.Xml.Linq;
     using iPressNG2016.Desktop.Database.Models;
@@ -18,13 +19,14 @@ namespace iPressNG2016.Desktop.Tests
         public void A_parameter_set_and_a_new_revision_of_it_are_stored_whole()
         {
             var model = new ZenmebexDatabaseViewModel();
-            string sapId = Store(model);
+            ZenmebexDBModel masks = Masks();
+            string sapId = Store(model, masks);
 
             // A second revision as MainWindow's Database_StoreParameter makes it.
             model.RefreshDatabase();
             Parameter template = model.ParameterTemplateList.Single(p => p.ParameterSAPID == sapId);
             template.Note = "second note";
-            ParameterRevision rev = NewRevision(2);
+            ParameterRevision rev = masks.SetDB_ParameterRevision(2);
             rev.Parameter = template;
             rev = (ParameterRevision)rev.Clone();
             Assert.Equal(Messages.NoError, model.AddParameterRevision(rev, template));
@@ -39,30 +41,30 @@ namespace iPressNG2016.Desktop.Tests
                 {
                     Assert.Equal(12.5m, revision.AdjustmentPressure);
                     GeneralParameterization general = revision.GeneralParameterization;
-                    Assert.Equal(new object[] { "AccessCode", "DeviceConfiguration", "RealTimeClock", "PressDataGeneral", "BatteryData", "PressureGeneral", "CurrentGeneral", 100 },
-                        new object[] { general.AccessCode.AccessCodeName, general.DeviceConfiguration.DeviceConfigurationName, general.RealTimeClock.RealTimeClockName, general.PressDataGeneral.PressDataGeneralName, general.BatteryData.BatteryDataName, general.PressureGeneral.PressureGeneralName, general.CurrentGeneral.CurrentGeneralName, general.TimeoutSetGeneral.TimeoutValueMax });
+                    Assert.All(new object[] { general.AccessCode, general.DeviceConfiguration, general.RealTimeClock, general.PressDataGeneral, general.PressureGeneral, general.CurrentGeneral, general.TimeoutSetGeneral }, Assert.NotNull);
+                    Assert.Equal(3600, general.BatteryData.BatteryLevel1);
                     Assert.Equal(new byte[] { 0, 1, 2, 3, 4 }, revision.ToolProfile.Select(p => p.ToolProfilePosition).OrderBy(p => p));
                     ToolProfile profile = revision.ToolProfile.Single(p => p.ToolProfilePosition == 4);
                     Assert.Equal(new[] { "Start", "Crimp" }, profile.StateTable.Phase.Select(p => p.PhaseName));
                     Assert.Equal("Crimp", profile.StateTable.Phase[1].Definition.Attribute("name").Value);
                     ProfileParameterization parts = profile.ProfileParameterization;
                     Assert.Equal(350.25m, parts.PressureProfile.MinPressure);
-                    Assert.Equal("Current4", parts.CurrentProfile.CurrentProfileName);
-                    Assert.Equal("PressData4", parts.PressDataProfile.PressDataProfileName);
-                    Assert.Equal(new[] { "0:Motor:40", "1:Valve:41" }, parts.TimeoutSetProfile.Timeout.Select(t => t.TimeoutPosition.Position + ":" + t.TimeoutType.Type + ":" + t.TimeoutValue).OrderBy(t => t));
+                    Assert.Equal(1200, parts.CurrentProfile.CurrentBorderLower);
+                    Assert.NotNull(parts.PressDataProfile);
+                    Assert.Equal(Enumerable.Range(0, 10).Select(i => i + ":Motor:" + (40 + i)), parts.TimeoutSetProfile.Timeout.Select(t => t.TimeoutPosition.Position + ":" + t.TimeoutType.Type + ":" + t.TimeoutValue).OrderBy(t => t));
                 }
             }
 
             // The database refuses a set without its SAP ID and a revision of an unknown set.
             Assert.Equal(Messages.UnknownError, model.AddParameter(new Parameter()));
-            Assert.Equal(Messages.UnknownError, model.AddParameterRevision(NewRevision(1), new Parameter { ParameterID = -1 }));
+            Assert.Equal(Messages.UnknownError, model.AddParameterRevision(masks.SetDB_ParameterRevision(1), new Parameter { ParameterID = -1 }));
         }
 
         [Fact]
         public void AddTool_records_the_tool_with_its_own_copy_of_the_revision()
         {
             var model = new ZenmebexDatabaseViewModel();
-            string sapId = Store(model);
+            string sapId = Store(model, Masks());
             ParameterRevision stored;
             using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
             {
@@ -73,7 +75,7 @@ namespace iPressNG2016.Desktop.Tests
             // As MainWindow's CreateNewToolEntity builds it, with a new category and article.
             var copy = (ParameterRevision)stored.Clone();
             copy.IsDefault = false;
-            var tool = new Tool { ManufacturingDate = DateTime.UtcNow, ToolSerialNumber = sapId, TptToolName = string.Empty, TptToolNumber = string.Empty, IMSI = "262011234567890" };
+            var tool = new Tool { ManufacturingDate = DateTime.UtcNow, ToolSerialNumber = sapId, TptToolName = string.Empty, TptToolNumber = string.Empty };
             tool.ParameterRevision.Add(copy);
             tool.ToolCategory = new ToolCategory { ParameterID = stored.ParameterID, ToolArticle = new ToolArticle { SapMaterialNumberName = sapId } };
             Assert.Equal(Messages.NoError, model.AddTool(tool, true));
@@ -114,14 +116,14 @@ namespace iPressNG2016.Desktop.Tests
         }
 
         /// <summary>
-        /// Stores a new set with revision 1 as MainWindow's Database_StoreParameter does; answers
-        /// its SAP ID.
+        /// Stores a new set with revision 1 of the masks as MainWindow's Database_StoreParameter
+        /// does; answers its SAP ID.
         /// </summary>
-        private static string Store(ZenmebexDatabaseViewModel model)
+        private static string Store(ZenmebexDatabaseViewModel model, ZenmebexDBModel masks)
         {
             string sapId = "T" + Guid.NewGuid().ToString("N");
             var template = new Parameter { ParameterSAPID = sapId, Note = "first note" };
-            var revision = (ParameterRevision)NewRevision(1).Clone();
+            var revision = (ParameterRevision)masks.SetDB_ParameterRevision(1).Clone();
             revision.CreatorID = 7;
             template.ParameterRevision.Add(revision);
             Assert.Equal(Messages.NoError, model.AddParameter(template));
@@ -129,56 +131,51 @@ namespace iPressNG2016.Desktop.Tests
         }
 
         /// <summary>
-        /// A revision graph of the shape ZenmebexDBModel.SetDB_ParameterRevision gives: the
-        /// general parameterization with its eight parts and five tool profiles.
+        /// The parameter masks' model as a user fills it, with a stored display logo and battery
+        /// type.
         /// </summary>
-        private static ParameterRevision NewRevision(int number)
+        private static ZenmebexDBModel Masks()
         {
-            var revision = new ParameterRevision
+            var logo = new DisplayLogo { DisplayLogoName = "Logo", DisplayLogoBinary = new Binary(new byte[] { 1, 0, 255 }) };
+            var batteryType = new BatteryType { BatteryTypeName = "V3", BatteryTypeNumber = 1 };
+            using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
             {
-                ParameterRevisionName = "Rev" + number,
-                ParameterRevision1 = number,
-                MinimumReqiuredFirmwareVersionMajor = 2,
-                AdjustmentPressure = 12.5m,
-                IsDefault = true,
-                GeneralParameterization = new GeneralParameterization
-                {
-                    GeneralParameterizationName = "General",
-                    AccessCode = new AccessCode { AccessCodeName = "AccessCode", MQTTBrokerIPBlock1 = 192 },
-                    DeviceConfiguration = new DeviceConfiguration { DeviceConfigurationName = "DeviceConfiguration", ActivationState = true, PressureEffectiveArea = 3.14m },
-                    RealTimeClock = new RealTimeClock { RealTimeClockName = "RealTimeClock" },
-                    PressDataGeneral = new PressDataGeneral { PressDataGeneralName = "PressDataGeneral" },
-                    BatteryData = new BatteryData { BatteryDataName = "BatteryData", BatteryLevel1 = 3600, TotalBatteryCapacity = 125 },
-                    PressureGeneral = new PressureGeneral { PressureGeneralName = "PressureGeneral" },
-                    CurrentGeneral = new CurrentGeneral { CurrentGeneralName = "CurrentGeneral" },
-                    TimeoutSetGeneral = new TimeoutSetGeneral { TimeoutSetGeneralName = "TimeoutSetGeneral", TimeoutValueMin = 1, TimeoutValueMax = 100 }
-                }
-            };
+                db.DisplayLogo.InsertOnSubmit(logo);
+                db.BatteryType.InsertOnSubmit(batteryType);
+                db.SubmitChanges();
+            }
+
+            var masks = new ZenmebexDBModel();
+            masks.ParameterRevision.AdjustmentPressure.Value = 12.5m;
+            var general = masks.ParameterRevision.GeneralParameterization;
+            general.BatteryData.BatteryLevel1.Value = 3.6;
+            general.DeviceConfiguration.DisplayLogoID.Value = logo.DisplayLogoID;
+            general.DeviceConfiguration.BatteryType = new ZenmebexDBModel.ZenmebexDBBatteryType { BatteryTypeID = batteryType.BatteryTypeID, BatteryTypeNumber = 1 };
             for (byte i = 0; i < 5; i++)
             {
-                var stateTable = new StateTable { StateTableName = "Table" + i, FullStateTable = new XElement("StateTable") };
-                stateTable.Phase.Add(new Phase { PhaseName = "Start", PhaseType = "Start", Definition = new XElement("Phase", new XAttribute("name", "Start")) });
-                stateTable.Phase.Add(new Phase { PhaseName = "Crimp", PhaseType = "Press", Definition = new XElement("Phase", new XAttribute("name", "Crimp")) });
-                var timeouts = new TimeoutSetProfile { TimeoutSetProfileName = "Timeouts" + i };
-                timeouts.Timeout.Add(new Timeout { TimeoutValue = 40, TimeoutType = new TimeoutType { Type = "Motor" }, TimeoutPosition = new TimeoutPosition { Position = "0" } });
-                timeouts.Timeout.Add(new Timeout { TimeoutValue = 41, TimeoutType = new TimeoutType { Type = "Valve" }, TimeoutPosition = new TimeoutPosition { Position = "1" } });
-                revision.ToolProfile.Add(new ToolProfile
+                var profile = masks.ParameterRevision.ToolProfiles[i];
+                profile.Name.Value = "Profile" + i;
+                profile.ToolProfilePosition.Value = i;
+                profile.ProfileParameterization.PressureProfile.MinPressure.Value = 350.25;
+                profile.ProfileParameterization.CurrentProfile.CurrentBorderLower.Value = 1.2f;
+                foreach (var timeout in profile.ProfileParameterization.TimeoutSetProfile.Timeout)
                 {
-                    ToolProfileName = "Profile" + i,
-                    ToolProfilePosition = i,
-                    ToolProfileDefault = i == 0,
-                    StateTable = stateTable,
-                    ProfileParameterization = new ProfileParameterization
+                    timeout.Type.Value = "Motor";
+                    timeout.TimeoutValue.Value = 40u + timeout.Position.Value;
+                }
+                profile.OriginalStateTable = new ZenmebexDBModel.ZenmebexDBStateTable
+                {
+                    Name = { Value = "Table" + i },
+                    FullStateTable = { Value = new XElement("StateTable") },
+                    Phases = new[] { "Start", "Crimp" }.Select(name => new ZenmebexDBModel.ZenmebexDBPhase
                     {
-                        ProfileParameterizationName = "Parts" + i,
-                        CurrentProfile = new CurrentProfile { CurrentProfileName = "Current" + i, CurrentBorderLower = 1200 },
-                        PressureProfile = new PressureProfile { PressureProfileName = "Pressure" + i, MinPressure = 350.25m, MaxPressureConfigurable = true },
-                        PressDataProfile = new PressDataProfile { PressDataProfileName = "PressData" + i },
-                        TimeoutSetProfile = timeouts
-                    }
-                });
+                        PhaseName = { Value = name },
+                        PhaseType = { Value = name },
+                        Definition = { Value = new XElement("Phase", new XAttribute("name", name)) }
+                    }).ToList()
+                };
             }
-            return revision;
+            return masks;
         }
     }
 }
