@@ -21,6 +21,8 @@ namespace iPressNG2016.Desktop.ViewModel
             UnknownError
         }
 
+        private ZenmebexDatabaseDataContext _listContext;
+
         public ZenmebexDatabaseViewModel()
         {
             RefreshDatabase();
@@ -123,22 +125,22 @@ namespace iPressNG2016.Desktop.ViewModel
 
         /// <summary>
         /// Reloads the stored parameter sets; the list stays empty while the database does not
-        /// answer.
+        /// answer. Their context stays open until the next reload, so a revision taken from the
+        /// list loads its profiles when it is programmed or cloned.
         /// </summary>
         public void RefreshDatabase()
         {
             ParameterTemplateList.Clear();
+            _listContext?.Dispose();
             try
             {
-                using (var db = DatabaseContext())
+                _listContext = DatabaseContext();
+                var options = new DataLoadOptions();
+                options.LoadWith<Parameter>(p => p.ParameterRevision);
+                _listContext.LoadOptions = options;
+                foreach (Parameter parameter in _listContext.Parameter.OrderBy(p => p.ParameterSAPID).ToList())
                 {
-                    var options = new DataLoadOptions();
-                    options.LoadWith<Parameter>(p => p.ParameterRevision);
-                    db.LoadOptions = options;
-                    foreach (Parameter parameter in db.Parameter.OrderBy(p => p.ParameterSAPID).ToList())
-                    {
-                        ParameterTemplateList.Add(parameter);
-                    }
+                    ParameterTemplateList.Add(parameter);
                 }
             }
             catch (Exception e)
