@@ -6,6 +6,7 @@ namespace iPressNG2016.Desktop.Tests
     using System.Linq;
     using System.Threading;
     using iPressNG16.core.Communication;
+    using iPressNG16.core.DeviceModel;
     using iPressNG2016.Desktop.Com;
     using Stubs.Tool;
     using Xunit;
@@ -32,6 +33,30 @@ namespace iPressNG2016.Desktop.Tests
                 Assert.Equal(18250, BitConverter.ToInt16(com.HabemusTest(HabemusTestIdent.BatteryVoltage), 0));
                 Assert.Equal(3, BitConverter.ToInt16(com.HabemusTest(HabemusTestIdent.HardwareIdentifier), 0));
                 Assert.Equal(1500000000u, BitConverter.ToUInt32(com.ReadBuffer(NG2016DataBlock.RTC, 0), 0));
+            }
+        }
+
+        [Fact]
+        public void Blocks_read_from_the_tool_become_the_device_model_structs()
+        {
+            var (near, far) = Pipe.Pair();
+            using (var tool = new PressTool(far))
+            {
+                var history = new HistoryData_Struct { ToolOperationID = 4711, OperationDate = 1500000000u, Temperature = -3, Pressure = 612.5f, OperatingTime = 250, Longitude = 8.5f };
+                var iPressData = new IPressData_Struct();
+                "SN-0815".ToCharArray().CopyTo(iPressData.IdString, 0);
+                var iPressBytes = DeviceModelNG2016.NG2016Struct2ByteArray(iPressData);
+                tool.SetBlock(NG2016DataBlock.HistoryData, DeviceModelNG2016.NG2016Struct2ByteArray(history), 12);
+                tool.SetBlock(NG2016DataBlock.iPressData, iPressBytes);
+                var com = new Communication(near, "Tool", 1000);
+
+                var readHistory = DeviceModelNG2016.ByteArray2NG2016Struct<HistoryData_Struct>(com.ReadBuffer(NG2016DataBlock.HistoryData, 12));
+                var readIPressData = com.ReadBuffer(NG2016DataBlock.iPressData, 0);
+
+                Assert.Equal(history, readHistory);
+                Assert.True(iPressBytes.Length > 255);
+                Assert.Equal(iPressBytes, readIPressData);
+                Assert.Equal(iPressData.IdString, DeviceModelNG2016.ByteArray2NG2016Struct<IPressData_Struct>(readIPressData).IdString);
             }
         }
 
