@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using DocumentFormat.OpenXml.Wordprocessing;
-using iPressNG16.core;
 using iPressNG16.core.Communication;
 using System.Text.RegularExpressions;
 using Application = System.Windows.Application;
@@ -15,16 +12,9 @@ using MessageDialogStyle = MahApps.Metro.Controls.Dialogs.MessageDialogStyle;
 using ReportGenerator = iPressNG2016.Desktop.Reports.ReportGenerator;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
-using iPressNG2016.Desktop.Com;
 using iPressNG16.core.DeviceModel;
-using iPressNG2016.Desktop.Reports;
 using iPressNG2016.Desktop.Reports.ReportModel;
-using IProcessandApplyPattern.Parameterization.Zone;
 using iPressNG2016.Desktop.Helpers;
-using iPressNG2016.Desktop.Tools;
-
-using iPressNG2016.Desktop.Properties;
-using Microsoft.ReportingServices.ReportProcessing.OnDemandReportObjectModel;
 
 namespace iPressNG2016.Desktop
 {

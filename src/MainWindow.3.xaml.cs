@@ -1,18 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Forms;
-using System.Windows.Markup;
-using System.Windows.Media;
 using iPressNG16.core.Communication;
 using iPressNG16.core.DeviceModel;
-using iPressNG2016.Desktop.CustomControls.NG2016;
-using Microsoft.Win32;
 using MahApps.Metro.Controls;
 using ZedGraph;
 using Application = System.Windows.Application;

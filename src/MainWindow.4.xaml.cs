@@ -18,6 +18,8 @@ namespace iPressNG2016.Desktop
     /// </summary>
     public partial class MainWindow
     {
+        private string filterSAPID = "";
+
         /// <summary>
         /// create a new record in the database
         /// </summary>
@@ -85,6 +87,9 @@ namespace iPressNG2016.Desktop
         }
         private void button_selftestresult_click(Object sender, RoutedEventArgs e)
         {
+            var selftest = new SelftestViewModel();
+            selftest.GetSelftestData(_viewmodel.ImsiEsn);
+            SelftestResultGrid.DataContext = selftest;
             ProgrammingGrid.Visibility = Visibility.Hidden;
             SelftestResultGrid.Visibility = Visibility.Visible;
         }

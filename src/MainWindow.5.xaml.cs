@@ -43,26 +43,6 @@ namespace iPressNG2016.Desktop
     {
         #region declaration
 
-        #region enum
-
-        private enum ReadDataResult
-        {
-            Failed,
-            OK,
-            DeviceNotSupported,
-            DataModelOlderThanFirmware,
-            FirmwareOlderThanDataModel
-        }
-
-        enum AfterReadeMode
-        {
-            None,
-            Search,
-            SearchOnFailOnly
-        }
-
-        #endregion
-
         #region device
             
         Device device = null;

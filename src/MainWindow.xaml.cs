@@ -1,22 +1,18 @@
 namespace iPressNG2016.Desktop
 {
     using System;
-    using System.Data.SqlClient;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
 
     using iPressNG2016.Desktop.Database.Models;
-    using iPressNG2016.Desktop.Helper;
     using iPressNG2016.Desktop.ViewModel;
     using iPressNG16.core.Communication;
+    using iPressNG16.core.DeviceModel;
     using System.IO.Ports;
-    using iPressNG2016.Desktop.Com;
-    using iPressNG16.core;
     using MahApps.Metro.Controls.Dialogs;
-    using MahApps.Metro.Controls;
-    using System.IO;
 
     public partial class MainWindow
     {
@@ -33,8 +29,25 @@ namespace iPressNG2016.Desktop
 
         private bool _readProcessActive;
 
-        private ProgressDialogController _pairingProgressController;
-        private bool _cancelPairingProgress;
+        #region enum
+
+        private enum ReadDataResult
+        {
+            Failed,
+            OK,
+            DeviceNotSupported,
+            DataModelOlderThanFirmware,
+            FirmwareOlderThanDataModel
+        }
+
+        enum AfterReadeMode
+        {
+            None,
+            Search,
+            SearchOnFailOnly
+        }
+
+        #endregion
 
         private ReadData_struct _currentReadEntry;
         private ReadData_struct _lastReadEntry;
@@ -144,7 +157,227 @@ namespace iPressNG2016.Desktop
 
         private bool _readingToolData;
 
+        /// <summary>
+        /// Creates the link to the tool from the settings, the database and tool view models and
+        /// the edited parameter set, and joins the window's parts to them.
+        /// </summary>
+        public MainWindow()
+        {
+            InitializeComponent();
 
+            _com = new Com.Communication(Properties.Settings.Default.ToolComPort);
+            _databaseModel = new ZenmebexDatabaseViewModel();
+            _viewmodel = new NG2016ViewModel
+            {
+                DeviceInfoBluetooth = _com.LinkName,
+                PressureUnit = (NG2016ViewModel.PressureUnits)Properties.GlobalSettings.Default.Pressure_Unit
+            };
+            DataContext = _viewmodel;
+            ComboParameterTemplatelist.DataContext = _databaseModel;
+            databaseParameterMask.DataContext = _databaseModel;
+
+            var dbModel = new ZenmebexDBModel();
+            TabItem_Database_Model.DataContext = dbModel;
+            databaseParameterMask.SelectedRevisionChanged += (sender, e) => dbModel.LoadDatabaseEntity(e.SelectedParameterRevisionId);
+            databaseMenu.ValueChanged += (sender, e) => ShowMask(databaseMaskHost, e.SelectedItem);
+            administrationMenu.ValueChanged += (sender, e) => ShowMask(administrationMaskHost, e.SelectedItem);
+
+            InitBarcodeScanner();
+
+            // The tool's events come on the link's threads.
+            _com.BlockRead += (block, data) =>
+            {
+                StoreToolBlock(block, 0, data);
+                Dispatcher.BeginInvoke(new Action(() => _viewmodel.OnPropertyChanged(string.Empty)));
+            };
+            _com.ToolConnected += (sender, e) =>
+            {
+                // The last five pressures shown are the newest five history entries.
+                ReadData(Enumerable.Range(0, 5).Select(i => new ReadData_struct { KindOfData = NG2016DataBlock.HistoryData, Offset = (ushort)i }).ToList(), false, AfterReadeMode.None);
+                Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    _viewmodel.ConnectedVia = e.Link;
+                    _viewmodel.ConnectedDeviceClass = e.HardwareIdentifier.ToString();
+                    _viewmodel.DeviceInfoBluetooth = _com.LinkName;
+                    _viewmodel.DeviceConnected = true;
+                    _viewmodel.OnPropertyChanged(string.Empty);
+                }));
+            };
+            _com.ToolDisconnected += (sender, e) => Dispatcher.BeginInvoke(new Action(() =>
+            {
+                _viewmodel.DeviceConnected = false;
+                _viewmodel.ConnectedVia = "-";
+                _viewmodel.ConnectedDeviceClass = "-";
+            }));
+            _com.SampleReceived += AddSampleData_Bluetooth;
+
+            graph.ContextMenuBuilder += graph_ContextMenuBuilder;
+            GraphSetTitle("Samples", "Sample", "Value");
+            GraphAddLine("Data", System.Drawing.Color.Blue, "Data");
+            GraphAddLine("Lower border", System.Drawing.Color.Red, "BorderLower");
+            GraphAddLine("Upper border", System.Drawing.Color.DarkRed, "BorderUpper");
+            GraphAddLine("Fuse", System.Drawing.Color.Black, "BorderFuse");
+            GraphAddLine("Step height", System.Drawing.Color.Green, "StepHeight");
+            GraphAddLine("Step count", System.Drawing.Color.Purple, "StepCount");
+
+            // The lookup lists are read once the database answers, and again for each user level
+            // (they are read only from the Production level on).
+            try
+            {
+                using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
+                {
+                    db.Connection.Open();
+                    _viewmodel.DatabaseConnectionInfo = db.Connection.Database;
+                }
+                ZenmebexDBModel.RefreshStateTableList(true);
+                EventSystem.Subscribe<LicenceHelper.Level>(level => ZenmebexDBModel.RefreshStateTableList(true, true));
+            }
+            catch (Exception)
+            {
+                // No database: the lists stay empty.
+            }
+        }
+
+        /// <summary>
+        /// Shows the mask whose class the menu item names; a menu item without one hides them all.
+        /// </summary>
+        private static void ShowMask(Panel host, string maskName)
+        {
+            foreach (FrameworkElement mask in host.Children)
+            {
+                mask.Visibility = mask.GetType().Name == maskName ? Visibility.Visible : Visibility.Collapsed;
+            }
+        }
+
+        /// <summary>
+        /// Selects the parameter set recorded for a tool article (by its material number); an
+        /// article not recorded yet leaves the selection as it is.
+        /// </summary>
+        private void SelectToolArticle(string materialNumber)
+        {
+            int? parameterId;
+            using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
+            {
+                parameterId = db.ToolCategory.Where(category => category.ToolArticle.SapMaterialNumberName == materialNumber).Select(category => category.ParameterID).FirstOrDefault();
+            }
+            var parameter = _databaseModel.ParameterTemplateList.FirstOrDefault(p => p.ParameterID == parameterId);
+            if (parameter != null)
+                ComboParameterTemplatelist.SelectedItem = parameter;
+        }
+
+        private async void ButtonProgram_Click(object sender, RoutedEventArgs e)
+        {
+            await ProgramParameterSet();
+        }
+
+        /// <summary>
+        /// Puts a block read from the tool into the device model.
+        /// </summary>
+        private void StoreToolBlock(NG2016DataBlock block, ushort offset, byte[] data)
+        {
+            var model = _viewmodel.DeviceModel;
+            switch (block)
+            {
+                case NG2016DataBlock.First128Byte:
+                    model.First128Byte = data;
+                    break;
+                case NG2016DataBlock.ImsiEsm:
+                    model.ImsiEsm = data;
+                    break;
+                case NG2016DataBlock.iPressData:
+                    model.iPressData = DeviceModelNG2016.ByteArray2NG2016Struct<IPressData_Struct>(data);
+                    model.iPressDataOriginal = DeviceModelNG2016.ByteArray2NG2016Struct<IPressData_Struct>(data);
+                    break;
+                case NG2016DataBlock.CounterData:
+                    model.counterData = DeviceModelNG2016.ByteArray2NG2016Struct<CounterData_Struct>(data);
+                    break;
+                case NG2016DataBlock.ProjectData:
+                    model.projectData = DeviceModelNG2016.ByteArray2NG2016Struct<ProjectData_Struct>(data);
+                    break;
+                case NG2016DataBlock.HistoryData:
+                    model.SetHistoryData(offset, DeviceModelNG2016.ByteArray2NG2016Struct<HistoryData_Struct>(data));
+                    break;
+                case NG2016DataBlock.ValueLimitsUpper:
+                    model.ValueLimitsUpper = DeviceModelNG2016.ByteArray2NG2016Struct<UserProfileParameter_Struct>(data);
+                    break;
+                case NG2016DataBlock.ValueLimitsLower:
+                    model.ValueLimitsLower = DeviceModelNG2016.ByteArray2NG2016Struct<UserProfileParameter_Struct>(data);
+                    break;
+                default:
+                    // The default profile and the four user profiles.
+                    model.UserProfileData[block - NG2016DataBlock.UserProfileDefault] = DeviceModelNG2016.ByteArray2NG2016Struct<UserProfile_Struct>(data);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Reads the queued blocks from the tool into the device model, one after the other. With
+        /// showProgress each entry's ProgressShare (percent) is shown on the open progress dialog.
+        /// afterReadMode Search looks for the tool again after the reads (SearchOnFailOnly only
+        /// after a failed one).
+        /// </summary>
+        private ReadDataResult ReadData(List<ReadData_struct> readDataQueue, bool showProgress, AfterReadeMode afterReadMode)
+        {
+            var result = ReadDataResult.OK;
+            try
+            {
+                foreach (var entry in readDataQueue)
+                {
+                    StoreToolBlock(entry.KindOfData, entry.Offset, _com.ReadBuffer(entry.KindOfData, entry.Offset));
+                    if (showProgress)
+                        ShowProgressShare(entry.ProgressShare);
+                }
+            }
+            catch (Exception)
+            {
+                result = ReadDataResult.Failed;
+            }
+
+            if (afterReadMode == AfterReadeMode.Search || (afterReadMode == AfterReadeMode.SearchOnFailOnly && result != ReadDataResult.OK))
+                _com.EnableDiscovery();
+
+            Dispatcher.BeginInvoke(new Action(() => _viewmodel.OnPropertyChanged(string.Empty)));
+            return result;
+        }
+
+        /// <summary>
+        /// Writes the queued blocks to the tool, one after the other; true when the tool took them
+        /// all. With showProgress each entry's ProgressShare (percent) is shown on the open progress
+        /// dialog. readToolDataAfterWrite reads the tool's data again afterwards (NG2016_InitRead),
+        /// searchAfterWrite looks for the tool again.
+        /// </summary>
+        private bool WriteData(List<WriteData_struct> writeDataQueue, bool readToolDataAfterWrite, bool showProgress, bool searchAfterWrite)
+        {
+            var result = true;
+            try
+            {
+                foreach (var entry in writeDataQueue)
+                {
+                    _com.WriteBuffer(entry.KindOfData, entry.Data);
+                    if (showProgress)
+                        ShowProgressShare(entry.ProgressShare);
+                }
+            }
+            catch (Exception)
+            {
+                result = false;
+            }
+
+            if (searchAfterWrite)
+                _com.EnableDiscovery();
+            if (result && readToolDataAfterWrite)
+                _com.NG2016_InitRead();
+            return result;
+        }
+
+        private void ShowProgressShare(byte percent)
+        {
+            Dispatcher.Invoke(() =>
+            {
+                _controller.SetMessage((string)Application.Current.FindResource("ProgressInPercent") + ":\t\t" + percent);
+                _controller.SetProgress(percent / 100d);
+            });
+        }
 
         #region Barcode scanner
         /// <summary>

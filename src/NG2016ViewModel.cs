@@ -807,7 +807,7 @@ namespace iPressNG2016.Desktop
         #region OnPropertyChanged
         public event PropertyChangedEventHandler PropertyChanged;
 
-        private void OnPropertyChanged(string propertyName)
+        internal void OnPropertyChanged(string propertyName)
         {
             // The handler is copied to a local so that an unsubscribe between the null check and
             // the call cannot cause a null call.

@@ -2,48 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Shapes;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
 using System.Threading.Tasks;
-using System.Security.Cryptography.X509Certificates;
-using System.ComponentModel;
-using System.Windows.Controls.Primitives;
-using System.Windows.Interop;
-using Microsoft.Win32;
-using System.Windows.Media.Imaging;
-using System.Drawing;
-
-using log4net;
 
 using iPressNG16.core;
 using iPressNG16.core.Communication;
 using iPressNG16.core.DeviceModel;
 using iPressNG16.statecharts;
-using iPressNG16.Communication.Mobile;
 
-using iPressNG16.extensions;
-using iPressNG2016.Desktop.Database;
 using iPressNG2016.Desktop.Database.Models;
-using iPressNG2016.Desktop.Dialogs;
 using iPressNG2016.Desktop.Helper;
-using iPressNG2016.Desktop.LocalDatabase;
-using iPressNG2016.Desktop.LocalDatabase.Models;
-using iPressNG2016.Desktop.ComparePhaseParameter;
 
 using ExtensionMethods;
-using ZedGraph;
 using BitmapSource = System.Windows.Media.Imaging.BitmapSource;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 
-using System.Text;
-using System.Xml.Serialization;
-using iPressNG16.core.ReportGeneration;
-using iPressNG16.core.ReportGeneration.Harlequin;
 using iPressNG2016.Desktop.ViewModel;
-using ControlLibrary;
 
 namespace iPressNG2016.Desktop
 {

@@ -228,7 +228,7 @@ namespace iPressNG2016.Desktop.Tests
         /// <summary>
         /// One end of an in-memory duplex link.
         /// </summary>
-        private sealed class Pipe : Stream
+        internal sealed class Pipe : Stream
         {
             private readonly BlockingCollection<byte[]> _in;
             private readonly BlockingCollection<byte[]> _out;

@@ -17,6 +17,8 @@ namespace iPressNG16.core.Communication
         SelectUserProfil = 8,
         SaveData = 9,
         ToolLogo = 10,
+        First128Byte = 11,
+        ImsiEsm = 12,
 
         UserProfileDefault = 16,
 

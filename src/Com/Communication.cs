@@ -18,11 +18,12 @@ namespace iPressNG2016.Desktop.Com
     public class Communication
     {
         /// <summary>
-        /// The blocks of the tool's data read on connecting and by NG2016_InitRead: iPressData,
-        /// counters, project, the default and the four user profiles, and the value limits.
+        /// The blocks of the tool's data read on connecting and by NG2016_InitRead: the versions
+        /// (First128Byte), the IMSI/ESN, iPressData, counters, project, the default and the four
+        /// user profiles, and the value limits.
         /// </summary>
         public static readonly NG2016DataBlock[] ToolDataBlocks =
-            new[] { NG2016DataBlock.iPressData, NG2016DataBlock.CounterData, NG2016DataBlock.ProjectData }
+            new[] { NG2016DataBlock.First128Byte, NG2016DataBlock.ImsiEsm, NG2016DataBlock.iPressData, NG2016DataBlock.CounterData, NG2016DataBlock.ProjectData }
             .Concat(Enumerable.Range(0, 5).Select(n => (NG2016DataBlock)((int)NG2016DataBlock.UserProfileDefault + n)))
             .Concat(new[] { NG2016DataBlock.ValueLimitsUpper, NG2016DataBlock.ValueLimitsLower })
             .ToArray();
