@@ -6,6 +6,7 @@ namespace iPressNG2016.Desktop
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Data;
 
     using iPressNG2016.Desktop.Database.Models;
     using iPressNG2016.Desktop.ViewModel;
@@ -173,7 +174,9 @@ namespace iPressNG2016.Desktop
                 PressureUnit = (NG2016ViewModel.PressureUnits)Properties.GlobalSettings.Default.Pressure_Unit
             };
             DataContext = _viewmodel;
-            ComboParameterTemplatelist.DataContext = _databaseModel;
+            // The programming list gets a view of its own, so that its filter leaves the database
+            // mask's list of the same sets alone.
+            ComboParameterTemplatelist.ItemsSource = new ListCollectionView(_databaseModel.ParameterTemplateList);
             databaseParameterMask.DataContext = _databaseModel;
 
             var dbModel = new ZenmebexDBModel();
@@ -221,21 +224,21 @@ namespace iPressNG2016.Desktop
             GraphAddLine("Step count", System.Drawing.Color.Purple, "StepCount");
 
             // The lookup lists are read once the database answers, and again for each user level
-            // (they are read only from the Production level on).
-            try
+            // (they are read only from the Production level on). A database that does not answer
+            // ends the task with its error, and the lists stay empty.
+            Task.Run(() =>
             {
                 using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
                 {
                     db.Connection.Open();
-                    _viewmodel.DatabaseConnectionInfo = db.Connection.Database;
+                    Dispatcher.Invoke(() =>
+                    {
+                        _viewmodel.DatabaseConnectionInfo = db.Connection.Database;
+                        ZenmebexDBModel.RefreshStateTableList(true);
+                        EventSystem.Subscribe<LicenceHelper.Level>(level => ZenmebexDBModel.RefreshStateTableList(true, true));
+                    });
                 }
-                ZenmebexDBModel.RefreshStateTableList(true);
-                EventSystem.Subscribe<LicenceHelper.Level>(level => ZenmebexDBModel.RefreshStateTableList(true, true));
-            }
-            catch (Exception)
-            {
-                // No database: the lists stay empty.
-            }
+            });
         }
 
         /// <summary>
