@@ -88,7 +88,15 @@ namespace iPressNG2016.Desktop
         private void button_selftestresult_click(Object sender, RoutedEventArgs e)
         {
             var selftest = new SelftestViewModel();
-            selftest.GetSelftestData(_viewmodel.ImsiEsn);
+            try
+            {
+                selftest.GetSelftestData(_viewmodel.ImsiEsn);
+            }
+            catch (Exception)
+            {
+                // A tool without a production (self-test) row keeps the placeholder record, as a
+                // tool that is not found.
+            }
             SelftestResultGrid.DataContext = selftest;
             ProgrammingGrid.Visibility = Visibility.Hidden;
             SelftestResultGrid.Visibility = Visibility.Visible;
