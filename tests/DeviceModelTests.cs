@@ -19,7 +19,7 @@ namespace iPressNG2016.Desktop.Tests
                 CustomPressureBorder1 = 400.5f, HoldPressure = 300, BurstPressure = 700, MinPressure = 350, MaxPressureConfigurable = 1,
                 PressureBorderLower = 360, PressureBorderLowerSamples = 3, PressureBorderUpper = 690, PressureBorderUpperSamples = 4,
                 PressureHistoryOffset = 5, PressureUnit = 1, PressureShowMode = (IPressureShowMode)2,
-                CalibrationMax = 20000, CalibrationMin = 500, CalibrationOffset = 120, CurrentBorderLower = currentMilliAmps,
+                CalibrationMax = 20000, CalibrationMin = 500, CalibrationOffset = 251, CurrentBorderLower = currentMilliAmps,
                 CurrentBorderLowerSamples = 6, CurrentBorderUpper = 18500, CurrentBorderUpperSamples = 7, CurrentFuse = 25000, CurrentFuseSamples = 8,
                 ErrorSignalsInOperation = 3, ErrorSignalsNotInOperation = 1, PresampleDelay = 100, SleepTime = 60000, RemoteSleepTime = 30000,
                 WhiteLedConfigurable = 1, WhiteLedDuration = 5000, RemoteControl = 1,

@@ -39,17 +39,18 @@ namespace iPressNG2016.Desktop.Database.Models
 
             x2.CustomPressureBorder1 = (float)PP.ProfileParameterization.PressureProfile.CustomPressureBorder1.Value;
             x2.BurstPressure = (float)PP.ProfileParameterization.PressureProfile.BurstPressure.Value;
-            // Current and calibration values are multiplied by 1000 and truncated toward zero when
-            // cast. For example, 1.2345 becomes 1234.5, which is stored as 1234. UInt16 holds
-            // results only from 0 to 65535, so source values must stay within 0 to 65.535.
-            x2.CalibrationMax = (UInt16)((PP.ProfileParameterization.CurrentProfile.CalibrationMax.Value) * 1000);
-            x2.CalibrationMin = (UInt16)((PP.ProfileParameterization.CurrentProfile.CalibrationMin.Value) * 1000);
-            x2.CalibrationOffset = (UInt16)((PP.ProfileParameterization.CurrentProfile.CalibrationOffset.Value) * 1000);
-            x2.CurrentBorderLower = (UInt16)((PP.ProfileParameterization.CurrentProfile.CurrentBorderLower.Value) * 1000);
+            // Current and calibration values are multiplied by 1000 and rounded to whole mA. For
+            // example, 1.2345 becomes 1234.5, which is sent as 1234, and the float 0.251 sent as
+            // 251. UInt16 holds results only from 0 to 65535, so source values must stay within 0
+            // to 65.535.
+            x2.CalibrationMax = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CalibrationMax.Value) * 1000);
+            x2.CalibrationMin = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CalibrationMin.Value) * 1000);
+            x2.CalibrationOffset = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CalibrationOffset.Value) * 1000);
+            x2.CurrentBorderLower = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CurrentBorderLower.Value) * 1000);
             x2.CurrentBorderLowerSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentBorderLowerSamples.Value;
-            x2.CurrentBorderUpper = (UInt16)((PP.ProfileParameterization.CurrentProfile.CurrentBorderUpper.Value) * 1000);
+            x2.CurrentBorderUpper = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CurrentBorderUpper.Value) * 1000);
             x2.CurrentBorderUpperSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentBorderUpperSamples.Value;
-            x2.CurrentFuse = (UInt16)((PP.ProfileParameterization.CurrentProfile.CurrentFuse.Value) * 1000);
+            x2.CurrentFuse = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CurrentFuse.Value) * 1000);
             x2.CurrentFuseSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentFuseSamples.Value;
             x2.ErrorSignalsInOperation = (byte)PP.ProfileParameterization.PressDataProfile.ErrorSignalsInOperation.Value;
             x2.ErrorSignalsNotInOperation = (byte)PP.ProfileParameterization.PressDataProfile.ErrorSignalsNotInOperation.Value;
@@ -339,34 +340,35 @@ namespace iPressNG2016.Desktop.Database.Models
         /// </summary>
         private BatteryData SetDB_BatteryData()
         {
-            // Battery levels are multiplied by 1000 and truncated. For example, 3.6 becomes 3600
-            // and 3.4567 becomes 3456. The two auto-tracking levels are read from properties on
+            // Battery levels are multiplied by 1000 and rounded to whole mV. For example, 3.6 and
+            // the float 3.5999999 read back from the database both become 3600, and 3.4567 becomes
+            // 3457. The two auto-tracking levels are read from properties on
             // GeneralParameterization itself, not from BatteryData. BatteryLevelErrorInMs is
             // copied without scaling. TotalBatteryCapacity times 10 must fit in a byte, so 12.5
-            // becomes 125, and only source values from 0 to 25.5 fit.
+            // becomes 125 (rounded like the levels), and only source values from 0 to 25.5 fit.
             BatteryData BatteryData1 = new BatteryData()
             {
                 BatteryDataName = this.ParameterRevision.GeneralParameterization.BatteryData.Name.Value,
                 Note = this.ParameterRevision.GeneralParameterization.BatteryData.Note.Value,
-                BatteryLevel1 = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel1.Value*1000),
-                BatteryLevel2 = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel2.Value * 1000),
-                BatteryLevel3 = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel3.Value * 1000),
-                BatteryLevel4 = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel4.Value * 1000),
-                BatteryLevelEmpty = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelEmpty.Value * 1000),
-                BatteryLevelSampleStop = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelSampleStop.Value * 1000),
+                BatteryLevel1 = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel1.Value*1000),
+                BatteryLevel2 = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel2.Value * 1000),
+                BatteryLevel3 = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel3.Value * 1000),
+                BatteryLevel4 = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevel4.Value * 1000),
+                BatteryLevelEmpty = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelEmpty.Value * 1000),
+                BatteryLevelSampleStop = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelSampleStop.Value * 1000),
 
 
 
-                BatteryLevelWarn = (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelWarn.Value * 1000),
+                BatteryLevelWarn = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelWarn.Value * 1000),
                 BatterySampleStopSamples = this.ParameterRevision.GeneralParameterization.BatteryData.BatterySampleStopSamples.Value,
                 BatteryTemperatureLow = this.ParameterRevision.GeneralParameterization.BatteryData.BatteryTemperatureLow.Value,
                 BatteryTemperatureMax = this.ParameterRevision.GeneralParameterization.BatteryData.BatteryTemperatureMax.Value,
-                BatteryLevelWarnAutoTracking= (int)(this.ParameterRevision.GeneralParameterization.BatteryLevelWarnToolTracking * 1000),
-                BatteryLevelReserveAutoTracking = (int)(this.ParameterRevision.GeneralParameterization.BatteryLevelReservesToolTracking * 1000),
-                BatteryLevelError= (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelError.Value * 1000),
+                BatteryLevelWarnAutoTracking= (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryLevelWarnToolTracking * 1000),
+                BatteryLevelReserveAutoTracking = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryLevelReservesToolTracking * 1000),
+                BatteryLevelError= (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelError.Value * 1000),
                 BatteryLevelErrorInMs= (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelErrorInMs.Value),
 
-                TotalBatteryCapacity =(byte)( this.ParameterRevision.GeneralParameterization.BatteryData.TotalBatteryCapacity.Value*10),
+                TotalBatteryCapacity =(byte)Math.Round( this.ParameterRevision.GeneralParameterization.BatteryData.TotalBatteryCapacity.Value*10),
                 WarningReservesAutoTracking = this.ParameterRevision.GeneralParameterization.BatteryData.WarningReservesAutoTracking.Value,
                 AutoTrackingReserves = this.ParameterRevision.GeneralParameterization.BatteryData.AutoTrackingReserves.Value,
                 SleepReserves =  this.ParameterRevision.GeneralParameterization.BatteryData.SleepReserves.Value

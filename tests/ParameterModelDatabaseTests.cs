@@ -1,0 +1,160 @@
+// LicenceHelper keeps the signed-in user in static state, which the sign-in tests change; the
+// test classes therefore run one after the other.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace iPressNG2016.Desktop.Tests
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Data.Linq;
+    using System.Data.Linq.Mapping;
+    using System.Linq;
+    using System.Reflection;
+    using System.Security;
+    using System.Xml.Linq;
+    using iPressNG16.core;
+    using iPressNG2016.Desktop.Database.Models;
+    using iPressNG2016.Desktop.ViewModel;
+    using Xunit;
+
+    public class ParameterModelDatabaseTests
+    {
+        private static readonly Type[] RevisionParts =
+        {
+            typeof(GeneralParameterization), typeof(AccessCode), typeof(BatteryData), typeof(DeviceConfiguration), typeof(RealTimeClock),
+            typeof(PressDataGeneral), typeof(PressureGeneral), typeof(CurrentGeneral), typeof(TimeoutSetGeneral), typeof(ToolProfile),
+            typeof(ProfileParameterization), typeof(CurrentProfile), typeof(PressureProfile), typeof(PressDataProfile), typeof(TimeoutSetProfile),
+            typeof(Timeout), typeof(TimeoutPosition), typeof(TimeoutType), typeof(StateTable), typeof(Phase)
+        };
+
+        [Fact]
+        public void A_stored_revision_loaded_into_the_masks_and_stored_back_keeps_its_values()
+        {
+            var logo = new DisplayLogo { DisplayLogoName = "Logo", DisplayLogoBinary = new Binary(new byte[] { 1 }) };
+            var batteryType = new BatteryType { BatteryTypeName = "V3", BatteryTypeNumber = 1 };
+            using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
+            {
+                db.DisplayLogo.InsertOnSubmit(logo);
+                db.BatteryType.InsertOnSubmit(batteryType);
+                db.SubmitChanges();
+            }
+            SignInAsProduction();
+            ZenmebexDBModel.RefreshStateTableList(true, true);
+
+            // A revision as a user fills the masks and MainWindow's Database_StoreParameter stores it.
+            var masks = new ZenmebexDBModel();
+            var general = masks.ParameterRevision.GeneralParameterization;
+            general.RealTimeClock.Name.Value = "Clock";
+            general.RealTimeClock.Note.Value = "UTC";
+            general.RealTimeClock.DaysMax.Value = 365;
+            general.AccessCode.APNName.Value = "internet";
+            general.BatteryData.BatteryLevel1.Value = 17.0;
+            general.BatteryData.BatteryLevelSampleStop.Value = 16.8;
+            general.BatteryData.SleepReserves.Value = 5;
+            general.BatteryData.TotalBatteryCapacity.Value = 2.1f;
+            general.DeviceConfiguration.BatteryType = ZenmebexDBModel.BatteryTypeList.Single(t => t.BatteryTypeID == batteryType.BatteryTypeID);
+            general.DeviceConfiguration.DisplayLogoID.Value = logo.DisplayLogoID;
+            general.DeviceConfiguration.PressureEffectiveArea.Value = 2.5f;
+            general.UpdateRemainingIntervals();
+            general.CurrentGeneral.CurrentFuseMax.Value = 30;
+            general.PressureGeneral.MinPressureMax.Value = 700.5;
+            general.TimeoutSetGeneral.TimeoutValueMax.Value = 60000;
+            masks.ParameterRevision.ToolProfiles[0].ToolProfileDefault.Value = true;
+            for (byte i = 0; i < 5; i++)
+            {
+                var profile = masks.ParameterRevision.ToolProfiles[i];
+                profile.Name.Value = "Profile" + i;
+                profile.ToolProfilePosition.Value = i;
+                profile.RemoteControl.Value = 1;
+                profile.ProfileParameterization.CurrentProfile.CurrentBorderLower.Value = 1.234f;
+                profile.ProfileParameterization.PressureProfile.MinPressure.Value = 350.25;
+                profile.ProfileParameterization.PressDataProfile.SleepTime.Value = 30000;
+                profile.ProfileParameterization.PressDataProfile.Valid.Value = true;
+                foreach (var timeout in profile.ProfileParameterization.TimeoutSetProfile.Timeout)
+                {
+                    timeout.Type.Value = "Motor";
+                    timeout.TimeoutValue.Value = 1000u + timeout.Position.Value;
+                }
+                profile.OriginalStateTable.Name.Value = "Table" + i;
+                profile.OriginalStateTable.Phases.Add(new ZenmebexDBModel.ZenmebexDBPhase { PhaseName = { Value = "Crimp" }, PhaseType = { Value = "Start" }, Definition = { Value = new XElement("Phase") } });
+            }
+            var databaseModel = new ZenmebexDatabaseViewModel();
+            var template = new Parameter { ParameterSAPID = "R" + Guid.NewGuid().ToString("N") };
+            template.ParameterRevision.Add((ParameterRevision)masks.SetDB_ParameterRevision(1).Clone());
+            Assert.Equal(ZenmebexDatabaseViewModel.DatabaseMessages.NoError, databaseModel.AddParameter(template));
+
+            var loaded = new ZenmebexDBModel();
+            Assert.True(loaded.LoadDatabaseEntity(template.ParameterRevision.Single().ParameterRevisionID));
+            var revision = loaded.SetDB_ParameterRevision(2);
+            revision.Parameter = template;
+            Assert.Equal(ZenmebexDatabaseViewModel.DatabaseMessages.NoError, databaseModel.AddParameterRevision((ParameterRevision)revision.Clone(), template));
+
+            using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
+            {
+                var revisions = db.ParameterRevision.Where(r => r.Parameter.ParameterSAPID == template.ParameterSAPID).OrderBy(r => r.ParameterRevision1).ToList();
+                var first = Values(revisions[0], "", new HashSet<object> { revisions[0] }).ToList();
+                Assert.Contains(".GeneralParameterization.RealTimeClock.RealTimeClockName=Clock", first);
+                Assert.Contains(".GeneralParameterization.BatteryData.BatteryLevel1=17000", first);
+                Assert.Equal(first, Values(revisions[1], "", new HashSet<object> { revisions[1] }).ToList());
+            }
+        }
+
+        /// <summary>
+        /// The stored columns of a revision's parts, without their own keys and the revision
+        /// number, as "path=value".
+        /// </summary>
+        private static IEnumerable<string> Values(object entity, string path, HashSet<object> seen)
+        {
+            foreach (PropertyInfo property in entity.GetType().GetProperties())
+            {
+                object value = property.GetValue(entity);
+                if (property.GetCustomAttribute<ColumnAttribute>() != null)
+                {
+                    if ((!property.Name.EndsWith("ID") || property.Name == "DisplayLogoID" || property.Name == "BatteryTypeID") && property.Name != "ParameterRevision1")
+                    {
+                        yield return path + "." + property.Name + "=" + value;
+                    }
+                }
+                else if (value is IEnumerable children && RevisionParts.Contains(property.PropertyType.GetGenericArguments().FirstOrDefault()))
+                {
+                    int index = 0;
+                    foreach (object child in children)
+                    {
+                        foreach (string line in seen.Add(child) ? Values(child, path + "." + property.Name + "[" + index++ + "]", seen) : Enumerable.Empty<string>())
+                        {
+                            yield return line;
+                        }
+                    }
+                }
+                else if (value != null && RevisionParts.Contains(property.PropertyType) && seen.Add(value))
+                {
+                    foreach (string line in Values(value, path + "." + property.Name, seen))
+                    {
+                        yield return line;
+                    }
+                }
+            }
+        }
+
+        private static void SignInAsProduction()
+        {
+            string name = "production" + Guid.NewGuid().ToString("N");
+            int salt = PasswordHelper.CreateRandomSalt();
+            using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
+            {
+                var user = new User { UserName = name, Salt = salt, Password = new PasswordHelper("Secret#123", salt).ComputeSaltedHash(), CustomerID = 1, UserGuid = Guid.NewGuid(), CreateDate = DateTime.UtcNow, IsActive = true };
+                user.RoleUser.Add(new RoleUser { Role = new Role { RoleName = "ZenmebexProduction" } });
+                db.User.InsertOnSubmit(user);
+                db.SubmitChanges();
+            }
+            LicenceHelper.UserName = name;
+            LicenceHelper.UserPassword = new SecureString();
+            foreach (char c in "Secret#123")
+            {
+                LicenceHelper.UserPassword.AppendChar(c);
+            }
+            LicenceHelper.SelectRole(LicenceHelper.CheckLicence(true).UserRoles.Single());
+        }
+    }
+}
