@@ -151,6 +151,8 @@ namespace iPressNG2016.Desktop
             await dbdialog.CloseAsync();
             await this.ShowMessageAsync("Result", dbresult.ToString());
 
+            // A new set joins the list only when the list is read again.
+            _databaseModel.RefreshDatabase();
             ((iPressNG2016.Desktop.View.UserControls.DatabaseMaskParameter)sender).RefreshTemplateListSelection();
         }
 
