@@ -186,6 +186,7 @@ namespace iPressNG2016.Desktop
             databaseParameterMask.SelectedRevisionChanged += (sender, e) => dbModel.LoadDatabaseEntity(e.SelectedParameterRevisionId);
             databaseMenu.ValueChanged += (sender, e) => ShowMask(databaseMaskHost, e.SelectedItem);
             administrationMenu.ValueChanged += (sender, e) => ShowMask(administrationMaskHost, e.SelectedItem);
+            ((View.UserControls.FirmwareViewModel)administrationMaskFirmware.DataContext).RequestClose += button_update_firmware_Click;
 
             InitBarcodeScanner();
 

@@ -167,6 +167,95 @@ namespace iPressNG2016.Desktop.Tests
         }
 
         [Fact]
+        public void After_disconnecting_the_tool_is_reported_gone_and_reads_fail()
+        {
+            var (near, far) = Pipe.Pair();
+            using (var tool = ToolWithData(far))
+            {
+                var com = new Communication(near, "Tool", 1000);
+                Connect(com);
+                var gone = new ManualResetEventSlim();
+                com.ToolDisconnected += (s, e) => gone.Set();
+
+                com.Disconnect();
+
+                Assert.True(gone.Wait(Wait));
+                Assert.False(com.IsConnected);
+                Assert.Throws<IOException>(() => com.ReadBuffer(NG2016DataBlock.RTC, 0));
+            }
+        }
+
+        [Fact]
+        public void Each_counter_reset_zeroes_only_its_own_counter_and_saves_it()
+        {
+            var (near, far) = Pipe.Pair();
+            using (var tool = new PressTool(far))
+            {
+                var counters = new CounterData_Struct
+                {
+                    Total = new CounterStatistic_Struct { Crimpcount = 900, OperatingHours = 12.5f },
+                    Delta = new CounterStatistic_Struct { Crimpcount = 80, ErrorRunningMotorCount = 2 },
+                    Project = new CounterStatistic_Struct { Crimpcount = 7 }
+                };
+                counters.FailedCrimpsPointerRunningMotor[0] = 555;
+                tool.SetBlock(NG2016DataBlock.CounterData, DeviceModelNG2016.NG2016Struct2ByteArray(counters));
+                var com = new Communication(near, "Tool", 1000);
+                CounterData_Struct OnTool() => DeviceModelNG2016.ByteArray2NG2016Struct<CounterData_Struct>(tool.GetBlock(NG2016DataBlock.CounterData));
+
+                Assert.True(com.ResetDataCounter(ResetMode.Delta));
+                Assert.Equal(new CounterStatistic_Struct(), OnTool().Delta);
+                Assert.Equal(counters.Total, OnTool().Total);
+                Assert.Equal(counters.Project, OnTool().Project);
+                Assert.Equal(555u, OnTool().FailedCrimpsPointerRunningMotor[0]);
+                Assert.NotNull(tool.GetBlock(NG2016DataBlock.SaveData));
+
+                Assert.True(com.ResetDataCounter(ResetMode.Total));
+                Assert.Equal(new CounterStatistic_Struct(), OnTool().Total);
+                Assert.Equal(counters.Project, OnTool().Project);
+
+                tool.Answering = false;
+                Assert.False(com.ResetDataCounter(ResetMode.Total));
+            }
+        }
+
+        [Fact]
+        public void The_operating_log_switch_leaves_its_state_on_the_tool()
+        {
+            var (near, far) = Pipe.Pair();
+            using (var tool = new PressTool(far))
+            {
+                var com = new Communication(near, "Tool", 1000);
+
+                foreach (byte state in new byte[] { 1, 0 })
+                {
+                    // The window's packet: write request, command address, payload length, state.
+                    var packet = new byte[] { (byte)OP_Code.write_request, (byte)DataAddress_Connectivity.OperatingLogCommand, 1, state };
+                    Assert.True(com.Write(packet, packet.Length));
+                    Assert.Equal(new[] { state }, tool.GetBlock((NG2016DataBlock)DataAddress_Connectivity.OperatingLogCommand));
+                }
+            }
+        }
+
+        [Fact]
+        public void A_firmware_binary_written_in_pieces_is_whole_on_the_tool()
+        {
+            var (near, far) = Pipe.Pair();
+            using (var tool = new PressTool(far))
+            {
+                var com = new Communication(near, "Tool", 1000);
+                var binary = new byte[300001];
+                new Random(5).NextBytes(binary);
+
+                var queue = Communication.FirmwareWriteQueue(binary);
+                foreach (var entry in queue)
+                    com.WriteBuffer(entry.KindOfData, entry.Data);
+
+                Assert.Equal(binary, tool.GetBlock(NG2016DataBlock.Firmware));
+                Assert.Equal(100, queue.Last().ProgressShare);
+            }
+        }
+
+        [Fact]
         public void InitRead_reads_a_changed_block_again()
         {
             var (near, far) = Pipe.Pair();

@@ -20,6 +20,11 @@ namespace iPressNG16.core.Communication
         First128Byte = 11,
         ImsiEsm = 12,
 
+        /// <summary>
+        /// The firmware binary, written in consecutive pieces: [offset (uint), piece].
+        /// </summary>
+        Firmware = 13,
+
         UserProfileDefault = 16,
 
         StatetableDefault = 48,

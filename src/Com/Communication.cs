@@ -9,6 +9,7 @@ namespace iPressNG2016.Desktop.Com
     using System.Linq;
     using System.Threading;
     using iPressNG16.core.Communication;
+    using iPressNG16.core.DeviceModel;
 
     /// <summary>
     /// The link to the tool: frames [OP_Code, address, length (2 bytes, little endian), payload]
@@ -27,6 +28,11 @@ namespace iPressNG2016.Desktop.Com
             .Concat(Enumerable.Range(0, 5).Select(n => (NG2016DataBlock)((int)NG2016DataBlock.UserProfileDefault + n)))
             .Concat(new[] { NG2016DataBlock.ValueLimitsUpper, NG2016DataBlock.ValueLimitsLower })
             .ToArray();
+
+        /// <summary>
+        /// The largest piece of a firmware binary one write carries.
+        /// </summary>
+        public const int FirmwarePieceSize = 4096;
 
         private readonly string _portName;
         private readonly string _linkName;
@@ -105,6 +111,16 @@ namespace iPressNG2016.Desktop.Com
             _discovering = false;
         }
 
+        /// <summary>
+        /// Stops discovery and closes the link; a connected tool is reported gone
+        /// (ToolDisconnected).
+        /// </summary>
+        public void Disconnect()
+        {
+            DisableDiscovery();
+            LinkLost(_link);
+        }
+
         public byte[] HabemusTest(HabemusTestIdent ident)
         {
             return Read(OP_Code.test_request, (byte)ident, new byte[0]);
@@ -121,6 +137,60 @@ namespace iPressNG2016.Desktop.Com
         public void WriteBuffer(NG2016DataBlock block, byte[] data)
         {
             Request(OP_Code.write_request, (byte)block, data);
+        }
+
+        /// <summary>
+        /// Sends a packet [OP_Code, address, payload length (1 byte), payload] of the given length
+        /// in the link's frame and waits for the tool's answer; false when the tool did not take it.
+        /// </summary>
+        public bool Write(byte[] data, int length)
+        {
+            try
+            {
+                Request((OP_Code)data[0], data[1], data.Skip(3).Take(length - 3).ToArray());
+                return true;
+            }
+            catch (Exception e) when (e is IOException || e is TimeoutException || e is InvalidOperationException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Zeroes the total or the delta counter of the tool's CounterData (the rest stays as the
+        /// tool holds it) and saves it; false when the tool did not take it.
+        /// </summary>
+        public bool ResetDataCounter(ResetMode mode)
+        {
+            try
+            {
+                var counterData = DeviceModelNG2016.ByteArray2NG2016Struct<CounterData_Struct>(ReadBuffer(NG2016DataBlock.CounterData, 0));
+                if (mode == ResetMode.Total)
+                    counterData.Total = new CounterStatistic_Struct();
+                else
+                    counterData.Delta = new CounterStatistic_Struct();
+                WriteBuffer(NG2016DataBlock.CounterData, DeviceModelNG2016.NG2016Struct2ByteArray(counterData));
+                WriteBuffer(NG2016DataBlock.SaveData, new byte[1]);
+                return true;
+            }
+            catch (Exception e) when (e is IOException || e is TimeoutException || e is InvalidOperationException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The write queue of a firmware binary: its consecutive pieces [offset (uint), piece] to
+        /// the Firmware block, each with the percent of the binary written after it.
+        /// </summary>
+        public static List<WriteData_struct> FirmwareWriteQueue(byte[] binary)
+        {
+            return Enumerable.Range(0, (binary.Length + FirmwarePieceSize - 1) / FirmwarePieceSize)
+                .Select(piece => piece * FirmwarePieceSize)
+                .Select(offset => new WriteData_struct(NG2016DataBlock.Firmware,
+                    (byte)(100L * Math.Min(offset + FirmwarePieceSize, binary.Length) / binary.Length),
+                    BitConverter.GetBytes((uint)offset).Concat(binary.Skip(offset).Take(FirmwarePieceSize)).ToArray()))
+                .ToList();
         }
 
         /// <summary>

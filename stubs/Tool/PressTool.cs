@@ -1,6 +1,7 @@
 // Stand-in for the press tool hardware. It keeps each data block and test value in memory,
 // answers read, write and test frames [OP_Code, address, length (2 bytes, little endian),
-// payload] on a stream, and sends sample frames when asked to.
+// payload] on a stream, puts the pieces of a firmware write together, and sends sample frames
+// when asked to.
 namespace Stubs.Tool
 {
     using System;
@@ -85,6 +86,15 @@ namespace Stubs.Tool
                 {
                     case OP_Code.read_request:
                         _blocks.TryGetValue(((NG2016DataBlock)address, BitConverter.ToUInt16(payload, 0)), out answer);
+                        break;
+                    case OP_Code.write_request when (NG2016DataBlock)address == NG2016DataBlock.Firmware:
+                        // A piece [offset (uint), bytes] of the binary; the piece at 0 begins a new one.
+                        var offset = (int)BitConverter.ToUInt32(payload, 0);
+                        _blocks.TryGetValue((NG2016DataBlock.Firmware, 0), out var firmware);
+                        Array.Resize(ref firmware, offset + payload.Length - 4);
+                        Array.Copy(payload, 4, firmware, offset, payload.Length - 4);
+                        _blocks[(NG2016DataBlock.Firmware, 0)] = firmware;
+                        answer = new byte[0];
                         break;
                     case OP_Code.write_request:
                         _blocks[((NG2016DataBlock)address, 0)] = payload;

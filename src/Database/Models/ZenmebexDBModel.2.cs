@@ -115,10 +115,9 @@ namespace iPressNG2016.Desktop.Database.Models {
                 return false;
             }
             try {
-                // ParameterRevision is replaced before the profiles are built. If building a
-                // profile throws, the method returns false, but ParameterRevision already holds
-                // the new object with an incomplete ToolProfiles list.
-                this.ParameterRevision = new ZenmebexDBParameterRevision() {
+                // ParameterRevision is assigned once its profiles are built, so the masks bound to
+                // it see them; if building one throws, it stays as it was.
+                var parameterRevision = new ZenmebexDBParameterRevision() {
                     ParameterRevison = {  Value = -1 },
                     GeneralParameterization = GetDevice_GeneralParameterization(model),
                     ToolProfiles = new List<ZenmebexDBToolProfile>(5)
@@ -126,13 +125,14 @@ namespace iPressNG2016.Desktop.Database.Models {
                 // UserProfileData must hold at least five entries. Fewer makes the indexer throw,
                 // and LoadDeviceData then returns false. Only entry 0 is flagged as the default
                 // profile, and the list order follows the indices 0 to 4.
-                this.ParameterRevision.ToolProfiles.AddRange(new[] {
+                parameterRevision.ToolProfiles.AddRange(new[] {
                         GetDevice_ToolProfile(model.UserProfileData[0], true),
                         GetDevice_ToolProfile(model.UserProfileData[1]),
                         GetDevice_ToolProfile(model.UserProfileData[2]),
                         GetDevice_ToolProfile(model.UserProfileData[3]),
                         GetDevice_ToolProfile(model.UserProfileData[4])
                 });
+                this.ParameterRevision = parameterRevision;
 
                 return true;
             } catch (Exception) {

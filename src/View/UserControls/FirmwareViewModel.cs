@@ -364,6 +364,7 @@ namespace iPressNG2016.Desktop.View.UserControls
         private void Refresh(LicenceHelper.Level level)
         {
             SetEditMode(EditMode.MakeSelection);
+            OnPropertyChanged("UpdateFromFileVisability");
         }
 
         private void SetEditMode(EditMode mode)
