@@ -547,3 +547,7 @@ CREATE TABLE [Tool].[ToolOperation] (
   FOREIGN KEY ([ToolID]) REFERENCES [Tool].[Tool] ([ToolID]),
   FOREIGN KEY ([RoleUserID]) REFERENCES [UserAdministration].[RoleUser] ([RoleUserID])
 );
+
+-- The roles LicenceHelper.SelectRole knows; users are entered by whoever installs the database.
+INSERT INTO [UserAdministration].[Role] ([RoleName]) VALUES
+  (N'ZenmebexAdmin'), (N'ZenmebexService'), (N'ZenmebexProduction'), (N'ZenmebexProductionAdvanced');

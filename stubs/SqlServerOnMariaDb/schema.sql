@@ -549,4 +549,8 @@ CREATE TABLE `UserAdministration`.`UserSettings` (
   `Conversion` DOUBLE NOT NULL
 ) ENGINE=InnoDB;
 
+-- The roles LicenceHelper.SelectRole knows; users are entered by whoever installs the database.
+INSERT INTO `UserAdministration`.`Role` (`RoleName`) VALUES
+  ('ZenmebexAdmin'), ('ZenmebexService'), ('ZenmebexProduction'), ('ZenmebexProductionAdvanced');
+
 SET FOREIGN_KEY_CHECKS = 1;
