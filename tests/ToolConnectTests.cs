@@ -2,7 +2,9 @@ namespace iPressNG2016.Desktop.Tests
 {
     using System;
     using System.Collections.Concurrent;
+    using System.Collections.Generic;
     using System.Linq;
+    using System.Runtime.InteropServices;
     using iPressNG16.core.Communication;
     using iPressNG16.core.DeviceModel;
     using iPressNG2016.Desktop.Com;
@@ -42,6 +44,44 @@ namespace iPressNG2016.Desktop.Tests
                 Assert.True(model.CheckMinFirmwareVersion(1, 9, 9));
                 Assert.False(model.CheckMinFirmwareVersion(2, 1, 8));
                 Assert.False(model.CheckMinFirmwareVersion(2, 2, 0));
+            }
+        }
+
+        [Fact]
+        public void The_stand_in_tool_started_fresh_is_found_and_gives_every_block_read_on_connecting_at_its_size()
+        {
+            var (near, far) = CommunicationTests.Pipe.Pair();
+            using (Program.FreshTool(far))
+            {
+                var com = new Communication(near, "Tool", 1000);
+                var read = new ConcurrentDictionary<NG2016DataBlock, byte[]>();
+                var connected = new BlockingCollection<ToolConnectedEventArgs>();
+                com.BlockRead += (block, data) => read[block] = data;
+                com.ToolConnected += (s, e) => connected.Add(e);
+
+                com.EnableDiscovery();
+                Assert.True(connected.TryTake(out var args, 5000));
+                com.DisableDiscovery();
+
+                var sizes = new Dictionary<NG2016DataBlock, int>
+                {
+                    [NG2016DataBlock.First128Byte] = 128,
+                    [NG2016DataBlock.ImsiEsm] = 17,
+                    [NG2016DataBlock.iPressData] = Marshal.SizeOf<IPressData_Struct>(),
+                    [NG2016DataBlock.CounterData] = Marshal.SizeOf<CounterData_Struct>(),
+                    [NG2016DataBlock.ProjectData] = Marshal.SizeOf<ProjectData_Struct>(),
+                    [NG2016DataBlock.ValueLimitsUpper] = Marshal.SizeOf<UserProfileParameter_Struct>(),
+                    [NG2016DataBlock.ValueLimitsLower] = Marshal.SizeOf<UserProfileParameter_Struct>()
+                };
+                for (var profile = NG2016DataBlock.UserProfileDefault; profile <= NG2016DataBlock.UserProfileDefault + 4; profile++)
+                    sizes[profile] = Marshal.SizeOf<UserProfile_Struct>();
+                Assert.Equal(1, args.HardwareIdentifier);
+                Assert.Equal(sizes.OrderBy(p => p.Key), read.ToDictionary(p => p.Key, p => p.Value.Length).OrderBy(p => p.Key));
+                // Fresh: nothing programmed yet.
+                Assert.All(read[NG2016DataBlock.iPressData], b => Assert.Equal(0, b));
+                // The window then reads the newest five history entries.
+                for (ushort entry = 0; entry < 5; entry++)
+                    Assert.Equal(Marshal.SizeOf<HistoryData_Struct>(), com.ReadBuffer(NG2016DataBlock.HistoryData, entry).Length);
             }
         }
     }
