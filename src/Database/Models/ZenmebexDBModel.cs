@@ -275,11 +275,10 @@ namespace iPressNG2016.Desktop.Database.Models
             {
                 if (revision != null)
                 {
-                    // ParameterRevision is replaced here, before the profiles are added. If an
-                    // exception is thrown inside this initializer, the previous value stays. If
-                    // building the profiles below throws, the method returns false, but this
-                    // property keeps the new revision with an empty ToolProfiles list.
-                    this.ParameterRevision = new ZenmebexDBParameterRevision
+                    // The revision is built completely before ParameterRevision is replaced, so
+                    // bindings see its profiles. If anything below throws, the previous value
+                    // stays.
+                    var parameterRevision = new ZenmebexDBParameterRevision
                                                  {
                                                      ParameterRevison = { Value = revision.ParameterRevision1 },
                                                      Note = { Value = revision.Note },
@@ -334,9 +333,8 @@ namespace iPressNG2016.Desktop.Database.Models
                     // Exactly five profiles are read, by index 0 to 4, in the order the
                     // association returns them, not by ToolProfilePosition. A revision with fewer
                     // than five profiles makes the indexer throw, and the catch turns that into
-                    // false. Profiles past the fifth are ignored. The array is built completely
-                    // before AddRange runs, so after such a failure ToolProfiles is still empty.
-                    this.ParameterRevision.ToolProfiles.AddRange(
+                    // false. Profiles past the fifth are ignored.
+                    parameterRevision.ToolProfiles.AddRange(
                         new[]
                             {
                                 this.GetDB_ToolProfile(revision.ToolProfile[0]),
@@ -345,6 +343,7 @@ namespace iPressNG2016.Desktop.Database.Models
                                 this.GetDB_ToolProfile(revision.ToolProfile[3]),
                                 this.GetDB_ToolProfile(revision.ToolProfile[4])
                             });
+                    this.ParameterRevision = parameterRevision;
                     returnValue = true;
                 }
             }
