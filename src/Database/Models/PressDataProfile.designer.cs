@@ -76,7 +76,8 @@ namespace iPressNG2016.Desktop.Database.Models {
                 PresampleDelay = this.PresampleDelay,
                 SleepTime = this.SleepTime,
                 RemoteSleepTime = this.RemoteSleepTime,
-                WhiteLEDConfigurable = this.WhiteLEDConfigurable 
+                WhiteLEDConfigurable = this.WhiteLEDConfigurable,
+                Valid = this.Valid
             };
 
             return result;

@@ -605,13 +605,14 @@ namespace iPressNG2016.Desktop.Database.Models
 		private EntitySet<GeneralParameterization> _GeneralParameterization;
 
 		/// <summary>
-		/// Copies only Note and the two bounds. The ID stays 0 for a new identity on insert, and
-		/// the GeneralParameterization set starts empty.
+		/// Copies the name, Note and the two bounds. The ID stays 0 for a new identity on insert,
+		/// and the GeneralParameterization set starts empty.
 		/// </summary>
 		public object Clone()
 		{
 			var clone = new TimeoutSetGeneral()
 			{
+				TimeoutSetGeneralName = this.TimeoutSetGeneralName,
 				Note = this.Note,
 				TimeoutValueMax = this.TimeoutValueMax,
 				TimeoutValueMin = this.TimeoutValueMin
