@@ -126,11 +126,9 @@ namespace iPressNG2016.Desktop
                 }
                 else
                 {
-                    // A new set keeps the name exactly as entered, while the duplicate check above
-                    // compares the trimmed name.
                     template = new Parameter()
                     {
-                        ParameterSAPID = e.ParameterName,
+                        ParameterSAPID = e.ParameterName.Trim(),
                         Note = e.Note
                     };
 
