@@ -13,9 +13,14 @@ namespace iPressNG2016.Desktop.Tests
     using System.Reflection;
     using System.Security;
     using System.Xml.Linq;
+    using ExtensionMethods;
     using iPressNG16.core;
+    using iPressNG16.core.Communication;
+    using iPressNG16.core.DeviceModel;
+    using iPressNG2016.Desktop.Com;
     using iPressNG2016.Desktop.Database.Models;
     using iPressNG2016.Desktop.ViewModel;
+    using Stubs.Tool;
     using Xunit;
 
     public class ParameterModelDatabaseTests
@@ -29,7 +34,7 @@ namespace iPressNG2016.Desktop.Tests
         };
 
         [Fact]
-        public void A_stored_revision_loaded_into_the_masks_and_stored_back_keeps_its_values()
+        public void A_new_revision_stored_loaded_into_the_masks_and_stored_back_keeps_its_values_and_programs_its_default_profile()
         {
             var logo = new DisplayLogo { DisplayLogoName = "Logo", DisplayLogoBinary = new Binary(new byte[] { 1 }) };
             var batteryType = new BatteryType { BatteryTypeName = "V3", BatteryTypeNumber = 1 };
@@ -42,7 +47,7 @@ namespace iPressNG2016.Desktop.Tests
             SignInAsProduction();
             ZenmebexDBModel.RefreshStateTableList(true, true);
 
-            // A revision as a user fills the masks and MainWindow's Database_StoreParameter stores it.
+            // A new revision as a user fills the masks and MainWindow's Database_StoreParameter stores it.
             var masks = new ZenmebexDBModel();
             var general = masks.ParameterRevision.GeneralParameterization;
             general.RealTimeClock.Name.Value = "Clock";
@@ -60,22 +65,17 @@ namespace iPressNG2016.Desktop.Tests
             general.CurrentGeneral.CurrentFuseMax.Value = 30;
             general.PressureGeneral.MinPressureMax.Value = 700.5;
             general.TimeoutSetGeneral.TimeoutValueMax.Value = 60000;
-            masks.ParameterRevision.ToolProfiles[0].ToolProfileDefault.Value = true;
+            general.TimeoutSetGeneral.Name.Value = "Timeouts";
             for (byte i = 0; i < 5; i++)
             {
                 var profile = masks.ParameterRevision.ToolProfiles[i];
-                profile.Name.Value = "Profile" + i;
-                profile.ToolProfilePosition.Value = i;
                 profile.RemoteControl.Value = 1;
                 profile.ProfileParameterization.CurrentProfile.CurrentBorderLower.Value = 1.234f;
                 profile.ProfileParameterization.PressureProfile.MinPressure.Value = 350.25;
                 profile.ProfileParameterization.PressDataProfile.SleepTime.Value = 30000;
                 profile.ProfileParameterization.PressDataProfile.Valid.Value = true;
                 foreach (var timeout in profile.ProfileParameterization.TimeoutSetProfile.Timeout)
-                {
-                    timeout.Type.Value = "Motor";
                     timeout.TimeoutValue.Value = 1000u + timeout.Position.Value;
-                }
                 profile.OriginalStateTable.Name.Value = "Table" + i;
                 profile.OriginalStateTable.Phases.Add(new ZenmebexDBModel.ZenmebexDBPhase { PhaseName = { Value = "Crimp" }, PhaseType = { Value = "Start" }, Definition = { Value = new XElement("Phase") } });
             }
@@ -84,8 +84,12 @@ namespace iPressNG2016.Desktop.Tests
             template.ParameterRevision.Add((ParameterRevision)masks.SetDB_ParameterRevision(1).Clone());
             Assert.Equal(ZenmebexDatabaseViewModel.DatabaseMessages.NoError, databaseModel.AddParameter(template));
 
+            // The masks bind to the revision as it is published.
             var loaded = new ZenmebexDBModel();
+            int publishedProfiles = 0;
+            loaded.PropertyChanged += (s, e) => publishedProfiles = loaded.ParameterRevision.ToolProfiles.Count;
             Assert.True(loaded.LoadDatabaseEntity(template.ParameterRevision.Single().ParameterRevisionID));
+            Assert.Equal(5, publishedProfiles);
             var revision = loaded.SetDB_ParameterRevision(2);
             revision.Parameter = template;
             Assert.Equal(ZenmebexDatabaseViewModel.DatabaseMessages.NoError, databaseModel.AddParameterRevision((ParameterRevision)revision.Clone(), template));
@@ -94,9 +98,24 @@ namespace iPressNG2016.Desktop.Tests
             {
                 var revisions = db.ParameterRevision.Where(r => r.Parameter.ParameterSAPID == template.ParameterSAPID).OrderBy(r => r.ParameterRevision1).ToList();
                 var first = Values(revisions[0], "", new HashSet<object> { revisions[0] }).ToList();
+                Assert.Equal(Values(masks.SetDB_ParameterRevision(1), "", new HashSet<object>()), first);
                 Assert.Contains(".GeneralParameterization.RealTimeClock.RealTimeClockName=Clock", first);
                 Assert.Contains(".GeneralParameterization.BatteryData.BatteryLevel1=17000", first);
                 Assert.Equal(first, Values(revisions[1], "", new HashSet<object> { revisions[1] }).ToList());
+            }
+
+            // "Program tool" writes the default profile into the tool's default block.
+            var (near, far) = CommunicationTests.Pipe.Pair();
+            using (var tool = new PressTool(far))
+            {
+                var profileDefault = loaded.ParameterRevision.ToolProfiles.Single(p => p.ToolProfileDefault.Value);
+                var userProfile = new UserProfile_Struct { Parameter = loaded.DbMap_GetUserProfileParameter(profileDefault.ToolProfilePosition.Value) };
+                userProfile.Information.Name = profileDefault.Name.Value.StringToCharArray(userProfile.Information.Name.Length);
+                new Communication(near, "Tool", 1000).WriteBuffer(NG2016DataBlock.UserProfileDefault, DeviceModelNG2016.NG2016Struct2ByteArray(userProfile));
+
+                var written = DeviceModelNG2016.ByteArray2NG2016Struct<UserProfile_Struct>(tool.GetBlock(NG2016DataBlock.UserProfileDefault));
+                Assert.Equal("Default", new string(written.Information.Name).TrimEnd('\0'));
+                Assert.Equal(350.25f, written.Parameter.MinPressure);
             }
         }
 
@@ -113,7 +132,7 @@ namespace iPressNG2016.Desktop.Tests
                 {
                     if ((!property.Name.EndsWith("ID") || property.Name == "DisplayLogoID" || property.Name == "BatteryTypeID") && property.Name != "ParameterRevision1")
                     {
-                        yield return path + "." + property.Name + "=" + value;
+                        yield return path + "." + property.Name + "=" + (value is decimal number ? (double)number : value);
                     }
                 }
                 else if (value is IEnumerable children && RevisionParts.Contains(property.PropertyType.GetGenericArguments().FirstOrDefault()))

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Linq;
 using iPressNG16.core.DeviceModel;
 
@@ -143,10 +144,11 @@ namespace iPressNG2016.Desktop.Database.Models
 
 
             /// <summary>
-            /// Every new revision starts with five separate profiles, each built with true.
-            /// Assigning a new list through the setter can change that count.
+            /// Every new revision starts with five separate profiles, each built with true, named,
+            /// at the positions 0 to 4; the first is the default profile. Assigning a new list
+            /// through the setter can change that count.
             /// </summary>
-            public List<ZenmebexDBToolProfile> ToolProfiles { get; set; } = new List<ZenmebexDBToolProfile>(new[] { new ZenmebexDBToolProfile(true), new ZenmebexDBToolProfile(true), new ZenmebexDBToolProfile(true), new ZenmebexDBToolProfile(true), new ZenmebexDBToolProfile(true) });
+            public List<ZenmebexDBToolProfile> ToolProfiles { get; set; } = new[] { 0, 1, 2, 3, 4 }.Select(i => new ZenmebexDBToolProfile(true) { Name = { Value = i == 0 ? "Default" : "Profile " + i }, ToolProfilePosition = { Value = (byte)i }, ToolProfileDefault = { Value = i == 0 } }).ToList();
         }
 
 
@@ -202,13 +204,13 @@ namespace iPressNG2016.Desktop.Database.Models
             public List<ZenmebexDBTimeout> Timeout { get; set; } = new List<ZenmebexDBTimeout>(10);
 
             /// <summary>
-            /// A new set holds one timeout for each position 0 to 9.
+            /// A new set holds one timeout for each position 0 to 9, its type named after it.
             /// </summary>
             public ZenmebexDBTimeoutSetProfile()
             {
                 for (byte i = 0; i < 10; i++)
                 {
-                    Timeout.Add(new ZenmebexDBTimeout { Position = { Value = i } });
+                    Timeout.Add(new ZenmebexDBTimeout { Position = { Value = i }, Type = { Value = "Timeout " + i } });
                 }
             }
         }
