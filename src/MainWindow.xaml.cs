@@ -458,10 +458,9 @@ namespace iPressNG2016.Desktop
                 }
                 else //bei 2d scanner gleich um Elteza SN und Material ergänzen.
                 {
-                    // Any scan not starting with "HE." counts as a serial number. It is appended,
-                    // not replaced, so several non-article scans pile up in the serial field until
-                    // it is cleared elsewhere.
-                    tbProgramSerialNumber.Text += ScanInput;
+                    // Any scan not starting with "HE." counts as a serial number and replaces the
+                    // serial field.
+                    tbProgramSerialNumber.Text = ScanInput;
                     tbProgramMaterialNumber.Text = string.Empty;
                     _snScannedBeforArticleNumber = true;
                 }
