@@ -256,11 +256,15 @@ namespace iPressNG2016.Desktop
             var deviceModel = this._viewmodel.DeviceModel;
 
             // Project data is reset before the dialog, so the dialog starts with empty project
-            // fields.
+            // fields; Cancel puts the previous data back.
+            var previousProjectData = deviceModel.projectData;
             deviceModel.projectData = new ProjectData_Struct();
             var dialog = new ProjectDialog(deviceModel);
             if (dialog.ShowDialog() == false)
+            {
+                deviceModel.projectData = previousProjectData;
                 return;
+            }
 
 
             // One timestamp is taken, so the start date and start time written to the device
