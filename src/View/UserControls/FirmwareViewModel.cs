@@ -521,8 +521,8 @@ namespace iPressNG2016.Desktop.View.UserControls
         }
 
         /// <summary>
-        /// Writes back only the note. The name, version and date of the stored row are left as they
-        /// are, and nothing happens if the selected row no longer exists.
+        /// Writes back the name and the note. The version and date of the stored row are left as
+        /// they are, and nothing happens if the selected row no longer exists.
         /// </summary>
         public async void ModifyCurrentFirmwareRevisionAction(object obj)
         {
@@ -546,6 +546,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                         // change the name.
                         return;
                     }
+                    fw.FirmwareName = IpressFirmwareRevision.FirmwareRevisionName.Trim();
                     fw.Note = IpressFirmwareRevision.Note;
                     try
                     {
@@ -677,6 +678,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                         RevisionMajor = IpressFirmwareRevision.FwVersionMajor,
                         RevisionMinor = IpressFirmwareRevision.FwVersionMinor,
                         RevisionBuild = IpressFirmwareRevision.FwVersionBuild,
+                        FirmwareName = IpressFirmwareRevision.FirmwareRevisionName.Trim(),
                         Note = IpressFirmwareRevision.Note,
                         FirmwareBinary = IpressFirmwareRevision.FirmwareBinary,
                         ReleaseDate = IpressFirmwareRevision.ReleaseDate,
