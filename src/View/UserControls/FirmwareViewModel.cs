@@ -246,10 +246,11 @@ namespace iPressNG2016.Desktop.View.UserControls
             get
             {
                 var firmwareRevisions = new List<iPressFirmwareRevision>();
+                _latestFirmwareRevision = null;
                 try
                 {
-                    // Users below LevelProductionAdvanced get an empty list.
-                    // _latestFirmwareRevision is also left untouched for them.
+                    // Users below LevelProductionAdvanced get an empty list and no latest
+                    // revision.
                     if (LicenceHelper.CheckLicence().SelectedUserLevel >= LicenceHelper.Level.LevelProductionAdvanced)
                     {
                         using (var dbContext = ZenmebexDatabaseViewModel.DatabaseContext())
@@ -316,10 +317,8 @@ namespace iPressNG2016.Desktop.View.UserControls
                                     ReleaseDate = fw.ReleaseDate.GetValueOrDefault()
                                 };
                                 tempFws.FirmwareRevisions.Add(tempFwsTemp);
-                                // The dictionary is created once and kept across rebuilds, so
-                                // entries remain even when a later read is filtered or returns
-                                // nothing. The key is the hardware revision, with null stored as
-                                // 0.
+                                // The dictionary is rebuilt with the list. The key is the
+                                // hardware revision, with null stored as 0.
                                 if (_latestFirmwareRevision == null)
                                 {
                                     _latestFirmwareRevision = new Dictionary<byte, iPressFirmwareRevision>();
