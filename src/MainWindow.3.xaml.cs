@@ -533,6 +533,22 @@ namespace iPressNG2016.Desktop
 			graph.Refresh();
 		}
 
+		/// <summary>
+		/// Shows the pressure curve only for a tool with a pressure sensor, and the step-height and
+		/// step-count curves only to an Admin as well.
+		/// </summary>
+		private void ShowSampleChannels()
+		{
+			foreach (CurveItem curve in graph.GraphPane.CurveList)
+			{
+				if ((string)curve.Tag == "Data")
+					curve.IsVisible = _viewmodel.SampleChannelVisibilityPressure == System.Windows.Visibility.Visible;
+				else if ((string)curve.Tag == "StepHeight" || (string)curve.Tag == "StepCount")
+					curve.IsVisible = _viewmodel.SampleChannelVisibilityPressureStepheight == System.Windows.Visibility.Visible;
+			}
+			graph.Refresh();
+		}
+
 		#endregion
 	}
 }

@@ -204,6 +204,7 @@ namespace iPressNG2016.Desktop
                     _viewmodel.DeviceInfoBluetooth = _com.LinkName;
                     _viewmodel.DeviceConnected = true;
                     _viewmodel.OnPropertyChanged(string.Empty);
+                    ShowSampleChannels();
                 }));
             };
             _com.ToolDisconnected += (sender, e) => Dispatcher.BeginInvoke(new Action(() =>
@@ -222,6 +223,7 @@ namespace iPressNG2016.Desktop
             GraphAddLine("Fuse", System.Drawing.Color.Black, "BorderFuse");
             GraphAddLine("Step height", System.Drawing.Color.Green, "StepHeight");
             GraphAddLine("Step count", System.Drawing.Color.Purple, "StepCount");
+            EventSystem.Subscribe<LicenceHelper.Level>(level => ShowSampleChannels());
 
             // The lookup lists are read once the database answers, and again for each user level
             // (they are read only from the Production level on). A database that does not answer
