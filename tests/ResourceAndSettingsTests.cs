@@ -77,7 +77,7 @@ namespace iPressNG2016.Desktop.Tests
                 var context = comment == null ? null : typeof(iPressNG2016.Desktop.Database.Models.ZenmebexDBModel).GetNestedType(comment.Groups[1].Value);
                 foreach (var attribute in doc.Descendants().Where(e => !e.Ancestors().Any(a => a.Name.LocalName.EndsWith("Template"))).Attributes())
                 {
-                    var setting = Regex.Match(attribute.Value, @"^\{Binding Source=\{x:Static p:(\w+)\.Default\}, Path=(\w+)\}$");
+                    var setting = Regex.Match(attribute.Value, @"^\{Binding Source=\{x:Static p:(\w+)\.Default\}, Path=(\w+)(,.*)?\}$");
                     if (setting.Success)
                     {
                         var type = setting.Groups[1].Value == "Settings" ? typeof(Settings) : typeof(GlobalSettings);
