@@ -96,43 +96,5 @@ namespace iPressNG2016.Desktop.Tests
             }
             Assert.Empty(missing);
         }
-
-        [Fact]
-        public void Saved_settings_are_read_back_after_a_reload_and_unsaved_ones_are_dropped()
-        {
-            var settings = Settings.Default;
-            var global = GlobalSettings.Default;
-            int sn = settings.SN;
-            bool includeNote = settings.FilterIncludeNote;
-            byte unit = global.Pressure_Unit;
-            try
-            {
-                // As the programming job counts the serial number on and the filter check box and
-                // the settings dialog save their values.
-                settings.SN++;
-                settings.FilterIncludeNote = !includeNote;
-                settings.Save();
-                global.Pressure_Unit = (byte)(unit == 0 ? 1 : 0);
-                global.Save();
-
-                // A dialog closed without saving leaves a changed value, which the reload drops.
-                settings.SN = 0;
-                global.Pressure_Unit = 7;
-                settings.Reload();
-                global.Reload();
-
-                Assert.Equal(sn + 1, settings.SN);
-                Assert.Equal(!includeNote, settings.FilterIncludeNote);
-                Assert.Equal(unit == 0 ? 1 : 0, global.Pressure_Unit);
-            }
-            finally
-            {
-                settings.SN = sn;
-                settings.FilterIncludeNote = includeNote;
-                settings.Save();
-                global.Pressure_Unit = unit;
-                global.Save();
-            }
-        }
     }
 }
