@@ -126,11 +126,9 @@ namespace iPressNG2016.Desktop
                 }
                 else
                 {
-                    // A new set keeps the name exactly as entered, while the duplicate check above
-                    // compares the trimmed name.
                     template = new Parameter()
                     {
-                        ParameterSAPID = e.ParameterName,
+                        ParameterSAPID = e.ParameterName.Trim(),
                         Note = e.Note
                     };
 
@@ -207,6 +205,7 @@ namespace iPressNG2016.Desktop
                     _viewmodel.DeviceInfoBluetooth = _com.LinkName;
                     _viewmodel.DeviceConnected = true;
                     _viewmodel.OnPropertyChanged(string.Empty);
+                    ShowSampleChannels();
                 }));
             };
             _com.ToolDisconnected += (sender, e) => Dispatcher.BeginInvoke(new Action(() =>
@@ -225,6 +224,7 @@ namespace iPressNG2016.Desktop
             GraphAddLine("Fuse", System.Drawing.Color.Black, "BorderFuse");
             GraphAddLine("Step height", System.Drawing.Color.Green, "StepHeight");
             GraphAddLine("Step count", System.Drawing.Color.Purple, "StepCount");
+            EventSystem.Subscribe<LicenceHelper.Level>(level => ShowSampleChannels());
 
             // The lookup lists are read once the database answers, and again for each user level
             // (they are read only from the Production level on). A database that does not answer
@@ -461,10 +461,9 @@ namespace iPressNG2016.Desktop
                 }
                 else //bei 2d scanner gleich um Elteza SN und Material ergänzen.
                 {
-                    // Any scan not starting with "HE." counts as a serial number. It is appended,
-                    // not replaced, so several non-article scans pile up in the serial field until
-                    // it is cleared elsewhere.
-                    tbProgramSerialNumber.Text += ScanInput;
+                    // Any scan not starting with "HE." counts as a serial number and replaces the
+                    // serial field.
+                    tbProgramSerialNumber.Text = ScanInput;
                     tbProgramMaterialNumber.Text = string.Empty;
                     _snScannedBeforArticleNumber = true;
                 }

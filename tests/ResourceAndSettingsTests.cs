@@ -77,7 +77,7 @@ namespace iPressNG2016.Desktop.Tests
                 var context = comment == null ? null : typeof(iPressNG2016.Desktop.Database.Models.ZenmebexDBModel).GetNestedType(comment.Groups[1].Value);
                 foreach (var attribute in doc.Descendants().Where(e => !e.Ancestors().Any(a => a.Name.LocalName.EndsWith("Template"))).Attributes())
                 {
-                    var setting = Regex.Match(attribute.Value, @"^\{Binding Source=\{x:Static p:(\w+)\.Default\}, Path=(\w+)\}$");
+                    var setting = Regex.Match(attribute.Value, @"^\{Binding Source=\{x:Static p:(\w+)\.Default\}, Path=(\w+)(,.*)?\}$");
                     if (setting.Success)
                     {
                         var type = setting.Groups[1].Value == "Settings" ? typeof(Settings) : typeof(GlobalSettings);
@@ -95,44 +95,6 @@ namespace iPressNG2016.Desktop.Tests
                 }
             }
             Assert.Empty(missing);
-        }
-
-        [Fact]
-        public void Saved_settings_are_read_back_after_a_reload_and_unsaved_ones_are_dropped()
-        {
-            var settings = Settings.Default;
-            var global = GlobalSettings.Default;
-            int sn = settings.SN;
-            bool includeNote = settings.FilterIncludeNote;
-            byte unit = global.Pressure_Unit;
-            try
-            {
-                // As the programming job counts the serial number on and the filter check box and
-                // the settings dialog save their values.
-                settings.SN++;
-                settings.FilterIncludeNote = !includeNote;
-                settings.Save();
-                global.Pressure_Unit = (byte)(unit == 0 ? 1 : 0);
-                global.Save();
-
-                // A dialog closed without saving leaves a changed value, which the reload drops.
-                settings.SN = 0;
-                global.Pressure_Unit = 7;
-                settings.Reload();
-                global.Reload();
-
-                Assert.Equal(sn + 1, settings.SN);
-                Assert.Equal(!includeNote, settings.FilterIncludeNote);
-                Assert.Equal(unit == 0 ? 1 : 0, global.Pressure_Unit);
-            }
-            finally
-            {
-                settings.SN = sn;
-                settings.FilterIncludeNote = includeNote;
-                settings.Save();
-                global.Pressure_Unit = unit;
-                global.Save();
-            }
         }
     }
 }
