@@ -119,6 +119,36 @@ namespace iPressNG2016.Desktop.Tests
             }
         }
 
+        [Fact]
+        public void A_tool_loaded_into_the_masks_is_published_whole_and_can_be_stored_as_a_set()
+        {
+            using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
+            {
+                db.DisplayLogo.InsertOnSubmit(new DisplayLogo { DisplayLogoName = "Logo", DisplayLogoBinary = new Binary(new byte[] { 1 }) });
+                db.BatteryType.InsertOnSubmit(new BatteryType { BatteryTypeName = "V7", BatteryTypeNumber = 7 });
+                db.SubmitChanges();
+            }
+            SignInAsProduction();
+            ZenmebexDBModel.RefreshStateTableList(true, true);
+            var tool = new DeviceModelNG2016();
+            var iPressData = tool.iPressData;
+            iPressData.DeviceConfiguration.BatteryType = 7;
+            tool.iPressData = iPressData;
+            "Crimp 2".ToCharArray().CopyTo(tool.UserProfileData[2].Information.Name, 0);
+
+            // "Load from tool"; then a logo is chosen in the masks and the set stored as Database_StoreParameter does.
+            var masks = new ZenmebexDBModel();
+            int publishedProfiles = 0;
+            masks.PropertyChanged += (s, e) => publishedProfiles = masks.ParameterRevision.ToolProfiles.Count;
+            Assert.True(masks.LoadDeviceData(tool));
+            Assert.Equal(5, publishedProfiles);
+            Assert.Equal("Crimp 2", masks.ParameterRevision.ToolProfiles[2].Name.Value);
+            masks.ParameterRevision.GeneralParameterization.DeviceConfiguration.DisplayLogo = ZenmebexDBModel.DisplayLogoList.Last();
+            var template = new Parameter { ParameterSAPID = "T" + Guid.NewGuid().ToString("N") };
+            template.ParameterRevision.Add((ParameterRevision)masks.SetDB_ParameterRevision(1).Clone());
+            Assert.Equal(ZenmebexDatabaseViewModel.DatabaseMessages.NoError, new ZenmebexDatabaseViewModel().AddParameter(template));
+        }
+
         /// <summary>
         /// The stored columns of a revision's parts, without their own keys and the revision
         /// number, as "path=value".

@@ -163,8 +163,9 @@ namespace iPressNG2016.Desktop.Database.Models {
         }
 
         private ZenmebexDBToolProfile GetDevice_ToolProfile(UserProfile_Struct userProfileStruct, bool isDefault = false) {
-            // The profile is built with UseOriginalStatetable set to true.
-            return new ZenmebexDBToolProfile(false) { 
+            // The profile is built with UseOriginalStatetable set to true, and an empty state table,
+            // as the tool's state tables are not read.
+            return new ZenmebexDBToolProfile(true) { 
                 Name = { Value = new string(userProfileStruct.Information.Name).Replace("\0", string.Empty).Replace("\n", Environment.NewLine) },
                 Note = { Value = new string(userProfileStruct.Information.Description).Replace("\0", string.Empty) },
                 ToolProfilePosition = { Value = (byte) userProfileStruct.Ident },
@@ -215,6 +216,7 @@ namespace iPressNG2016.Desktop.Database.Models {
         private ZenmebexDBTimeout GetDevice_Timeout(uint timeout, byte position) {
             return new ZenmebexDBTimeout { 
                 Position = { Value = position },
+                Type = { Value = "Timeout " + position },
                 TimeoutValue = {  Value = timeout }
             };
         }
