@@ -78,7 +78,8 @@ namespace iPressNG2016.Desktop
 
 				case NG2016DataBlock.SampleP20:
 				case NG2016DataBlock.SampleP750:
-					if (dataCurve != null)
+					// Pressure is plotted only for a tool with a pressure sensor.
+					if (dataCurve != null && _viewmodel.SampleChannelVisibilityPressure == System.Windows.Visibility.Visible)
 					{
 						// P750 samples are plotted as received and P20 samples in tenths. For
 						// example, 123 becomes 12.3. The runback level uses the same tenths
@@ -534,16 +535,14 @@ namespace iPressNG2016.Desktop
 		}
 
 		/// <summary>
-		/// Shows the pressure curve only for a tool with a pressure sensor, and the step-height and
-		/// step-count curves only to an Admin as well.
+		/// Shows the step-height and step-count curves only for a tool with a pressure sensor and to
+		/// an Admin. ("Data" carries the current samples too, so it stays.)
 		/// </summary>
 		private void ShowSampleChannels()
 		{
 			foreach (CurveItem curve in graph.GraphPane.CurveList)
 			{
-				if ((string)curve.Tag == "Data")
-					curve.IsVisible = _viewmodel.SampleChannelVisibilityPressure == System.Windows.Visibility.Visible;
-				else if ((string)curve.Tag == "StepHeight" || (string)curve.Tag == "StepCount")
+				if ((string)curve.Tag == "StepHeight" || (string)curve.Tag == "StepCount")
 					curve.IsVisible = _viewmodel.SampleChannelVisibilityPressureStepheight == System.Windows.Visibility.Visible;
 			}
 			graph.Refresh();
