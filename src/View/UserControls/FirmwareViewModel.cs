@@ -678,7 +678,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                         RevisionMajor = IpressFirmwareRevision.FwVersionMajor,
                         RevisionMinor = IpressFirmwareRevision.FwVersionMinor,
                         RevisionBuild = IpressFirmwareRevision.FwVersionBuild,
-                        FirmwareName = IpressFirmwareRevision.FirmwareRevisionName.Trim(),
+                        FirmwareName = IpressFirmwareRevision.FirmwareRevisionName?.Trim(),
                         Note = IpressFirmwareRevision.Note,
                         FirmwareBinary = IpressFirmwareRevision.FirmwareBinary,
                         ReleaseDate = IpressFirmwareRevision.ReleaseDate,
