@@ -304,7 +304,7 @@ namespace iPressNG2016.Desktop.Tests
             return tool;
         }
 
-        private static ToolConnectedEventArgs Connect(Communication com)
+        internal static ToolConnectedEventArgs Connect(Communication com)
         {
             var connected = new BlockingCollection<ToolConnectedEventArgs>();
             com.ToolConnected += (s, e) => connected.Add(e);

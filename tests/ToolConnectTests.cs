@@ -28,13 +28,9 @@ namespace iPressNG2016.Desktop.Tests
                 tool.SetBlock(NG2016DataBlock.ImsiEsm, imsi);
                 var com = new Communication(near, "Tool", 1000);
                 var read = new ConcurrentDictionary<NG2016DataBlock, byte[]>();
-                var connected = new BlockingCollection<ToolConnectedEventArgs>();
                 com.BlockRead += (block, data) => read[block] = data;
-                com.ToolConnected += (s, e) => connected.Add(e);
 
-                com.EnableDiscovery();
-                Assert.True(connected.TryTake(out _, 5000));
-                com.DisableDiscovery();
+                CommunicationTests.Connect(com);
 
                 // The window puts these two blocks into the device model as they are.
                 var model = new DeviceModelNG2016 { First128Byte = read[NG2016DataBlock.First128Byte], ImsiEsm = read[NG2016DataBlock.ImsiEsm] };
@@ -55,13 +51,9 @@ namespace iPressNG2016.Desktop.Tests
             {
                 var com = new Communication(near, "Tool", 1000);
                 var read = new ConcurrentDictionary<NG2016DataBlock, byte[]>();
-                var connected = new BlockingCollection<ToolConnectedEventArgs>();
                 com.BlockRead += (block, data) => read[block] = data;
-                com.ToolConnected += (s, e) => connected.Add(e);
 
-                com.EnableDiscovery();
-                Assert.True(connected.TryTake(out var args, 5000));
-                com.DisableDiscovery();
+                var args = CommunicationTests.Connect(com);
 
                 var sizes = new Dictionary<NG2016DataBlock, int>
                 {
