@@ -509,9 +509,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 };
 
                 // Creating has no existing row to exclude, so any stored logo with the same
-                // trimmed name blocks the insert. The name stored below is the untrimmed one, so a
-                // name with surrounding spaces passes this check and is saved with the spaces
-                // kept.
+                // trimmed name blocks the insert.
                 if (dbContext.DisplayLogo.Count(x => x.DisplayLogoName == IpressDisplayLogo.DisplayLogoName.Trim()) != 0)
                 {
                     await metroWindow.ShowMessageAsync(Application.Current.FindResource("Attention") as string,
@@ -521,7 +519,7 @@ namespace iPressNG2016.Desktop.View.UserControls
 
                 DisplayLogo displayLogo = new DisplayLogo
                 {
-                    DisplayLogoName = IpressDisplayLogo.DisplayLogoName,
+                    DisplayLogoName = IpressDisplayLogo.DisplayLogoName.Trim(),
                     Note = IpressDisplayLogo.Note,
                     DisplayLogoBinary = IpressDisplayLogo.DisplayLogoBinary
                 };
