@@ -504,7 +504,7 @@ namespace iPressNG2016.Desktop
 									// everything else gets drawn on this context..
 									graphics.FillRectangle(System.Drawing.Brushes.White, 0, 0, final.Width, final.Height);
 									graphics.DrawImage(image, 0, 0);
-									graphics.DrawString(text, bigFont, System.Drawing.Brushes.Black, new System.Drawing.RectangleF(margin, image.Height + margin, image.Width - margin, resultHeigth));
+									graphics.DrawString(text, bigFont, System.Drawing.Brushes.Black, new System.Drawing.RectangleF(margin, image.Height + margin, image.Width - 2 * margin, resultHeigth));
 									graphics.Save();
 									final.Save(dlg.FileName, GetFileFormat(dlg.FilterIndex));
 								}
