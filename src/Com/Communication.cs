@@ -150,7 +150,7 @@ namespace iPressNG2016.Desktop.Com
                 Request((OP_Code)data[0], data[1], data.Skip(3).Take(length - 3).ToArray());
                 return true;
             }
-            catch (Exception e) when (e is IOException || e is TimeoutException || e is InvalidOperationException)
+            catch (Exception e) when (IsLinkFailure(e))
             {
                 return false;
             }
@@ -173,7 +173,7 @@ namespace iPressNG2016.Desktop.Com
                 WriteBuffer(NG2016DataBlock.SaveData, new byte[1]);
                 return true;
             }
-            catch (Exception e) when (e is IOException || e is TimeoutException || e is InvalidOperationException)
+            catch (Exception e) when (IsLinkFailure(e))
             {
                 return false;
             }
@@ -205,11 +205,20 @@ namespace iPressNG2016.Desktop.Com
                 {
                     ReadToolData();
                 }
-                catch (Exception e) when (e is IOException || e is TimeoutException || e is InvalidOperationException)
+                catch (Exception e) when (IsLinkFailure(e))
                 {
                     LinkLost(_link);
                 }
             }) { IsBackground = true, Name = "Tool data read" }.Start();
+        }
+
+        /// <summary>
+        /// The errors of a request the tool did not take: no link, no answer in time, one cut short
+        /// or a link closed meanwhile.
+        /// </summary>
+        private static bool IsLinkFailure(Exception e)
+        {
+            return e is IOException || e is TimeoutException || e is InvalidOperationException;
         }
 
         private void ReadToolData()
