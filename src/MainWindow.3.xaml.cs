@@ -540,10 +540,11 @@ namespace iPressNG2016.Desktop
 		/// </summary>
 		private void ShowSampleChannels()
 		{
+			var showSteps = _viewmodel.SampleChannelVisibilityPressureStepheight == System.Windows.Visibility.Visible;
 			foreach (CurveItem curve in graph.GraphPane.CurveList)
 			{
 				if ((string)curve.Tag == "StepHeight" || (string)curve.Tag == "StepCount")
-					curve.IsVisible = _viewmodel.SampleChannelVisibilityPressureStepheight == System.Windows.Visibility.Visible;
+					curve.IsVisible = showSteps;
 			}
 			graph.Refresh();
 		}
