@@ -352,7 +352,7 @@ namespace iPressNG2016.Desktop
 
                         writer.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11}",
                             historyData.ToolOperationID, operationDate, historyData.Temperature,
-                            historyData.Pressure.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                            historyData.Pressure,
                             operatingTime, historyData.BatteryVoltageMain, historyData.CurrentConsumption,
                             historyData.OperationStop,
                             historyData.OperationInfo, historyData.Precision, historyData.Latitude,
