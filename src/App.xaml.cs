@@ -14,8 +14,6 @@ namespace iPressNG2016.Desktop
     {
         public App()
         {
-            // log4net reads its appenders from the log4net section of the program's configuration.
-            log4net.Config.XmlConfigurator.Configure();
             Instance = this;
         }
 
