@@ -40,6 +40,17 @@ namespace ExtensionMethods
         }
 
         /// <summary>
+        /// The date and time the tool stores as "ddMMyy" and "HHmmss", read with the given styles;
+        /// DateTime.MinValue when they do not read.
+        /// </summary>
+        public static DateTime CharArraysToDateTime(this char[] date, char[] time, DateTimeStyles styles)
+        {
+            DateTime.TryParseExact(new string(date ?? new char[0]) + new string(time ?? new char[0]), "ddMMyyHHmmss",
+                CultureInfo.InvariantCulture, styles, out var result);
+            return result;
+        }
+
+        /// <summary>
         /// Reads an object back from the XML that XmlSerializer wrote for it.
         /// </summary>
         public static T FromXElement<T>(this XElement xElement)

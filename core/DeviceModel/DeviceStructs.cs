@@ -3,6 +3,7 @@ namespace iPressNG16.core.DeviceModel
     using System;
     using System.Globalization;
     using System.Runtime.InteropServices;
+    using ExtensionMethods;
 
     // The tool's data blocks as byte layouts: sequential, packed (Pack = 1), little endian as the
     // tool's controller stores them, chars one byte each (ANSI), bools one byte. Text fields and
@@ -321,16 +322,9 @@ namespace iPressNG16.core.DeviceModel
         /// Start date and time as written by the start of a project; DateTime.MinValue when they
         /// do not read as ddMMyy and HHmmss.
         /// </summary>
-        public DateTime DateProjectStartTimestamp => ToDateTime(DateProjectStart, TimeProjectStart);
+        public DateTime DateProjectStartTimestamp => DateProjectStart.CharArraysToDateTime(TimeProjectStart, DateTimeStyles.None);
 
-        public DateTime DateProjectEndTimestamp => ToDateTime(DateProjectEnd, TimeProjectEnd);
-
-        private static DateTime ToDateTime(char[] date, char[] time)
-        {
-            DateTime.TryParseExact(new string(date ?? new char[0]) + new string(time ?? new char[0]), "ddMMyyHHmmss",
-                CultureInfo.InvariantCulture, DateTimeStyles.None, out var result);
-            return result;
-        }
+        public DateTime DateProjectEndTimestamp => DateProjectEnd.CharArraysToDateTime(TimeProjectEnd, DateTimeStyles.None);
     }
 
     /// <summary>

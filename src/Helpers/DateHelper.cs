@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using ExtensionMethods;
 using iPressNG16.core.DeviceModel;
 
 namespace iPressNG2016.Desktop.Helpers
@@ -25,9 +26,7 @@ namespace iPressNG2016.Desktop.Helpers
             var maintained = counterData.Delta.Crimpcount != counterData.Total.Crimpcount;
             var date = maintained ? iPressData.DateMaintenance : iPressData.DateProduction;
             var time = maintained ? iPressData.TimeMaintenance : iPressData.TimeProduction;
-            DateTime.TryParseExact(new string(date ?? new char[0]) + new string(time ?? new char[0]), "ddMMyyHHmmss",
-                CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out var result);
-            return result;
+            return date.CharArraysToDateTime(time, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
         }
     }
 }
