@@ -212,6 +212,7 @@ namespace iPressNG2016.Desktop.Tests
                 Assert.True(com.ResetDataCounter(ResetMode.Total));
                 Assert.Equal(new CounterStatistic_Struct(), OnTool().Total);
                 Assert.Equal(counters.Project, OnTool().Project);
+                Assert.Equal(new uint[10], OnTool().FailedCrimpsPointerRunningMotor);
 
                 tool.Answering = false;
                 Assert.False(com.ResetDataCounter(ResetMode.Total));

@@ -157,8 +157,9 @@ namespace iPressNG2016.Desktop.Com
         }
 
         /// <summary>
-        /// Zeroes the total or the delta counter of the tool's CounterData (the rest stays as the
-        /// tool holds it) and saves it; false when the tool did not take it.
+        /// Zeroes the total counter, with the failed-crimp pointers into its crimp count, or the
+        /// delta counter of the tool's CounterData (the rest stays as the tool holds it) and saves
+        /// it; false when the tool did not take it.
         /// </summary>
         public bool ResetDataCounter(ResetMode mode)
         {
@@ -166,7 +167,11 @@ namespace iPressNG2016.Desktop.Com
             {
                 var counterData = DeviceModelNG2016.ByteArray2NG2016Struct<CounterData_Struct>(ReadBuffer(NG2016DataBlock.CounterData, 0));
                 if (mode == ResetMode.Total)
+                {
                     counterData.Total = new CounterStatistic_Struct();
+                    counterData.FailedCrimpsPointerRunningMotor = new uint[10];
+                    counterData.FailedCrimpsPointerNotRunningMotor = new uint[10];
+                }
                 else
                     counterData.Delta = new CounterStatistic_Struct();
                 WriteBuffer(NG2016DataBlock.CounterData, DeviceModelNG2016.NG2016Struct2ByteArray(counterData));
