@@ -521,8 +521,8 @@ namespace iPressNG2016.Desktop.View.UserControls
         }
 
         /// <summary>
-        /// Writes back the name and the note. The version and date of the stored row are left as
-        /// they are, and nothing happens if the selected row no longer exists.
+        /// Writes back only the note. The name, version and date of the stored row are left as they
+        /// are, and nothing happens if the selected row no longer exists.
         /// </summary>
         public async void ModifyCurrentFirmwareRevisionAction(object obj)
         {
@@ -546,7 +546,6 @@ namespace iPressNG2016.Desktop.View.UserControls
                         // change the name.
                         return;
                     }
-                    fw.FirmwareName = IpressFirmwareRevision.FirmwareRevisionName.Trim();
                     fw.Note = IpressFirmwareRevision.Note;
                     try
                     {
