@@ -69,8 +69,11 @@ namespace iPressNG2016.Desktop.Tests
                     sizes[profile] = Marshal.SizeOf<UserProfile_Struct>();
                 Assert.Equal(1, args.HardwareIdentifier);
                 Assert.Equal(sizes.OrderBy(p => p.Key), read.ToDictionary(p => p.Key, p => p.Value.Length).OrderBy(p => p.Key));
-                // Fresh: nothing programmed yet.
-                Assert.All(read[NG2016DataBlock.iPressData], b => Assert.Equal(0, b));
+                // Fresh: nothing programmed yet, but a pressure sensor, so its pressings are drawn.
+                var iPressData = DeviceModelNG2016.ByteArray2NG2016Struct<IPressData_Struct>(read[NG2016DataBlock.iPressData]);
+                Assert.Equal(1, iPressData.DeviceConfiguration.PressureSensor);
+                iPressData.DeviceConfiguration.PressureSensor = 0;
+                Assert.All(DeviceModelNG2016.NG2016Struct2ByteArray(iPressData), b => Assert.Equal(0, b));
                 // The window then reads the newest five history entries.
                 for (ushort entry = 0; entry < 5; entry++)
                     Assert.Equal(Marshal.SizeOf<HistoryData_Struct>(), com.ReadBuffer(NG2016DataBlock.HistoryData, entry).Length);

@@ -29,15 +29,17 @@ namespace Stubs.Tool
 
         /// <summary>
         /// A tool as it leaves production: firmware 1.0.0 on hardware revision 1, an IMSI, the
-        /// clock at now, and every other block the program reads on connecting (the tool data,
-        /// the newest five history entries) empty at its struct's size; the live test values.
+        /// clock at now, its iPressData empty but for its pressure sensor, and every other block
+        /// the program reads on connecting (the tool data, the newest five history entries) empty
+        /// at its struct's size; the live test values.
         /// </summary>
         public static PressTool FreshTool(Stream link)
         {
             var tool = new PressTool(link);
             tool.SetBlock(NG2016DataBlock.First128Byte, new byte[] { 1, 0, 0, 1 }.Concat(new byte[124]).ToArray());
             tool.SetBlock(NG2016DataBlock.ImsiEsm, new byte[] { 1 }.Concat(Encoding.ASCII.GetBytes("001010000000001")).Concat(new byte[1]).ToArray());
-            tool.SetBlock(NG2016DataBlock.iPressData, DeviceModelNG2016.NG2016Struct2ByteArray(new IPressData_Struct()));
+            tool.SetBlock(NG2016DataBlock.iPressData, DeviceModelNG2016.NG2016Struct2ByteArray(
+                new IPressData_Struct { DeviceConfiguration = new DeviceConfiguration_Struct { PressureSensor = 1 } }));
             tool.SetBlock(NG2016DataBlock.CounterData, DeviceModelNG2016.NG2016Struct2ByteArray(new CounterData_Struct()));
             tool.SetBlock(NG2016DataBlock.ProjectData, DeviceModelNG2016.NG2016Struct2ByteArray(new ProjectData_Struct()));
             for (var profile = NG2016DataBlock.UserProfileDefault; profile <= NG2016DataBlock.UserProfileDefault + 4; profile++)
