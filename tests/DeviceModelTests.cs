@@ -142,6 +142,10 @@ namespace iPressNG2016.Desktop.Tests
             general.BatteryData.SleepReserves.Value = 0;
             general.UpdateRemainingIntervals();
             Assert.Equal(16.2, general.BatteryData.BatteryLevelError.Value);
+
+            general.BatteryData.TotalBatteryCapacity.Value = 0;
+            general.UpdateRemainingIntervals();
+            Assert.Equal(16.2, general.BatteryData.BatteryLevelEmpty.Value);
         }
 
         [Fact]

@@ -57,6 +57,10 @@ namespace iPressNG2016.Desktop.Tests
             var phase = Assert.Single(profile.StateTable.Phase);
             Assert.Equal(0, phase.PhaseID);
             Assert.Equal("Start", phase.PhaseName);
+            phase.Definition.SetAttributeValue("Edited", 1);
+            profile.StateTable.FullStateTable.SetAttributeValue("Edited", 1);
+            Assert.Equal("<Phase />", stateTable.Phase[0].Definition.ToString());
+            Assert.Equal("<Table />", stateTable.FullStateTable.ToString());
         }
     }
 }

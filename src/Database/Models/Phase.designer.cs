@@ -49,7 +49,7 @@ namespace iPressNG2016.Desktop.Database.Models {
         {
             var result = new Phase()
             {
-                Definition = this.Definition, 
+                Definition = this.Definition != null ? new System.Xml.Linq.XElement(this.Definition) : null,
                 PhaseName = this.PhaseName,
                 PhaseType = this.PhaseType,
                 Note = this.Note 

@@ -35,7 +35,7 @@ namespace iPressNG2016.Desktop.Database.Models
 		}
 		
 		/// <summary>
-		/// Copies name, note and the whole state table, and clones each phase through its own Clone.
+		/// Copies name, note and a copy of the whole state table, and clones each phase through its own Clone.
 		/// StateTableID is not copied, so the copy is inserted as a new row.
 		/// </summary>
 		public object Clone()
@@ -44,7 +44,7 @@ namespace iPressNG2016.Desktop.Database.Models
 			{
 				StateTableName = this.StateTableName,
 				Note = this.Note,
-				FullStateTable = this.FullStateTable
+				FullStateTable = this.FullStateTable != null ? new System.Xml.Linq.XElement(this.FullStateTable) : null
 			};
 			foreach (var phase in this.Phase)
 			{

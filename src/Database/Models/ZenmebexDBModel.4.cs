@@ -74,7 +74,7 @@ namespace iPressNG2016.Desktop.Database.Models
                     // This is the crimp consumption divided by capacity * 36, not a value in mAh.
                     // Example: 100 / (2000 * 36) is about 0.0014, so the crimp share barely moves
                     // the voltage. A capacity of 0 makes the quotient infinite or NaN. Infinity is
-                    // clamped to 100, but NaN passes both checks unchanged.
+                    // clamped to 100, and NaN is taken as 0.
                     var crimp_mAh = this.PressDataGeneral.CrimpConsumption.Value / (capacity_mAh * 36);
                     return BatteryLevel(reserveCapacity_mAh + crimp_mAh);
                 }
@@ -156,9 +156,9 @@ namespace iPressNG2016.Desktop.Database.Models
             private double BatteryLevel(double capacityInPercent)
             {
                 // Clamps the input to 0..100 before mapping, so a reserve sum above 100 yields the
-                // full-scale voltage (20.25 V or 24.3 V) and a negative one yields the 0 % voltage
-                // (13.5 V or 16.2 V).
-                if (capacityInPercent < 0)
+                // full-scale voltage (20.25 V or 24.3 V) and a negative one, or NaN from a capacity
+                // and crimp consumption of 0, yields the 0 % voltage (13.5 V or 16.2 V).
+                if (capacityInPercent < 0 || double.IsNaN(capacityInPercent))
                 {
                     capacityInPercent = 0.0;
                 }

@@ -99,8 +99,8 @@ namespace iPressNG2016.Desktop.Database.Models
             if (!_dbavailable && dbavailable || force)
             {
                 // The flag is set before anything is loaded. If the template query below throws,
-                // the exception is only printed and the flag stays true. Later unforced calls then
-                // do not retry; only force reloads.
+                // the exception is only printed and the flag is reset, so the next call that
+                // reports the database available reloads.
                 _dbavailable = dbavailable;
                 // These three Clear calls sit outside the try, so an exception here, such as one
                 // from a null list, reaches the caller. The lists are cleared in place rather than
@@ -148,8 +148,9 @@ namespace iPressNG2016.Desktop.Database.Models
                 catch (Exception e)
                 {
                     // Errors are only printed. Templates added before the failure stay in the
-                    // list.
+                    // list until the next reload.
                     Console.WriteLine(e.ToString());
+                    _dbavailable = false;
                 }
             }
         }
