@@ -43,8 +43,9 @@ namespace iPressNG2016.Desktop
                 if (pointer != 0)
                 {
                     // Pointers above the current total crimp count are skipped so the unsigned
-                    // subtraction cannot wrap around.
-                    if (_viewmodel.DeviceModel.counterData.Total.Crimpcount >= pointer)
+                    // subtraction cannot wrap around, and so are pointers beyond the history the
+                    // device keeps, whose offset would not fit the ushort.
+                    if (_viewmodel.DeviceModel.counterData.Total.Crimpcount >= pointer && _viewmodel.DeviceModel.counterData.Total.Crimpcount - pointer < DeviceModelNG2016.MAX_HISTORY_DATA)
                     {
                         // A pointer is turned into a distance back from the newest crimp. For
                         // example, a total of 1000 and a pointer of 990 give offset 10, meaning
@@ -62,7 +63,7 @@ namespace iPressNG2016.Desktop
             {
                 if (pointer != 0)
                 {
-                    if (_viewmodel.DeviceModel.counterData.Total.Crimpcount >= pointer)
+                    if (_viewmodel.DeviceModel.counterData.Total.Crimpcount >= pointer && _viewmodel.DeviceModel.counterData.Total.Crimpcount - pointer < DeviceModelNG2016.MAX_HISTORY_DATA)
                     {
                         historyListFailPressMotorInOperation.Add((ushort)(_viewmodel.DeviceModel.counterData.Total.Crimpcount - pointer));
                     }

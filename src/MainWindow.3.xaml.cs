@@ -50,9 +50,9 @@ namespace iPressNG2016.Desktop
 					if (dataCurve != null)
 					{
 						dataCurve.AddPoint(dataCurve.Points.Count, data / 1000f);
-						borderLowerCurve?.AddPoint(dataCurve.Points.Count, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentBorderLower / 1000f);
-						borderUpperCurve?.AddPoint(dataCurve.Points.Count, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentBorderUpper / 1000f);
-						borderFuseCurve?.AddPoint(dataCurve.Points.Count, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentFuse / 1000f);
+						borderLowerCurve?.AddPoint(dataCurve.Points.Count - 1, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentBorderLower / 1000f);
+						borderUpperCurve?.AddPoint(dataCurve.Points.Count - 1, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentBorderUpper / 1000f);
+						borderFuseCurve?.AddPoint(dataCurve.Points.Count - 1, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentFuse / 1000f);
 
 						// The point count is 1 only for the first sample after the curve was
 						// emptied. That resets the marker matcher, so a partial sequence from a
@@ -101,19 +101,18 @@ namespace iPressNG2016.Desktop
 						}
 
 						dataCurve.AddPoint(dataCurve.Points.Count, p);
-						borderLowerCurve?.AddPoint(dataCurve.Points.Count, pulow);
-						borderUpperCurve?.AddPoint(dataCurve.Points.Count, pupup);
-						borderFuseCurve?.AddPoint(dataCurve.Points.Count, minp);
+						borderLowerCurve?.AddPoint(dataCurve.Points.Count - 1, pulow);
+						borderUpperCurve?.AddPoint(dataCurve.Points.Count - 1, pupup);
+						borderFuseCurve?.AddPoint(dataCurve.Points.Count - 1, minp);
 
 						// Only P20 samples carry the runback marker. The test runs after this
 						// sample has been appended, so that sample is still on the curve.
 						if (kindOfData == NG2016DataBlock.SampleP20 && CheckSequenceForRunbackMark((byte)data, dataCurve.Points.Count == 1))
 						{
 							// Each detected marker adds another curve with the same tag. The
-							// lookup below always takes the first one, so later marks append to
-							// the first mark's curve.
+							// lookup below takes the last one, the curve just added for this mark.
 							GraphAddLine((string)Application.Current.FindResource("Waveform_RunbackMark"), System.Drawing.Color.DarkOrange, "RunbackMark");
-							CurveItem canal = graph.GraphPane.CurveList.FirstOrDefault(item => (string)item.Tag == "RunbackMark");
+							CurveItem canal = graph.GraphPane.CurveList.LastOrDefault(item => (string)item.Tag == "RunbackMark");
 							if (canal != null)
 							{
 								// Drops the last four data points, which are the marker bytes just
@@ -191,9 +190,9 @@ namespace iPressNG2016.Desktop
 					if (dataCurve != null)
 					{
 						dataCurve.AddPoint(dataCurve.Points.Count, data);
-						borderLowerCurve?.AddPoint(dataCurve.Points.Count, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentBorderLower / 1000f);
-						borderUpperCurve?.AddPoint(dataCurve.Points.Count, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentBorderUpper / 1000f);
-						borderFuseCurve?.AddPoint(dataCurve.Points.Count, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentFuse / 1000f);
+						borderLowerCurve?.AddPoint(dataCurve.Points.Count - 1, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentBorderLower / 1000f);
+						borderUpperCurve?.AddPoint(dataCurve.Points.Count - 1, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentBorderUpper / 1000f);
+						borderFuseCurve?.AddPoint(dataCurve.Points.Count - 1, _viewmodel.DeviceModel.iPressData.UserProfileParameter.CurrentFuse / 1000f);
 
 						if (CheckSequenceForCurrentBorder(data, dataCurve.Points.Count == 1))
 						{
@@ -233,14 +232,14 @@ namespace iPressNG2016.Desktop
 						}
 
 						dataCurve.AddPoint(dataCurve.Points.Count, p);
-						borderLowerCurve?.AddPoint(dataCurve.Points.Count, pulow);
-						borderUpperCurve?.AddPoint(dataCurve.Points.Count, pupup);
-						borderFuseCurve?.AddPoint(dataCurve.Points.Count, minp);
+						borderLowerCurve?.AddPoint(dataCurve.Points.Count - 1, pulow);
+						borderUpperCurve?.AddPoint(dataCurve.Points.Count - 1, pupup);
+						borderFuseCurve?.AddPoint(dataCurve.Points.Count - 1, minp);
 
 						if (kindOfData == NG2016DataBlock.SampleP20 && CheckSequenceForRunbackMark(data, dataCurve.Points.Count == 1))
 						{
 							GraphAddLine((string)Application.Current.FindResource("Waveform_RunbackMark"), System.Drawing.Color.DarkOrange, "RunbackMark");
-							CurveItem canal = graph.GraphPane.CurveList.FirstOrDefault(item => (string)item.Tag == "RunbackMark");
+							CurveItem canal = graph.GraphPane.CurveList.LastOrDefault(item => (string)item.Tag == "RunbackMark");
 							if (canal != null)
 							{
 								for (int i = 0; i < 4; i++)

@@ -94,8 +94,8 @@ namespace iPressNG2016.Desktop
             }
             catch (Exception)
             {
-                // A tool without a production (self-test) row keeps the placeholder record, as a
-                // tool that is not found.
+                // A database that does not answer keeps the placeholder record, as a tool that
+                // is not found.
             }
             SelftestResultGrid.DataContext = selftest;
             ProgrammingGrid.Visibility = Visibility.Hidden;
@@ -207,10 +207,8 @@ namespace iPressNG2016.Desktop
         {
             // Re-entry guard: while a read is in progress, further clicks return at once, so two
             // command sequences are never interleaved on _com.
-            if (_readingToolData)
+            if (Interlocked.Exchange(ref _readingToolData, 1) == 1)
                 return;
-
-            _readingToolData = true;
 
             try
             {
@@ -254,7 +252,7 @@ namespace iPressNG2016.Desktop
             }
             finally
             {
-                _readingToolData = false;
+                _readingToolData = 0;
             }
         }
 

@@ -156,7 +156,7 @@ namespace iPressNG2016.Desktop
 
         private ProgressDialogController _controller;
 
-        private bool _readingToolData;
+        private int _readingToolData;
 
         /// <summary>
         /// Creates the link to the tool from the settings, the database and tool view models and

@@ -34,14 +34,13 @@ namespace iPressNG2016.Desktop
             // must be read inside it.
             using (ZenmebexDatabaseDataContext context = ZenmebexDatabaseViewModel.DatabaseContext())
             {
-                // When no tool has this IMSI, SelftestData keeps its previous value rather than
-                // being cleared.
+                // When no tool has this IMSI, or the tool has no ProductionMode row, SelftestData
+                // keeps its previous value rather than being cleared.
                 Tool tool = context.Tool.Where(x => x.IMSI == Imsi).FirstOrDefault();
 
-                if (tool != null)
+                if (tool != null && tool.ProductionMode.Any())
                 {
-                    // First() throws if the tool has no ProductionMode row. Only the first row is
-                    // shown when there are several.
+                    // Only the first row is shown when there are several.
                     ProductionMode productionMode = tool.ProductionMode.First();
 
                     // GSMTest and GPSTest are fixed strings here and are not read from the

@@ -156,8 +156,9 @@ namespace iPressNG2016.Desktop
 
                         // Production and maintenance timestamps are set to one shared UTC instant,
                         // and the days-started count restarts at 0.
-                        tempIPressData.DateProduction = DateTime.UtcNow.DateTimeToDateCharArray();
-                        tempIPressData.TimeProduction = DateTime.UtcNow.DateTimeToTimeCharArray();
+                        var now = DateTime.UtcNow;
+                        tempIPressData.DateProduction = now.DateTimeToDateCharArray();
+                        tempIPressData.TimeProduction = now.DateTimeToTimeCharArray();
 
                         tempIPressData.DateMaintenance = tempIPressData.DateProduction;
                         tempIPressData.TimeMaintenance = tempIPressData.TimeProduction;

@@ -113,6 +113,17 @@ namespace iPressNG2016.Desktop.Tests
             Assert.Equal("612.50 bar", selftest.SelftestData.MeanPressure);
             Assert.Equal("-", selftest.SelftestData.MeanForce);
             Assert.Equal("Erika Musterfrau", selftest.SelftestData.MadeByEmployee);
+
+            // A tool without a production record keeps the placeholder record.
+            string unproduced = Guid.NewGuid().ToString("N").Substring(0, 15);
+            using (var db = ZenmebexDatabaseViewModel.DatabaseContext())
+            {
+                db.Tool.InsertOnSubmit(new Tool { IMSI = unproduced });
+                db.SubmitChanges();
+            }
+            var placeholder = new SelftestViewModel();
+            placeholder.GetSelftestData(unproduced);
+            Assert.Equal(new SelftestViewModel().SelftestData.MadeByEmployee, placeholder.SelftestData.MadeByEmployee);
         }
 
         /// <summary>
