@@ -213,9 +213,9 @@ namespace iPressNG2016.Desktop.View.UserControls
             }
             finally
             {
-                // Runs after both success and error, so the close may be reached a second time
-                // after the catch.
-                if (dbSuccessDialogController != null)
+                // Runs after both success and error; a dialog the catch already closed is not
+                // closed a second time.
+                if (dbSuccessDialogController != null && dbSuccessDialogController.IsOpen)
                 {
                     await dbSuccessDialogController.CloseAsync();
                 }

@@ -582,9 +582,11 @@ namespace iPressNG2016.Desktop.View.UserControls
                 {
                     // Any file format that loads as an image is accepted despite the bmp filter;
                     // it is re-encoded to bytes by ImageConverter.
-                    var displayLogoBitmap = (Bitmap)Image.FromFile(ofd.FileName, true);
-                    ImageConverter ic = new ImageConverter();
-                    IpressDisplayLogo.DisplayLogoBinary = (byte[])ic.ConvertTo(displayLogoBitmap, typeof(byte[]));
+                    using (var displayLogoBitmap = (Bitmap)Image.FromFile(ofd.FileName, true))
+                    {
+                        ImageConverter ic = new ImageConverter();
+                        IpressDisplayLogo.DisplayLogoBinary = (byte[])ic.ConvertTo(displayLogoBitmap, typeof(byte[]));
+                    }
                     // The file name becomes the default logo name and overwrites any name already
                     // typed.
                     IpressDisplayLogo.DisplayLogoName = Path.GetFileNameWithoutExtension(ofd.FileName);

@@ -405,7 +405,7 @@ namespace iPressNG2016.Desktop.View.UserControls
 
         private RelayCommand _deleteSelectedFirmwareRevisionCommand;
 
-        private bool CanExecuteDeleteSelectedFirmwareRevision => true;
+        private bool CanExecuteDeleteSelectedFirmwareRevision => SelectedFirmwareRevision != null;
 
 
         /// <summary>
@@ -774,16 +774,16 @@ namespace iPressNG2016.Desktop.View.UserControls
                 Func<byte[], string, bool> check_firmware_file = (firmwarebuffer, magicnumber) =>
                 {
                     var bcontainsng16 = false;
-                    // The file must be longer than the marker, so a file holding only the marker
-                    // is rejected.
-                    if ((firmwarebuffer.Length > magicnumber.Length) &&
+                    // The file must be longer than the marker and the six header bytes, so a file
+                    // holding only those is rejected.
+                    if ((firmwarebuffer.Length > magicnumber.Length + 6) &&
                         (System.Text.Encoding.ASCII.GetString(firmwarebuffer, 0, magicnumber.Length) == magicnumber))
                     {
                         bcontainsng16 = true;
                     }
                     return bcontainsng16;
                 };
-                var reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open));
+                var reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 var fw = new byte[reader.BaseStream.Length];
                 reader.Read(fw, 0, fw.Length);
                 reader.Close();
@@ -1023,13 +1023,13 @@ namespace iPressNG2016.Desktop.View.UserControls
                 Func<byte[], string, bool> check_firmware_file = (firmwarebuffer, magicnumber) =>
                 {
                     var bcontainsng16 = false;
-                    if ((firmwarebuffer.Length > magicnumber.Length) && (System.Text.Encoding.ASCII.GetString(firmwarebuffer, 0, magicnumber.Length) == magicnumber))
+                    if ((firmwarebuffer.Length > magicnumber.Length + 6) && (System.Text.Encoding.ASCII.GetString(firmwarebuffer, 0, magicnumber.Length) == magicnumber))
                     {
                         bcontainsng16 = true;
                     }
                     return bcontainsng16;
                 };
-                var reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open));
+                var reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 var fw = new byte[reader.BaseStream.Length];
                 reader.Read(fw, 0, fw.Length);
                 reader.Close();

@@ -377,7 +377,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                     {
                         Definition = ipressPhase.Definition,
                         Note = ipressPhase.Note,
-                        PhaseName = ipressPhase.PhaseName,
+                        PhaseName = ipressPhase.PhaseName.Trim(),
                         PhaseType = ipressPhase.PhaseType.ToString()
                     });
 
@@ -594,8 +594,8 @@ namespace iPressNG2016.Desktop.View.UserControls
 
                 await System.Threading.Tasks.Task.Delay(200);
 
-                // Any failure while reading ends the import without a message. Sheets added before
-                // the failure stay in the backing list.
+                // Any failure while reading ends the import with an error message. Sheets added
+                // before the failure stay in the backing list.
                 try
                 {
                     if (File.Exists(ofd.FileName))
@@ -640,12 +640,16 @@ namespace iPressNG2016.Desktop.View.UserControls
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    await xlsdialog.CloseAsync();
+                    await DialogManager.ShowMessageAsync(metroWindow,
+                        (string)Application.Current.FindResource("MsgErrorTitle"), ex.ToString());
                 }
                 finally
                 {
-                    await xlsdialog.CloseAsync();
+                    if (xlsdialog.IsOpen)
+                        await xlsdialog.CloseAsync();
                 }
             }
         }
