@@ -17,8 +17,8 @@ namespace iPressNG2016.Desktop.Database.Models
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
             }
 
-            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
-            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
             public ZenmebexDBRealtimeClock RealTimeClock { get; set; } = new ZenmebexDBRealtimeClock();
             public ZenmebexDBAccessCode AccessCode { get; set; } = new ZenmebexDBAccessCode();
             public ZenmebexDBBatteryData BatteryData { get; set; } = new ZenmebexDBBatteryData();
@@ -286,16 +286,16 @@ namespace iPressNG2016.Desktop.Database.Models
 
         public class ZenmebexDBTimeoutSetGeneral
         {
-            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
-            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
             public ZenmebexAttribute<uint> TimeoutValueMin { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue, null, null);
             public ZenmebexAttribute<uint> TimeoutValueMax { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue, null, null);
         }
 
         public class ZenmebexDBCurrentGeneral
         {
-            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
-            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
             public ZenmebexAttribute<double> CurrentBorderLowerMin { get; set; } = new ZenmebexAttribute<double>(0, 60, null, null);
             public ZenmebexAttribute<double> CurrentBorderLowerMax { get; set; } = new ZenmebexAttribute<double>(0, 60, null, null);
             public ZenmebexAttribute<short> CurrentBorderLowerSamplesMin { get; set; } = new ZenmebexAttribute<short>(1, 255, null, null);
@@ -318,17 +318,17 @@ namespace iPressNG2016.Desktop.Database.Models
 
         public class ZenmebexDBPressureGeneral
         {
-            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
-            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
             /// <summary>
             /// Unlike the neighbouring pressure limits, this attribute also carries a length limit
             /// of 256.
             /// </summary>
-            public ZenmebexAttribute<double> PressureBorderLowerMin { get; set; } = new ZenmebexAttribute<double>(0, 800, (int?)256, null);
+            public ZenmebexAttribute<double> PressureBorderLowerMin { get; set; } = new ZenmebexAttribute<double>(0, 800, 256, null);
             public ZenmebexAttribute<double> PressureBorderLowerMax { get; set; } = new ZenmebexAttribute<double>(0, 800, null, null);
             public ZenmebexAttribute<short> PressureBorderLowerSamplesMin { get; set; } = new ZenmebexAttribute<short>(1, 255, null, null);
             public ZenmebexAttribute<short> PressureBorderLowerSamplesMax { get; set; } = new ZenmebexAttribute<short>(1, 255, null, null);
-            public ZenmebexAttribute<double> PressureBorderUpperMin { get; set; } = new ZenmebexAttribute<double>(0, 800, (int?)256, null);
+            public ZenmebexAttribute<double> PressureBorderUpperMin { get; set; } = new ZenmebexAttribute<double>(0, 800, 256, null);
             public ZenmebexAttribute<double> PressureBorderUpperMax { get; set; } = new ZenmebexAttribute<double>(0, 800, null, null);
             public ZenmebexAttribute<short> PressureBorderUpperSamplesMin { get; set; } = new ZenmebexAttribute<short>(1, 255, null, null);
             public ZenmebexAttribute<short> PressureBorderUpperSamplesMax { get; set; } = new ZenmebexAttribute<short>(1, 255, null, null);
@@ -348,17 +348,17 @@ namespace iPressNG2016.Desktop.Database.Models
 
         public class ZenmebexDBPressDataGeneral
         {
-            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
-            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
-            public ZenmebexAttribute<int> PresampleDelayMin { get; set; } = new ZenmebexAttribute<int>(0, int.MaxValue, (int?)256, null);
-            public ZenmebexAttribute<int> PresampleDelayMax { get; set; } = new ZenmebexAttribute<int>(0, int.MaxValue, (int?)256, null);
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
+            public ZenmebexAttribute<int> PresampleDelayMin { get; set; } = new ZenmebexAttribute<int>(0, int.MaxValue, 256, null);
+            public ZenmebexAttribute<int> PresampleDelayMax { get; set; } = new ZenmebexAttribute<int>(0, int.MaxValue, 256, null);
             /// <summary>
             /// Stored as int but limited to the ushort range.
             /// </summary>
             public ZenmebexAttribute<int> CrimpsBonus { get; set; } = new ZenmebexAttribute<int>(0, ushort.MaxValue, null, null);
-            public ZenmebexAttribute<uint> CrimpsMax { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue, (int?)256, null);
-            public ZenmebexAttribute<short> PcbTemperatureHysteresis { get; set; } = new ZenmebexAttribute<short>(0, 127, (int?)256, null);
-            public ZenmebexAttribute<short> PcbTemperatureMax { get; set; } = new ZenmebexAttribute<short>(0, 127, (int?)256, null);
+            public ZenmebexAttribute<uint> CrimpsMax { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue, 256, null);
+            public ZenmebexAttribute<short> PcbTemperatureHysteresis { get; set; } = new ZenmebexAttribute<short>(0, 127, 256, null);
+            public ZenmebexAttribute<short> PcbTemperatureMax { get; set; } = new ZenmebexAttribute<short>(0, 127, 256, null);
             public ZenmebexAttribute<byte> ErrorSignalsInOperationMin { get; set; } = new ZenmebexAttribute<byte>(0, 255, null, null);
             public ZenmebexAttribute<byte> ErrorSignalsInOperationMax { get; set; } = new ZenmebexAttribute<byte>(0, 255, null, null);
             public ZenmebexAttribute<byte> ErrorSignalsNotInOperationMin { get; set; } = new ZenmebexAttribute<byte>(0, 255, null, null);
@@ -439,7 +439,7 @@ namespace iPressNG2016.Desktop.Database.Models
             /// </summary>
             private ZenmebexDBDisplayLogo _displayLogo;
 
-            private ZenmebexAttribute<int> _displayLogoId = new ZenmebexAttribute<int>(0, int.MaxValue, (int?)2048, null);
+            private ZenmebexAttribute<int> _displayLogoId = new ZenmebexAttribute<int>(0, int.MaxValue, 2048, null);
 
             public ZenmebexAttribute<int> DisplayLogoID
             {
@@ -512,8 +512,8 @@ namespace iPressNG2016.Desktop.Database.Models
                 }
             }
 
-            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
-            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, (int?)256, null);
+            public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
+            public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256, null);
             public ZenmebexAttribute<byte> Valve { get; set; } = new ZenmebexAttribute<byte>(0, 3, null, null);
             public ZenmebexAttribute<byte> PressureSensor { get; set; } = new ZenmebexAttribute<byte>(0, 1, null, null);
             public ZenmebexAttribute<byte> BluetoothModule { get; set; } = new ZenmebexAttribute<byte>(0, 1, null, null);

@@ -23,7 +23,7 @@ namespace iPressNG2016.Desktop.Database.Models
             /// </summary>
             public ZenmebexAttribute<string> Note { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
             public ZenmebexAttribute<string> Name { get; set; } = new ZenmebexAttribute<string>(null, null, 256);
-            public ZenmebexAttribute<byte> BatterySampleStopSamples { get; set; } = new ZenmebexAttribute<byte>((byte)1, (byte)255);
+            public ZenmebexAttribute<byte> BatterySampleStopSamples { get; set; } = new ZenmebexAttribute<byte>(1, 255);
             // Measured in V
             public ZenmebexAttribute<double> BatteryLevelSampleStop { get; set; } = new ZenmebexAttribute<double>(1, 40);
             // Measured in V
@@ -36,9 +36,9 @@ namespace iPressNG2016.Desktop.Database.Models
             public ZenmebexAttribute<double> BatteryLevelWarn { get; set; } = new ZenmebexAttribute<double>(1, 40);
             public ZenmebexAttribute<double> BatteryLevelWarnOriginal { get; set; } = new ZenmebexAttribute<double>(1, 40);
             // Measured in °C
-            public ZenmebexAttribute<short> BatteryTemperatureMax { get; set; } = new ZenmebexAttribute<short>((short)0, (short)100);
+            public ZenmebexAttribute<short> BatteryTemperatureMax { get; set; } = new ZenmebexAttribute<short>(0, 100);
             // Measured in °C
-            public ZenmebexAttribute<short> BatteryTemperatureLow { get; set; } = new ZenmebexAttribute<short>((short)-50, (short)50);
+            public ZenmebexAttribute<short> BatteryTemperatureLow { get; set; } = new ZenmebexAttribute<short>(-50, 50);
             // Measured in V
             public ZenmebexAttribute<double> BatteryLevel1 { get; set; } = new ZenmebexAttribute<double>(1, 40);
             // Measured in V
@@ -50,15 +50,15 @@ namespace iPressNG2016.Desktop.Database.Models
             // Measured in V
             public ZenmebexAttribute<double> BatteryLevelError { get; set; } = new ZenmebexAttribute<double>(13.5, 17.5);
             // Measured in ms
-            public ZenmebexAttribute<ushort> BatteryLevelErrorInMs { get; set; } = new ZenmebexAttribute<ushort>((ushort)0, (ushort)2000);
+            public ZenmebexAttribute<ushort> BatteryLevelErrorInMs { get; set; } = new ZenmebexAttribute<ushort>(0, 2000);
             // Measured in Ah
             public ZenmebexAttribute<float> TotalBatteryCapacity { get; set; } = new ZenmebexAttribute<float>(0, 10f);
-            public ZenmebexAttribute<byte> WarningReservesAutoTracking { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)50);
-            public ZenmebexAttribute<byte> AutoTrackingReserves { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)50);
+            public ZenmebexAttribute<byte> WarningReservesAutoTracking { get; set; } = new ZenmebexAttribute<byte>(0, 50);
+            public ZenmebexAttribute<byte> AutoTrackingReserves { get; set; } = new ZenmebexAttribute<byte>(0, 50);
             /// <summary>
             /// The arguments are 0 and 5 here, not 0 and 50 as for the two reserves above.
             /// </summary>
-            public ZenmebexAttribute<byte> SleepReserves { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)5);
+            public ZenmebexAttribute<byte> SleepReserves { get; set; } = new ZenmebexAttribute<byte>(0, 5);
             // Measured in V
             public ZenmebexAttribute<double> BatteryLevelWarnToolTrackingOriginal { get; set; } = new ZenmebexAttribute<double>(1, 40);
             public ZenmebexAttribute<double> BatteryLevelReservesToolTrackingOriginal { get; set; } = new ZenmebexAttribute<double>(1, 40);
@@ -66,7 +66,7 @@ namespace iPressNG2016.Desktop.Database.Models
             /// <summary>
             /// The arguments are 0 and 2, so this byte field spans three type numbers.
             /// </summary>
-            public ZenmebexAttribute<byte> BatteryType { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)2);
+            public ZenmebexAttribute<byte> BatteryType { get; set; } = new ZenmebexAttribute<byte>(0, 2);
         }
 
         /// <summary>
@@ -82,11 +82,11 @@ namespace iPressNG2016.Desktop.Database.Models
             /// <summary>
             /// The first address block has 1 as its lower argument, while the other three have 0.
             /// </summary>
-            public ZenmebexAttribute<byte> MQTTBrokerIPBlock1 { get; set; } = new ZenmebexAttribute<byte>((byte)1, (byte)255);
-            public ZenmebexAttribute<byte> MQTTBrokerIPBlock2 { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)255);
-            public ZenmebexAttribute<byte> MQTTBrokerIPBlock3 { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)255);
-            public ZenmebexAttribute<byte> MQTTBrokerIPBlock4 { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)255);
-            public ZenmebexAttribute<ushort> MQTTBrokerPort { get; set; } = new ZenmebexAttribute<ushort>((ushort)0, (ushort)65535);
+            public ZenmebexAttribute<byte> MQTTBrokerIPBlock1 { get; set; } = new ZenmebexAttribute<byte>(1, 255);
+            public ZenmebexAttribute<byte> MQTTBrokerIPBlock2 { get; set; } = new ZenmebexAttribute<byte>(0, 255);
+            public ZenmebexAttribute<byte> MQTTBrokerIPBlock3 { get; set; } = new ZenmebexAttribute<byte>(0, 255);
+            public ZenmebexAttribute<byte> MQTTBrokerIPBlock4 { get; set; } = new ZenmebexAttribute<byte>(0, 255);
+            public ZenmebexAttribute<ushort> MQTTBrokerPort { get; set; } = new ZenmebexAttribute<ushort>(0, 65535);
             /// <summary>
             /// The value is held in an int, but its arguments stop at 65535.
             /// </summary>
@@ -107,13 +107,13 @@ namespace iPressNG2016.Desktop.Database.Models
             /// The value is held in an int, but its upper argument is short.MaxValue, which is
             /// 32767.
             /// </summary>
-            public ZenmebexAttribute<int> DaysMax { get; set; } = new ZenmebexAttribute<int>(0, (int)short.MaxValue);
-            public ZenmebexAttribute<byte> DaysBonus { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)255);
-            public ZenmebexAttribute<byte> CrimpsActivateServiceInterval { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)255);
+            public ZenmebexAttribute<int> DaysMax { get; set; } = new ZenmebexAttribute<int>(0, short.MaxValue);
+            public ZenmebexAttribute<byte> DaysBonus { get; set; } = new ZenmebexAttribute<byte>(0, 255);
+            public ZenmebexAttribute<byte> CrimpsActivateServiceInterval { get; set; } = new ZenmebexAttribute<byte>(0, 255);
             /// <summary>
             /// The upper argument is 240, below the byte limit of 255.
             /// </summary>
-            public ZenmebexAttribute<byte> AutoTrackingPeriod { get; set; } = new ZenmebexAttribute<byte>((byte)0, (byte)240);
+            public ZenmebexAttribute<byte> AutoTrackingPeriod { get; set; } = new ZenmebexAttribute<byte>(0, 240);
         }
 
         /// <summary>
@@ -240,10 +240,10 @@ namespace iPressNG2016.Desktop.Database.Models
             public ZenmebexAttribute<double> MinPressure { get; set; } = new ZenmebexAttribute<double>(0, 800);
             public ZenmebexAttribute<bool> MaxPressureConfigureable { get; set; } = new ZenmebexAttribute<bool>(false, true);
             public ZenmebexAttribute<double> PressureBorderLower { get; set; } = new ZenmebexAttribute<double>(0, 800);
-            public ZenmebexAttribute<short> PressureBorderLowerSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+            public ZenmebexAttribute<short> PressureBorderLowerSamples { get; set; } = new ZenmebexAttribute<short>(1, 255);
             public ZenmebexAttribute<double> PressureBorderUpper { get; set; } = new ZenmebexAttribute<double>(0, 800);
-            public ZenmebexAttribute<short> PressureBorderUpperSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
-            public ZenmebexAttribute<short> PressureHistoryOffset { get; set; } = new ZenmebexAttribute<short>((short)1, (short)150);
+            public ZenmebexAttribute<short> PressureBorderUpperSamples { get; set; } = new ZenmebexAttribute<short>(1, 255);
+            public ZenmebexAttribute<short> PressureHistoryOffset { get; set; } = new ZenmebexAttribute<short>(1, 150);
             public ZenmebexAttribute<byte> PressureUnit { get; set; } = new ZenmebexAttribute<byte>(0, 1);
             public ZenmebexAttribute<byte> PressureShowMode { get; set; } = new ZenmebexAttribute<byte>(0, 255);
         }
@@ -258,7 +258,7 @@ namespace iPressNG2016.Desktop.Database.Models
             public ZenmebexAttribute<byte> ErrorSignalsInOperation { get; set; } = new ZenmebexAttribute<byte>(0, 255);
             public ZenmebexAttribute<byte> ErrorSignalsNotInOperation { get; set; } = new ZenmebexAttribute<byte>(0, 255);
             // Measured in ms
-            public ZenmebexAttribute<ushort> PresampleDelay { get; set; } = new ZenmebexAttribute<ushort>((ushort)0, ushort.MaxValue);
+            public ZenmebexAttribute<ushort> PresampleDelay { get; set; } = new ZenmebexAttribute<ushort>(0, ushort.MaxValue);
             // Measured in ms
             public ZenmebexAttribute<uint> SleepTime { get; set; } = new ZenmebexAttribute<uint>(0, uint.MaxValue);
             // Measured in ms
@@ -281,11 +281,11 @@ namespace iPressNG2016.Desktop.Database.Models
             public ZenmebexAttribute<float> CalibrationMin { get; set; } = new ZenmebexAttribute<float>(0, 60);
             public ZenmebexAttribute<float> CalibrationOffset { get; set; } = new ZenmebexAttribute<float>(0, 60);
             public ZenmebexAttribute<float> CurrentBorderLower { get; set; } = new ZenmebexAttribute<float>(0, 60);
-            public ZenmebexAttribute<short> CurrentBorderLowerSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+            public ZenmebexAttribute<short> CurrentBorderLowerSamples { get; set; } = new ZenmebexAttribute<short>(1, 255);
             public ZenmebexAttribute<float> CurrentBorderUpper { get; set; } = new ZenmebexAttribute<float>(0, 60);
-            public ZenmebexAttribute<short> CurrentBorderUpperSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+            public ZenmebexAttribute<short> CurrentBorderUpperSamples { get; set; } = new ZenmebexAttribute<short>(1, 255);
             public ZenmebexAttribute<float> CurrentFuse { get; set; } = new ZenmebexAttribute<float>(0, 60);
-            public ZenmebexAttribute<short> CurrentFuseSamples { get; set; } = new ZenmebexAttribute<short>((short)1, (short)255);
+            public ZenmebexAttribute<short> CurrentFuseSamples { get; set; } = new ZenmebexAttribute<short>(1, 255);
         }
 
         /// <summary>
