@@ -52,19 +52,19 @@ namespace iPressNG2016.Desktop.Database.Models
             x2.CurrentBorderUpperSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentBorderUpperSamples.Value;
             x2.CurrentFuse = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CurrentFuse.Value) * 1000);
             x2.CurrentFuseSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentFuseSamples.Value;
-            x2.ErrorSignalsInOperation = (byte)PP.ProfileParameterization.PressDataProfile.ErrorSignalsInOperation.Value;
-            x2.ErrorSignalsNotInOperation = (byte)PP.ProfileParameterization.PressDataProfile.ErrorSignalsNotInOperation.Value;
+            x2.ErrorSignalsInOperation = PP.ProfileParameterization.PressDataProfile.ErrorSignalsInOperation.Value;
+            x2.ErrorSignalsNotInOperation = PP.ProfileParameterization.PressDataProfile.ErrorSignalsNotInOperation.Value;
             x2.HoldPressure = (float)PP.ProfileParameterization.PressureProfile.HoldPressure.Value;
             // The boolean is sent as 1 for true and 0 for false.
             x2.MaxPressureConfigurable = (byte)(PP.ProfileParameterization.PressureProfile.MaxPressureConfigureable.Value ? 1 : 0);
             x2.MinPressure = (float)PP.ProfileParameterization.PressureProfile.MinPressure.Value;
-            x2.PresampleDelay = (UInt16)PP.ProfileParameterization.PressDataProfile.PresampleDelay.Value;
+            x2.PresampleDelay = PP.ProfileParameterization.PressDataProfile.PresampleDelay.Value;
             x2.PressureBorderLower = (float)PP.ProfileParameterization.PressureProfile.PressureBorderLower.Value;
             x2.PressureBorderLowerSamples = (byte)PP.ProfileParameterization.PressureProfile.PressureBorderLowerSamples.Value;
             x2.PressureBorderUpper = (float)PP.ProfileParameterization.PressureProfile.PressureBorderUpper.Value;
             x2.PressureBorderUpperSamples = (byte)PP.ProfileParameterization.PressureProfile.PressureBorderUpperSamples.Value;
             x2.PressureHistoryOffset = (byte)PP.ProfileParameterization.PressureProfile.PressureHistoryOffset.Value;
-            x2.PressureUnit = (byte)PP.ProfileParameterization.PressureProfile.PressureUnit.Value;
+            x2.PressureUnit = PP.ProfileParameterization.PressureProfile.PressureUnit.Value;
             x2.SleepTime = (UInt16)PP.ProfileParameterization.PressDataProfile.SleepTime.Value;
             x2.RemoteSleepTime = (UInt16)PP.ProfileParameterization.PressDataProfile.RemoteSleepTime.Value;
 
@@ -192,7 +192,7 @@ namespace iPressNG2016.Desktop.Database.Models
         }
 
         /// <summary>
-        /// Copies the access settings one to one. The MQTT port is narrowed to int. The four IP
+        /// Copies the access settings one to one. The MQTT port is stored as int. The four IP
         /// blocks, APN and SIM values are stored as they are.
         /// </summary>
         private AccessCode SetDB_AccessCode()
@@ -206,7 +206,7 @@ namespace iPressNG2016.Desktop.Database.Models
                 MQTTBrokerIPBlock2 = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerIPBlock2.Value,
                 MQTTBrokerIPBlock3 = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerIPBlock3.Value,
                 MQTTBrokerIPBlock4 = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerIPBlock4.Value,
-                MQTTBrokerPort = (int)this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerPort.Value,
+                MQTTBrokerPort = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerPort.Value,
                 APNName = this.ParameterRevision.GeneralParameterization.AccessCode.APNName.Value,
                 APNUser = this.ParameterRevision.GeneralParameterization.AccessCode.APNUser.Value,
                 APNPassword = this.ParameterRevision.GeneralParameterization.AccessCode.APNPassword.Value,
@@ -280,24 +280,23 @@ namespace iPressNG2016.Desktop.Database.Models
         /// </summary>
         private PressDataGeneral SetDB_PressDataGeneral()
         {
-            // PWMDutyCycle is narrowed to Int16, so it must fit from -32768 to 32767. The other
-            // int casts truncate any fraction toward zero.
+            // The int casts truncate any fraction toward zero.
             PressDataGeneral PressDataGeneral1 = new PressDataGeneral()
             {
                 PressDataGeneralName = this.ParameterRevision.GeneralParameterization.PressDataGeneral.Name.Value,
                 Note = this.ParameterRevision.GeneralParameterization.PressDataGeneral.Note.Value,
                 CrimpsBonus = this.ParameterRevision.GeneralParameterization.PressDataGeneral.CrimpsBonus.Value,
                 CrimpsMax = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.CrimpsMax.Value,
-                PcbTemperatureMax = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.PcbTemperatureMax.Value,
-                PcbTemperatureHysteresis = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.PcbTemperatureHysteresis.Value,
+                PcbTemperatureMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.PcbTemperatureMax.Value,
+                PcbTemperatureHysteresis = this.ParameterRevision.GeneralParameterization.PressDataGeneral.PcbTemperatureHysteresis.Value,
                 ErrorSignalsInOperationMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.ErrorSignalsInOperationMax.Value,
                 ErrorSignalsInOperationMin = this.ParameterRevision.GeneralParameterization.PressDataGeneral.ErrorSignalsInOperationMin.Value,
                 ErrorSignalsNotInOperationMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.ErrorSignalsNotInOperationMax.Value,
                 ErrorSignalsNotInOperationMin = this.ParameterRevision.GeneralParameterization.PressDataGeneral.ErrorSignalsNotInOperationMin.Value,
                 PresampleDelayMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.PresampleDelayMax.Value,
                 PresampleDelayMin = this.ParameterRevision.GeneralParameterization.PressDataGeneral.PresampleDelayMin.Value,
-                PWMDutyCycle = (Int16)this.ParameterRevision.GeneralParameterization.PressDataGeneral.PWMDutyCycle.Value,
-                PWMValveTime= (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.PWMValveTime.Value,
+                PWMDutyCycle = this.ParameterRevision.GeneralParameterization.PressDataGeneral.PWMDutyCycle.Value,
+                PWMValveTime= this.ParameterRevision.GeneralParameterization.PressDataGeneral.PWMValveTime.Value,
                 SleepTimeMax= (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.SleepTimeMax.Value,
                 SleepTimeMin = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.SleepTimeMin.Value,
                 WhiteLEDDurationMax = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.WhiteLEDDurationMax.Value,
@@ -314,16 +313,16 @@ namespace iPressNG2016.Desktop.Database.Models
                 CrimpConsumption = (decimal)this.ParameterRevision.GeneralParameterization.PressDataGeneral.CrimpConsumption.Value,
                 AutoTrackingConsumption = (decimal)this.ParameterRevision.GeneralParameterization.PressDataGeneral.AutoTrackingConsumption.Value,
                 EnergyIntegralMinutes = this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralMinutes.Value,
-                EnergyIntegralLimitLower= (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralLimitLower.Value,
-                EnergyIntegralLimitUpper = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralLimitUpper.Value,
+                EnergyIntegralLimitLower= this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralLimitLower.Value,
+                EnergyIntegralLimitUpper = this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralLimitUpper.Value,
                 EnergyIntegralTemperatureLower = this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralTemperatureLower.Value,
                 EnergyIntegralTemperatureUpper = this.ParameterRevision.GeneralParameterization.PressDataGeneral.EnergyIntegralTemperatureUpper.Value,
                 MaxFailedOperationsRunningMotor = this.ParameterRevision.GeneralParameterization.PressDataGeneral.MaxFailedOperationsRunningMotor.Value,
-                EndSwitchDelay = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.EndSwitchDelay.Value,
+                EndSwitchDelay = this.ParameterRevision.GeneralParameterization.PressDataGeneral.EndSwitchDelay.Value,
                 ForbidSingleCycleAfterBonus= this.ParameterRevision.GeneralParameterization.PressDataGeneral.ForbidSingleCycleAfterBonus.Value,
                 BLEAdvertisement = this.ParameterRevision.GeneralParameterization.PressDataGeneral.BLEAdvertisement.Value,
-                BurstCurrentBorder = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.BurstCurrentBorder.Value,
-                BurstCurrentHysteresis = (int)this.ParameterRevision.GeneralParameterization.PressDataGeneral.BurstCurrentHysteresis.Value,
+                BurstCurrentBorder = this.ParameterRevision.GeneralParameterization.PressDataGeneral.BurstCurrentBorder.Value,
+                BurstCurrentHysteresis = this.ParameterRevision.GeneralParameterization.PressDataGeneral.BurstCurrentHysteresis.Value,
                 BurstCurrentCounterMax = this.ParameterRevision.GeneralParameterization.PressDataGeneral.BurstCurrentCounterMax.Value,
                 AllowedPressureUnits = this.ParameterRevision.GeneralParameterization.PressDataGeneral.AllowedPressureUnits.Value
 
@@ -366,7 +365,7 @@ namespace iPressNG2016.Desktop.Database.Models
                 BatteryLevelWarnAutoTracking= (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryLevelWarnToolTracking * 1000),
                 BatteryLevelReserveAutoTracking = (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryLevelReservesToolTracking * 1000),
                 BatteryLevelError= (int)Math.Round(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelError.Value * 1000),
-                BatteryLevelErrorInMs= (int)(this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelErrorInMs.Value),
+                BatteryLevelErrorInMs= this.ParameterRevision.GeneralParameterization.BatteryData.BatteryLevelErrorInMs.Value,
 
                 TotalBatteryCapacity =(byte)Math.Round( this.ParameterRevision.GeneralParameterization.BatteryData.TotalBatteryCapacity.Value*10),
                 WarningReservesAutoTracking = this.ParameterRevision.GeneralParameterization.BatteryData.WarningReservesAutoTracking.Value,
@@ -381,7 +380,7 @@ namespace iPressNG2016.Desktop.Database.Models
 
         /// <summary>
         /// Copies the pressure limits as decimal and the sample counts and offsets unchanged. The
-        /// pressure unit bounds are narrowed to short.
+        /// pressure unit bounds are stored as short.
         /// </summary>
         private PressureGeneral SetDB_PressureGeneral()
         {
@@ -411,8 +410,8 @@ namespace iPressNG2016.Desktop.Database.Models
                 PressureBorderUpperSamplesMin = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureBorderUpperSamplesMin.Value,
                 PressureHistoryOffsetMax = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureHistoryOffsetMax.Value,
                 PressureHistoryOffsetMin = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureHistoryOffsetMin.Value,
-                PressureUnitMax = (short)this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureUnitMax.Value,
-                PressureUnitMin = (short)this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureUnitMin.Value
+                PressureUnitMax = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureUnitMax.Value,
+                PressureUnitMin = this.ParameterRevision.GeneralParameterization.PressureGeneral.PressureUnitMin.Value
 
 
             };
