@@ -70,7 +70,7 @@ namespace iPressNG2016.Desktop.Database.Models
                 get
                 {
                     var reserveCapacity_mAh = (float)this.BatteryData.SleepReserves.Value;
-                    var capacity_mAh = (float)this.BatteryData.TotalBatteryCapacity.Value;
+                    var capacity_mAh = this.BatteryData.TotalBatteryCapacity.Value;
                     // This is the crimp consumption divided by capacity * 36, not a value in mAh.
                     // Example: 100 / (2000 * 36) is about 0.0014, so the crimp share barely moves
                     // the voltage. A capacity of 0 makes the quotient infinite or NaN. Infinity is
@@ -92,8 +92,8 @@ namespace iPressNG2016.Desktop.Database.Models
                 get
                 {
                     var reserveCapacity_mAh = (float)this.BatteryData.SleepReserves.Value;
-                    var capacity_mAh = (float)this.BatteryData.TotalBatteryCapacity.Value;
-                    var crimp_mAh = (float)this.PressDataGeneral.CrimpConsumption.Value;
+                    var capacity_mAh = this.BatteryData.TotalBatteryCapacity.Value;
+                    var crimp_mAh = this.PressDataGeneral.CrimpConsumption.Value;
                     var reserveAT_mAh = (float)this.BatteryData.AutoTrackingReserves.Value;
                     // The crimp share is computed the same way as in BatteryLevelEmpty, so the
                     // thresholds stay comparable and ordered by the reserves added on top.
@@ -115,8 +115,8 @@ namespace iPressNG2016.Desktop.Database.Models
                 {
                     var reserveAT_mAh = (float)this.BatteryData.AutoTrackingReserves.Value;
                     var reserveCapacity_mAh = (float)this.BatteryData.SleepReserves.Value;
-                    var crimp_mAh = (float)this.PressDataGeneral.CrimpConsumption.Value;
-                    var capacity_mAh = (float)this.BatteryData.TotalBatteryCapacity.Value;
+                    var crimp_mAh = this.PressDataGeneral.CrimpConsumption.Value;
+                    var capacity_mAh = this.BatteryData.TotalBatteryCapacity.Value;
                     var crimpReserve_mAh = crimp_mAh / (capacity_mAh * 36);
                     // This getter and BatteryLevelWarn both use WarningReservesAutoTracking. This
                     // getter adds AutoTrackingReserves on top, so it can never give a lower
@@ -138,8 +138,8 @@ namespace iPressNG2016.Desktop.Database.Models
                 get
                 {
                     var reserveCapacity_mAh = (float)this.BatteryData.SleepReserves.Value;
-                    var crimp_mAh = (float)this.PressDataGeneral.CrimpConsumption.Value;
-                    var capacity_mAh = (float)this.BatteryData.TotalBatteryCapacity.Value;
+                    var crimp_mAh = this.PressDataGeneral.CrimpConsumption.Value;
+                    var capacity_mAh = this.BatteryData.TotalBatteryCapacity.Value;
                     var crimpReserve_mAh = crimp_mAh / (capacity_mAh * 36);
                     var warningReserve_mAh = (float)this.BatteryData.WarningReservesAutoTracking.Value;
                     return BatteryLevel(reserveCapacity_mAh + crimpReserve_mAh + warningReserve_mAh);
