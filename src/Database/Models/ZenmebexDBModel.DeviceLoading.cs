@@ -23,10 +23,9 @@ namespace iPressNG2016.Desktop.Database.Models {
                 PressureEffectiveArea = { Value = (float) (deviceConfiguration.PressureEffectiveArea ?? 0m) }
             };
 
-            var currentBatteryType = ret.BatteryType;
             // A BatteryTypeID that is null is looked up as 0. If no entry in BatteryTypeList
             // matches, the type with BatteryTypeNumber 0 is used instead.
-            currentBatteryType = BatteryTypeList.FirstOrDefault(x => x.BatteryTypeID == (deviceConfiguration.BatteryTypeID ?? 0));
+            var currentBatteryType = BatteryTypeList.FirstOrDefault(x => x.BatteryTypeID == (deviceConfiguration.BatteryTypeID ?? 0));
             if (currentBatteryType == null) {
                 // First throws InvalidOperationException when BatteryTypeList has no entry with
                 // BatteryTypeNumber 0. This method has no catch, so the exception reaches the
@@ -413,9 +412,7 @@ namespace iPressNG2016.Desktop.Database.Models {
             // The device's battery type is matched by BatteryTypeNumber and has no fallback. An
             // unknown number makes First throw. LoadDeviceData and LoadIPressData catch that and
             // return false.
-            var currentBatteryType = BatteryTypeList.First(x => x.BatteryTypeNumber == model.iPressData.DeviceConfiguration.BatteryType);
-            
-            ret.BatteryType = currentBatteryType;
+            ret.BatteryType = BatteryTypeList.First(x => x.BatteryTypeNumber == model.iPressData.DeviceConfiguration.BatteryType);
 
             return ret;
         }

@@ -26,8 +26,7 @@ namespace iPressNG2016.Desktop.Database.Models
             // tell it from a stored profile of zeros.
             if (PP == null)
             {
-                UserProfileParameter_Struct PPnull = new UserProfileParameter_Struct();
-                return PPnull;
+                return new UserProfileParameter_Struct();
             }
 
 
@@ -180,15 +179,12 @@ namespace iPressNG2016.Desktop.Database.Models
         /// </summary>
         private GeneralParameterization SetDB_GeneralParameterization()
         {
-            GeneralParameterization GeneralParameterization = new GeneralParameterization()
+            return new GeneralParameterization()
             {
                 GeneralParameterizationName = this.ParameterRevision.GeneralParameterization.Name.Value,
                 Note = this.ParameterRevision.GeneralParameterization.Note.Value
 
             };
-
-
-            return GeneralParameterization;
         }
 
         /// <summary>
@@ -199,7 +195,7 @@ namespace iPressNG2016.Desktop.Database.Models
         {
             // Passwords and the SIM PIN are written into the record unchanged, exactly as held in
             // the model.
-            AccessCode AccessCode1 = new AccessCode()
+            return new AccessCode()
             {
                 AccessCodeName = this.ParameterRevision.GeneralParameterization.AccessCode.Name.Value,
                 MQTTBrokerIPBlock1 = this.ParameterRevision.GeneralParameterization.AccessCode.MQTTBrokerIPBlock1.Value,
@@ -217,10 +213,6 @@ namespace iPressNG2016.Desktop.Database.Models
                 SimPin= this.ParameterRevision.GeneralParameterization.AccessCode.SimPin.Value
 
             };
-
-
-            return AccessCode1;
-
         }
 
         /// <summary>
@@ -232,7 +224,7 @@ namespace iPressNG2016.Desktop.Database.Models
         {
             // PressureEffectiveArea is cast to decimal. A non-finite source value would make that
             // cast throw OverflowException.
-            DeviceConfiguration DeviceConfiguration = new DeviceConfiguration()
+            return new DeviceConfiguration()
             {
                 DeviceConfigurationName = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.Name.Value,
                 Note = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.Note.Value,
@@ -248,10 +240,6 @@ namespace iPressNG2016.Desktop.Database.Models
                 BatteryTypeID = this.ParameterRevision.GeneralParameterization.DeviceConfiguration.BatteryType.BatteryTypeID
                 
             };
-
-
-            return DeviceConfiguration;
-
         }
 
         /// <summary>
@@ -259,7 +247,7 @@ namespace iPressNG2016.Desktop.Database.Models
         /// </summary>
         private RealTimeClock SetDB_RealTimeClock()
         {
-            RealTimeClock RealTimeClock1 = new RealTimeClock()
+            return new RealTimeClock()
             {
                 RealTimeClockName = this.ParameterRevision.GeneralParameterization.RealTimeClock.Name.Value,
                 Note = this.ParameterRevision.GeneralParameterization.RealTimeClock.Note.Value,
@@ -269,9 +257,6 @@ namespace iPressNG2016.Desktop.Database.Models
                 AutoTrackingPeriod = this.ParameterRevision.GeneralParameterization.RealTimeClock.AutoTrackingPeriod.Value
 
             };
-
-            return RealTimeClock1;
-
         }
 
         /// <summary>
@@ -281,7 +266,7 @@ namespace iPressNG2016.Desktop.Database.Models
         private PressDataGeneral SetDB_PressDataGeneral()
         {
             // The int casts truncate any fraction toward zero.
-            PressDataGeneral PressDataGeneral1 = new PressDataGeneral()
+            return new PressDataGeneral()
             {
                 PressDataGeneralName = this.ParameterRevision.GeneralParameterization.PressDataGeneral.Name.Value,
                 Note = this.ParameterRevision.GeneralParameterization.PressDataGeneral.Note.Value,
@@ -328,9 +313,6 @@ namespace iPressNG2016.Desktop.Database.Models
 
 
     };
-
-            return PressDataGeneral1;
-
         }
 
         /// <summary>
@@ -345,7 +327,7 @@ namespace iPressNG2016.Desktop.Database.Models
             // GeneralParameterization itself, not from BatteryData. BatteryLevelErrorInMs is
             // copied without scaling. TotalBatteryCapacity times 10 must fit in a byte, so 12.5
             // becomes 125 (rounded like the levels), and only source values from 0 to 25.5 fit.
-            BatteryData BatteryData1 = new BatteryData()
+            return new BatteryData()
             {
                 BatteryDataName = this.ParameterRevision.GeneralParameterization.BatteryData.Name.Value,
                 Note = this.ParameterRevision.GeneralParameterization.BatteryData.Note.Value,
@@ -373,9 +355,6 @@ namespace iPressNG2016.Desktop.Database.Models
                 SleepReserves =  this.ParameterRevision.GeneralParameterization.BatteryData.SleepReserves.Value
 
     };
-
-            return BatteryData1;
-
         }
 
         /// <summary>
@@ -386,7 +365,7 @@ namespace iPressNG2016.Desktop.Database.Models
         {
             // The Min and Max pairs are copied independently. Nothing here checks that a Min does
             // not exceed its Max.
-            PressureGeneral PressureGeneral1 = new PressureGeneral()
+            return new PressureGeneral()
             {
                 PressureGeneralName = this.ParameterRevision.GeneralParameterization.PressureGeneral.Name.Value,
                 Note = this.ParameterRevision.GeneralParameterization.PressureGeneral.Note.Value,
@@ -415,10 +394,6 @@ namespace iPressNG2016.Desktop.Database.Models
 
 
             };
-           
-      
-
-            return PressureGeneral1;
         }
 
         /// <summary>
