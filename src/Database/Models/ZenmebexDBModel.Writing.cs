@@ -21,10 +21,10 @@ namespace iPressNG2016.Desktop.Database.Models
             // The first profile whose ToolProfilePosition equals index wins, so duplicate
             // positions hide every later profile. Reading .Value throws if any profile has no
             // position set.
-            ZenmebexDBToolProfile PP = ParameterRevision.ToolProfiles.FirstOrDefault(x => x.ToolProfilePosition.Value == index);
+            ZenmebexDBToolProfile toolProfile = ParameterRevision.ToolProfiles.FirstOrDefault(x => x.ToolProfilePosition.Value == index);
             // If no profile has this position, the caller gets an all-default struct and cannot
             // tell it from a stored profile of zeros.
-            if (PP == null)
+            if (toolProfile == null)
             {
                 return new UserProfileParameter_Struct();
             }
@@ -33,69 +33,69 @@ namespace iPressNG2016.Desktop.Database.Models
 
             // From here on, every nullable source field must hold a value. Any unset field throws
             // InvalidOperationException when read through .Value.
-            UserProfileParameter_Struct x2 = new UserProfileParameter_Struct();
+            UserProfileParameter_Struct profileParameter = new UserProfileParameter_Struct();
 
 
-            x2.CustomPressureBorder1 = (float)PP.ProfileParameterization.PressureProfile.CustomPressureBorder1.Value;
-            x2.BurstPressure = (float)PP.ProfileParameterization.PressureProfile.BurstPressure.Value;
+            profileParameter.CustomPressureBorder1 = (float)toolProfile.ProfileParameterization.PressureProfile.CustomPressureBorder1.Value;
+            profileParameter.BurstPressure = (float)toolProfile.ProfileParameterization.PressureProfile.BurstPressure.Value;
             // Current and calibration values are multiplied by 1000 and rounded to whole mA. For
             // example, 1.2345 becomes 1234.5, which is sent as 1234, and the float 0.251 sent as
             // 251. UInt16 holds results only from 0 to 65535, so source values must stay within 0
             // to 65.535.
-            x2.CalibrationMax = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CalibrationMax.Value) * 1000);
-            x2.CalibrationMin = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CalibrationMin.Value) * 1000);
-            x2.CalibrationOffset = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CalibrationOffset.Value) * 1000);
-            x2.CurrentBorderLower = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CurrentBorderLower.Value) * 1000);
-            x2.CurrentBorderLowerSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentBorderLowerSamples.Value;
-            x2.CurrentBorderUpper = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CurrentBorderUpper.Value) * 1000);
-            x2.CurrentBorderUpperSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentBorderUpperSamples.Value;
-            x2.CurrentFuse = (UInt16)Math.Round((PP.ProfileParameterization.CurrentProfile.CurrentFuse.Value) * 1000);
-            x2.CurrentFuseSamples = (byte)PP.ProfileParameterization.CurrentProfile.CurrentFuseSamples.Value;
-            x2.ErrorSignalsInOperation = PP.ProfileParameterization.PressDataProfile.ErrorSignalsInOperation.Value;
-            x2.ErrorSignalsNotInOperation = PP.ProfileParameterization.PressDataProfile.ErrorSignalsNotInOperation.Value;
-            x2.HoldPressure = (float)PP.ProfileParameterization.PressureProfile.HoldPressure.Value;
+            profileParameter.CalibrationMax = (UInt16)Math.Round((toolProfile.ProfileParameterization.CurrentProfile.CalibrationMax.Value) * 1000);
+            profileParameter.CalibrationMin = (UInt16)Math.Round((toolProfile.ProfileParameterization.CurrentProfile.CalibrationMin.Value) * 1000);
+            profileParameter.CalibrationOffset = (UInt16)Math.Round((toolProfile.ProfileParameterization.CurrentProfile.CalibrationOffset.Value) * 1000);
+            profileParameter.CurrentBorderLower = (UInt16)Math.Round((toolProfile.ProfileParameterization.CurrentProfile.CurrentBorderLower.Value) * 1000);
+            profileParameter.CurrentBorderLowerSamples = (byte)toolProfile.ProfileParameterization.CurrentProfile.CurrentBorderLowerSamples.Value;
+            profileParameter.CurrentBorderUpper = (UInt16)Math.Round((toolProfile.ProfileParameterization.CurrentProfile.CurrentBorderUpper.Value) * 1000);
+            profileParameter.CurrentBorderUpperSamples = (byte)toolProfile.ProfileParameterization.CurrentProfile.CurrentBorderUpperSamples.Value;
+            profileParameter.CurrentFuse = (UInt16)Math.Round((toolProfile.ProfileParameterization.CurrentProfile.CurrentFuse.Value) * 1000);
+            profileParameter.CurrentFuseSamples = (byte)toolProfile.ProfileParameterization.CurrentProfile.CurrentFuseSamples.Value;
+            profileParameter.ErrorSignalsInOperation = toolProfile.ProfileParameterization.PressDataProfile.ErrorSignalsInOperation.Value;
+            profileParameter.ErrorSignalsNotInOperation = toolProfile.ProfileParameterization.PressDataProfile.ErrorSignalsNotInOperation.Value;
+            profileParameter.HoldPressure = (float)toolProfile.ProfileParameterization.PressureProfile.HoldPressure.Value;
             // The boolean is sent as 1 for true and 0 for false.
-            x2.MaxPressureConfigurable = (byte)(PP.ProfileParameterization.PressureProfile.MaxPressureConfigureable.Value ? 1 : 0);
-            x2.MinPressure = (float)PP.ProfileParameterization.PressureProfile.MinPressure.Value;
-            x2.PresampleDelay = PP.ProfileParameterization.PressDataProfile.PresampleDelay.Value;
-            x2.PressureBorderLower = (float)PP.ProfileParameterization.PressureProfile.PressureBorderLower.Value;
-            x2.PressureBorderLowerSamples = (byte)PP.ProfileParameterization.PressureProfile.PressureBorderLowerSamples.Value;
-            x2.PressureBorderUpper = (float)PP.ProfileParameterization.PressureProfile.PressureBorderUpper.Value;
-            x2.PressureBorderUpperSamples = (byte)PP.ProfileParameterization.PressureProfile.PressureBorderUpperSamples.Value;
-            x2.PressureHistoryOffset = (byte)PP.ProfileParameterization.PressureProfile.PressureHistoryOffset.Value;
-            x2.PressureUnit = PP.ProfileParameterization.PressureProfile.PressureUnit.Value;
-            x2.SleepTime = (UInt16)PP.ProfileParameterization.PressDataProfile.SleepTime.Value;
-            x2.RemoteSleepTime = (UInt16)PP.ProfileParameterization.PressDataProfile.RemoteSleepTime.Value;
+            profileParameter.MaxPressureConfigurable = (byte)(toolProfile.ProfileParameterization.PressureProfile.MaxPressureConfigureable.Value ? 1 : 0);
+            profileParameter.MinPressure = (float)toolProfile.ProfileParameterization.PressureProfile.MinPressure.Value;
+            profileParameter.PresampleDelay = toolProfile.ProfileParameterization.PressDataProfile.PresampleDelay.Value;
+            profileParameter.PressureBorderLower = (float)toolProfile.ProfileParameterization.PressureProfile.PressureBorderLower.Value;
+            profileParameter.PressureBorderLowerSamples = (byte)toolProfile.ProfileParameterization.PressureProfile.PressureBorderLowerSamples.Value;
+            profileParameter.PressureBorderUpper = (float)toolProfile.ProfileParameterization.PressureProfile.PressureBorderUpper.Value;
+            profileParameter.PressureBorderUpperSamples = (byte)toolProfile.ProfileParameterization.PressureProfile.PressureBorderUpperSamples.Value;
+            profileParameter.PressureHistoryOffset = (byte)toolProfile.ProfileParameterization.PressureProfile.PressureHistoryOffset.Value;
+            profileParameter.PressureUnit = toolProfile.ProfileParameterization.PressureProfile.PressureUnit.Value;
+            profileParameter.SleepTime = (UInt16)toolProfile.ProfileParameterization.PressDataProfile.SleepTime.Value;
+            profileParameter.RemoteSleepTime = (UInt16)toolProfile.ProfileParameterization.PressDataProfile.RemoteSleepTime.Value;
 
             // Each of the ten timeout slots is looked up by its Position, 0 through 9. If a slot
             // is missing, FirstOrDefault returns null and reading TimeoutValue throws
             // NullReferenceException. Every stored timeout set therefore needs all ten positions.
             // Duplicate positions resolve to the first match.
-            x2.Timeout_0 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 0).TimeoutValue.Value;
-            x2.Timeout_1 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 1).TimeoutValue.Value;
-            x2.Timeout_2 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 2).TimeoutValue.Value;
-            x2.Timeout_3 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 3).TimeoutValue.Value;
-            x2.Timeout_4 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 4).TimeoutValue.Value;
-            x2.Timeout_5 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 5).TimeoutValue.Value;
-            x2.Timeout_6 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 6).TimeoutValue.Value;
-            x2.Timeout_7 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 7).TimeoutValue.Value;
-            x2.Timeout_8 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 8).TimeoutValue.Value;
-            x2.Timeout_9 = (UInt16)PP.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 9).TimeoutValue.Value;
+            profileParameter.Timeout_0 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 0).TimeoutValue.Value;
+            profileParameter.Timeout_1 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 1).TimeoutValue.Value;
+            profileParameter.Timeout_2 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 2).TimeoutValue.Value;
+            profileParameter.Timeout_3 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 3).TimeoutValue.Value;
+            profileParameter.Timeout_4 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 4).TimeoutValue.Value;
+            profileParameter.Timeout_5 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 5).TimeoutValue.Value;
+            profileParameter.Timeout_6 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 6).TimeoutValue.Value;
+            profileParameter.Timeout_7 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 7).TimeoutValue.Value;
+            profileParameter.Timeout_8 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 8).TimeoutValue.Value;
+            profileParameter.Timeout_9 = (UInt16)toolProfile.ProfileParameterization.TimeoutSetProfile.Timeout.FirstOrDefault(x => x.Position.Value == 9).TimeoutValue.Value;
 
 
             // Encoded the same way as MaxPressureConfigurable: 1 for true, 0 for false.
-            x2.WhiteLedConfigurable = (byte)(PP.ProfileParameterization.PressDataProfile.WhiteLEDConfigureable.Value ? 1 : 0);
-            x2.WhiteLedDuration = (UInt16)PP.ProfileParameterization.PressDataProfile.WhiteLEDDuration.Value;
+            profileParameter.WhiteLedConfigurable = (byte)(toolProfile.ProfileParameterization.PressDataProfile.WhiteLEDConfigureable.Value ? 1 : 0);
+            profileParameter.WhiteLedDuration = (UInt16)toolProfile.ProfileParameterization.PressDataProfile.WhiteLEDDuration.Value;
             // Convert.ToByte turns a boolean into 1 or 0. For a number, it throws
             // OverflowException outside 0 to 255.
-            x2.RemoteControl = Convert.ToByte(PP.RemoteControl.Value);
+            profileParameter.RemoteControl = Convert.ToByte(toolProfile.RemoteControl.Value);
 
             // The stored number is cast straight to the enum with no range check. An unknown
             // number passes through as an undefined enum value.
-            x2.PressureShowMode = (IPressureShowMode)PP.ProfileParameterization.PressureProfile.PressureShowMode.Value;
+            profileParameter.PressureShowMode = (IPressureShowMode)toolProfile.ProfileParameterization.PressureProfile.PressureShowMode.Value;
 
 
-            return x2;
+            return profileParameter;
 
 
 
