@@ -10,7 +10,7 @@ namespace iPressNG2016.Desktop.Database.Models {
         private ZenmebexDBDeviceConfiguration GetDB_DeviceConfiguration(DeviceConfiguration deviceConfiguration) {
             // This turns a stored DeviceConfiguration row into an editable record. Nullable
             // columns are replaced with false or 0 so the record never holds null flags.
-            var ret = new ZenmebexDBDeviceConfiguration {
+            var configuration = new ZenmebexDBDeviceConfiguration {
                 Name = { Value = deviceConfiguration.DeviceConfigurationName },
                 Note = { Value = deviceConfiguration.Note },
                 ActivationState = { Value = deviceConfiguration.ActivationState.HasValue && deviceConfiguration .ActivationState.Value },
@@ -33,15 +33,15 @@ namespace iPressNG2016.Desktop.Database.Models {
                 currentBatteryType = BatteryTypeList.First(x => x.BatteryTypeNumber == 0);
             }
 
-            ret.BatteryType = currentBatteryType;
+            configuration.BatteryType = currentBatteryType;
 
             // DisplayLogoID is read, changed and assigned back. This keeps the new Value whether
             // the property returns a shared object or a copy. A null logo ID becomes 0.
-            var logoID = ret.DisplayLogoID;
+            var logoID = configuration.DisplayLogoID;
             logoID.Value = deviceConfiguration.DisplayLogoID ?? 0;
-            ret.DisplayLogoID = logoID;
+            configuration.DisplayLogoID = logoID;
              
-            return ret;
+            return configuration;
         }
 
         private ZenmebexDBBatteryData GetDB_BatteryData(BatteryData batteryData) {
@@ -190,23 +190,23 @@ namespace iPressNG2016.Desktop.Database.Models {
         }
 
         private ZenmebexDBTimeoutSetProfile GetDevice_TimeoutSetProfile(UserProfileParameter_Struct timeoutSetProfile) {
-            var ret = new ZenmebexDBTimeoutSetProfile { Name = { Value = string.Empty }, Note = { Value = string.Empty } };
+            var timeoutSet = new ZenmebexDBTimeoutSetProfile { Name = { Value = string.Empty }, Note = { Value = string.Empty } };
             // Clear runs first so the list ends up with exactly ten entries, in positions 0 to 9,
             // whatever the constructor put in it.
-            ret.Timeout.Clear();
+            timeoutSet.Timeout.Clear();
             // Each entry's Position matches the index of its Timeout_N field. Keep these two in
             // step if entries are reordered.
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_0, 0));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_1, 1));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_2, 2));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_3, 3));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_4, 4));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_5, 5));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_6, 6));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_7, 7));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_8, 8));
-            ret.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_9, 9));
-            return ret;
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_0, 0));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_1, 1));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_2, 2));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_3, 3));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_4, 4));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_5, 5));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_6, 6));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_7, 7));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_8, 8));
+            timeoutSet.Timeout.Add(GetDevice_Timeout(timeoutSetProfile.Timeout_9, 9));
+            return timeoutSet;
         }
 
         /// <summary>
@@ -391,30 +391,30 @@ namespace iPressNG2016.Desktop.Database.Models {
         }
 
         private ZenmebexDBDeviceConfiguration GetDevice_DeviceConfiguration(DeviceModelNG2016 model) {
-            var ret = new ZenmebexDBDeviceConfiguration {
+            var configuration = new ZenmebexDBDeviceConfiguration {
                 Name = { Value = string.Empty },
                 Note = { Value = string.Empty }                 
             };
 
             // Unlike the database path, the device flags are copied directly with no null
             // handling.
-            ret.ActivationState.Value = model.iPressData.DeviceConfiguration.Active;
-            ret.BluetoothModule.Value = model.iPressData.DeviceConfiguration.BluetoothModule;
-            ret.GSMModule.Value = model.iPressData.DeviceConfiguration.GSMModule;
-            ret.OLEDModule.Value = model.iPressData.DeviceConfiguration.OLEDModule;
-            ret.PressureSensor.Value = model.iPressData.DeviceConfiguration.PressureSensor;
-            ret.RealTimeClock.Value = model.iPressData.DeviceConfiguration.RTC;
-            ret.Valve.Value = model.iPressData.DeviceConfiguration.Valve;
-            ret.ProductionMode.Value = model.iPressData.DeviceConfiguration.ProductionMode;
+            configuration.ActivationState.Value = model.iPressData.DeviceConfiguration.Active;
+            configuration.BluetoothModule.Value = model.iPressData.DeviceConfiguration.BluetoothModule;
+            configuration.GSMModule.Value = model.iPressData.DeviceConfiguration.GSMModule;
+            configuration.OLEDModule.Value = model.iPressData.DeviceConfiguration.OLEDModule;
+            configuration.PressureSensor.Value = model.iPressData.DeviceConfiguration.PressureSensor;
+            configuration.RealTimeClock.Value = model.iPressData.DeviceConfiguration.RTC;
+            configuration.Valve.Value = model.iPressData.DeviceConfiguration.Valve;
+            configuration.ProductionMode.Value = model.iPressData.DeviceConfiguration.ProductionMode;
             // The effective area is taken from the device as it stands, with no scaling.
-            ret.PressureEffectiveArea.Value = model.iPressData.DeviceConfiguration.PressureEffectiveArea;
+            configuration.PressureEffectiveArea.Value = model.iPressData.DeviceConfiguration.PressureEffectiveArea;
 
             // The device's battery type is matched by BatteryTypeNumber and has no fallback. An
             // unknown number makes First throw. LoadDeviceData and LoadIPressData catch that and
             // return false.
-            ret.BatteryType = BatteryTypeList.First(x => x.BatteryTypeNumber == model.iPressData.DeviceConfiguration.BatteryType);
+            configuration.BatteryType = BatteryTypeList.First(x => x.BatteryTypeNumber == model.iPressData.DeviceConfiguration.BatteryType);
 
-            return ret;
+            return configuration;
         }
 
         private ZenmebexDBBatteryData GetDevice_BatteryData(DeviceModelNG2016 model) {
@@ -445,28 +445,28 @@ namespace iPressNG2016.Desktop.Database.Models {
         }
 
         private ZenmebexDBAccessCode GetDevice_AccessCode(DeviceModelNG2016 model) {
-            var ret = new ZenmebexDBAccessCode();
+            var accessCode = new ZenmebexDBAccessCode();
 
             // The char buffers are turned into strings and every NUL is dropped. An all-NUL buffer
             // gives an empty string, not null.
-            ret.APNName.Value = new string(model.iPressData.ApnName).Replace("\0", string.Empty);
-            ret.APNPassword.Value = new string(model.iPressData.ApnPassword).Replace("\0", string.Empty);
-            ret.APNUser.Value = new string(model.iPressData.ApnUser).Replace("\0", string.Empty);
+            accessCode.APNName.Value = new string(model.iPressData.ApnName).Replace("\0", string.Empty);
+            accessCode.APNPassword.Value = new string(model.iPressData.ApnPassword).Replace("\0", string.Empty);
+            accessCode.APNUser.Value = new string(model.iPressData.ApnUser).Replace("\0", string.Empty);
             // ServerIpAddress must have at least four elements. Element 0 is the first octet of
             // the dotted address.
-            ret.MQTTBrokerIPBlock1.Value = model.iPressData.ServerIpAddress[0];
-            ret.MQTTBrokerIPBlock2.Value = model.iPressData.ServerIpAddress[1];
-            ret.MQTTBrokerIPBlock3.Value = model.iPressData.ServerIpAddress[2];
-            ret.MQTTBrokerIPBlock4.Value = model.iPressData.ServerIpAddress[3];
-            ret.MQTTBrokerPort.Value = model.iPressData.ServerPort;
-            ret.Name.Value = string.Empty;
-            ret.Note.Value = string.Empty;
-            ret.SimPin.Value = model.iPressData.SimPin;
-            ret.MQTTBrokerAddress.Value = new string(model.iPressData.MqttBrokerDomain).Replace("\0", string.Empty);
-            ret.MQTTPassword.Value = new string(model.iPressData.MqttPassword).Replace("\0", string.Empty);
-            ret.MQTTUser.Value = new string(model.iPressData.MqttUser).Replace("\0", string.Empty);
+            accessCode.MQTTBrokerIPBlock1.Value = model.iPressData.ServerIpAddress[0];
+            accessCode.MQTTBrokerIPBlock2.Value = model.iPressData.ServerIpAddress[1];
+            accessCode.MQTTBrokerIPBlock3.Value = model.iPressData.ServerIpAddress[2];
+            accessCode.MQTTBrokerIPBlock4.Value = model.iPressData.ServerIpAddress[3];
+            accessCode.MQTTBrokerPort.Value = model.iPressData.ServerPort;
+            accessCode.Name.Value = string.Empty;
+            accessCode.Note.Value = string.Empty;
+            accessCode.SimPin.Value = model.iPressData.SimPin;
+            accessCode.MQTTBrokerAddress.Value = new string(model.iPressData.MqttBrokerDomain).Replace("\0", string.Empty);
+            accessCode.MQTTPassword.Value = new string(model.iPressData.MqttPassword).Replace("\0", string.Empty);
+            accessCode.MQTTUser.Value = new string(model.iPressData.MqttUser).Replace("\0", string.Empty);
             
-            return ret;
+            return accessCode;
 
         }
 

@@ -429,7 +429,7 @@ namespace iPressNG2016.Desktop.Database.Models
             {
                 return null;
             }
-            StateTable StateTable1 = new StateTable()
+            StateTable dbStateTable = new StateTable()
             {
                 StateTableName = stateTable.Name.Value,
                 Note = stateTable.Note.Value,
@@ -437,7 +437,7 @@ namespace iPressNG2016.Desktop.Database.Models
             };
             foreach (var phase in stateTable.Phases ?? new List<ZenmebexDBPhase>())
             {
-                StateTable1.Phase.Add(new Phase()
+                dbStateTable.Phase.Add(new Phase()
                 {
                     PhaseName = phase.PhaseName.Value,
                     PhaseType = phase.PhaseType.Value,
@@ -445,7 +445,7 @@ namespace iPressNG2016.Desktop.Database.Models
                     Definition = phase.Definition.Value
                 });
             }
-            return StateTable1;
+            return dbStateTable;
         }
 
         private CurrentProfile SetDB_CurrentProfile(ZenmebexDBCurrentProfile currentProfile)
@@ -510,21 +510,21 @@ namespace iPressNG2016.Desktop.Database.Models
 
         private TimeoutSetProfile SetDB_TimeoutSetProfile(ZenmebexDBTimeoutSetProfile timeoutSetProfile)
         {
-            TimeoutSetProfile TimeoutSetProfile1 = new TimeoutSetProfile()
+            TimeoutSetProfile dbTimeoutSetProfile = new TimeoutSetProfile()
             {
                 TimeoutSetProfileName = timeoutSetProfile.Name.Value,
                 Note = timeoutSetProfile.Note.Value
             };
             foreach (var timeout in timeoutSetProfile.Timeout)
             {
-                TimeoutSetProfile1.Timeout.Add(new Timeout()
+                dbTimeoutSetProfile.Timeout.Add(new Timeout()
                 {
                     TimeoutValue = (int)timeout.TimeoutValue.Value,
                     TimeoutPosition = new TimeoutPosition() { Position = timeout.Position.Value.ToString() },
                     TimeoutType = new TimeoutType() { Type = timeout.Type.Value }
                 });
             }
-            return TimeoutSetProfile1;
+            return dbTimeoutSetProfile;
         }
 
         /// <summary>
