@@ -70,7 +70,7 @@ namespace iPressNG2016.Desktop.Database.Models {
 
         public object Clone()
         {
-            var result = new CurrentProfile()
+            return new CurrentProfile()
             {
                 CurrentProfileName = this.CurrentProfileName,
                 CalibrationMax = this.CalibrationMax,
@@ -84,8 +84,6 @@ namespace iPressNG2016.Desktop.Database.Models {
                 CurrentBorderUpperSamples = this.CurrentBorderUpperSamples,
                 Note = this.Note
             };
-
-            return result;
         }
 
         #endregion

@@ -47,15 +47,13 @@ namespace iPressNG2016.Desktop.Database.Models {
 
         public object Clone()
         {
-            var result = new Phase()
+            return new Phase()
             {
                 Definition = this.Definition != null ? new System.Xml.Linq.XElement(this.Definition) : null,
                 PhaseName = this.PhaseName,
                 PhaseType = this.PhaseType,
                 Note = this.Note 
             };
-
-            return result;
         }
 
         #endregion

@@ -66,7 +66,7 @@ namespace iPressNG2016.Desktop.Database.Models {
 
         public object Clone()
         {
-            var result = new PressDataProfile()
+            return new PressDataProfile()
             {
                 ErrorSignalsInOperation = this.ErrorSignalsInOperation,
                 ErrorSignalsNotInOperation = this.ErrorSignalsNotInOperation,
@@ -79,8 +79,6 @@ namespace iPressNG2016.Desktop.Database.Models {
                 WhiteLEDConfigurable = this.WhiteLEDConfigurable,
                 Valid = this.Valid
             };
-
-            return result;
         }
 
         #endregion

@@ -28,11 +28,10 @@ namespace iPressNG2016.Desktop.Database.Models
 		/// </summary>
 		public object Clone()
 		{
-			var clone = new TimeoutType()
+			return new TimeoutType()
 			{
 				Type = this.Type
 			};
-			return clone;
 		}
 
 		public TimeoutType()
@@ -182,7 +181,7 @@ namespace iPressNG2016.Desktop.Database.Models
 		/// </summary>
 		public object Clone()
 		{
-			var clone = new ProfileParameterization()
+			return new ProfileParameterization()
 			{
 				CurrentProfile = (CurrentProfile)this.CurrentProfile.Clone(),
 				PressDataProfile = (PressDataProfile)this.PressDataProfile.Clone(),
@@ -192,7 +191,6 @@ namespace iPressNG2016.Desktop.Database.Models
 				TimeoutSetProfile = (TimeoutSetProfile)this.TimeoutSetProfile.Clone(),
 				RemoteControl = this.RemoteControl
 			};
-			return clone;
 		}
 		
 		public ProfileParameterization()
@@ -610,14 +608,13 @@ namespace iPressNG2016.Desktop.Database.Models
 		/// </summary>
 		public object Clone()
 		{
-			var clone = new TimeoutSetGeneral()
+			return new TimeoutSetGeneral()
 			{
 				TimeoutSetGeneralName = this.TimeoutSetGeneralName,
 				Note = this.Note,
 				TimeoutValueMax = this.TimeoutValueMax,
 				TimeoutValueMin = this.TimeoutValueMin
 			};
-			return clone;
 		}
 		
 		public TimeoutSetGeneral()
