@@ -12,7 +12,7 @@ namespace iPressNG2016.Desktop.Database.Models {
 	/// pair is stored as given, and this class does not check that Min stays at or below Max.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="Parameter.CurrentGeneral")]
-	public class CurrentGeneral : System.ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
+	public class CurrentGeneral : ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>

@@ -13,7 +13,7 @@ namespace iPressNG2016.Desktop.Database.Models
     /// Rows live in table GeneralParameterization of the Parameter schema.
     /// </summary>
     [Table(Name="Parameter.GeneralParameterization")]
-	public class GeneralParameterization : System.ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
+	public class GeneralParameterization : ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>

@@ -12,7 +12,7 @@ namespace iPressNG2016.Desktop.Database.Models
 	using System;
 
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="Parameter.Parameter")]
-	public partial class Parameter : object, System.ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class Parameter : ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>
@@ -45,7 +45,7 @@ namespace iPressNG2016.Desktop.Database.Models
 	/// ToolCategory is not copied. Adding each cloned revision runs attach_ParameterRevision, which
 	/// overwrites the ParameterID copied by ParameterRevision.Clone with this clone's 0.
 	/// </summary>
-	public System.Object Clone() {
+	public object Clone() {
 		iPressNG2016.Desktop.Database.Models.Parameter clone = new iPressNG2016.Desktop.Database.Models.Parameter() { Note = Note, ParameterSAPID = ParameterSAPID };
 		for (int i = 0; i < this.ParameterRevision.ToList().Count; i++)
 		{

@@ -12,7 +12,7 @@ namespace iPressNG2016.Desktop.Database.Models
 	using System;
 
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="Parameter.ParameterRevision")]
-	public partial class ParameterRevision : object, System.ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class ParameterRevision : ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>
@@ -98,7 +98,7 @@ namespace iPressNG2016.Desktop.Database.Models
 	/// Parameter references are not copied, so the clone starts with ID 0 and no tool.
 	/// GeneralParameterization is cloned rather than shared.
 	/// </summary>
-	public System.Object Clone() {
+	public object Clone() {
 		iPressNG2016.Desktop.Database.Models.ParameterRevision clone = new iPressNG2016.Desktop.Database.Models.ParameterRevision() { IsDefault = IsDefault, Note=Note, GeneralParameterization = GeneralParameterization != null ? (iPressNG2016.Desktop.Database.Models.GeneralParameterization)GeneralParameterization.Clone() : null, ParameterID = ParameterID, ParameterRevision1 = ParameterRevision1, MinimumReqiuredFirmwareVersionBuild =MinimumReqiuredFirmwareVersionBuild, MinimumReqiuredFirmwareVersionMinor =MinimumReqiuredFirmwareVersionMinor, MinimumReqiuredFirmwareVersionMajor =MinimumReqiuredFirmwareVersionMajor, MinimumReqiuredHardwareRevision = MinimumReqiuredHardwareRevision, AdjustmentPressure = AdjustmentPressure, Tolerance = Tolerance, ParameterRevisionName= ParameterRevisionName };
 		// Adding to the clone's set runs the clone's attach_ToolProfile, which points each copied
 		// profile back at the clone instead of at this revision.

@@ -10,7 +10,7 @@ namespace iPressNG2016.Desktop.Database.Models
 	/// match the database exactly, or queries fail at runtime.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="Parameter.PressureGeneral")]
-	public class PressureGeneral : object,  ICloneable,
+	public class PressureGeneral : ICloneable,
 		INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		

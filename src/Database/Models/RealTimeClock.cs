@@ -10,7 +10,7 @@ namespace iPressNG2016.Desktop.Database.Models {
 	/// Реальное время
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="Parameter.RealTimeClock")]
-	public class RealTimeClock : System.ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
+	public class RealTimeClock : ICloneable, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>
