@@ -11,16 +11,16 @@ namespace iPressNG2016.Desktop.Database.Models {
     {
         public object Clone()
         {
-            var r = new TimeoutSetProfile
+            var clone = new TimeoutSetProfile
             {
                 Note = Note,
                 TimeoutSetProfileName = TimeoutSetProfileName
             };
 
             for (var i = 0; i < Timeout.Count; i++)             
-                r.Timeout.Add((Timeout)Timeout[i].Clone());
+                clone.Timeout.Add((Timeout)Timeout[i].Clone());
 
-            return r;
+            return clone;
         }
 
         private int _TimeoutSetProfileID;
