@@ -220,7 +220,7 @@ namespace iPressNG2016.Desktop
                         // The user profile parameters are taken from the default profile's
                         // position. They are also copied into iPressData so that both blocks
                         // agree.
-                        lastUserProfile.Parameter = parameterModel.DbMap_GetUserProfileParameter((byte)profileDefault.ToolProfilePosition.Value);
+                        lastUserProfile.Parameter = parameterModel.DbMap_GetUserProfileParameter(profileDefault.ToolProfilePosition.Value);
 
                         tempIPressData.UserProfileParameter = lastUserProfile.Parameter;
 
@@ -273,7 +273,7 @@ namespace iPressNG2016.Desktop
                                 lastUserProfile.Information = new UserProfileInformation_Struct();
                                 lastUserProfile.Information.Description = (profile.Note.Value ?? "Description").StringToCharArray(lastUserProfile.Information.Description.Length);
                                 lastUserProfile.Information.Name = (profile.Name.Value != null ? profile.Name.Value.Replace(Environment.NewLine, "\n") : "Name").StringToCharArray(lastUserProfile.Information.Name.Length);
-                                lastUserProfile.Parameter = parameterModel.DbMap_GetUserProfileParameter((byte)profile.ToolProfilePosition.Value);
+                                lastUserProfile.Parameter = parameterModel.DbMap_GetUserProfileParameter(profile.ToolProfilePosition.Value);
 
                                 #region Write User Profile
                                 var writeUserProfileData2 = DeviceModelNG2016.NG2016Struct2ByteArray(lastUserProfile);

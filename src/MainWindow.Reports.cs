@@ -108,8 +108,8 @@ namespace iPressNG2016.Desktop
                 
                 await runReadTask;
                 success = runReadTask.Result;
-                _controller.SetMessage((string)System.Windows.Application.Current.FindResource("ProgressInPercent") + ":\t\t" + Math.Round((double)((double)(historyIndex + 1) / (double)(historyListFailPressAll.Count) * 100), 2).ToString("N2"));
-                _controller.SetProgress((double)(historyIndex + 1) / (double)(historyListFailPressAll.Count));
+                _controller.SetMessage((string)System.Windows.Application.Current.FindResource("ProgressInPercent") + ":\t\t" + Math.Round((double)(historyIndex + 1) / historyListFailPressAll.Count * 100, 2).ToString("N2"));
+                _controller.SetProgress((double)(historyIndex + 1) / historyListFailPressAll.Count);
                 // The first failed read stops the loop, and success keeps the failed result for
                 // the check below.
                 if (success != ReadDataResult.OK)
@@ -419,8 +419,8 @@ namespace iPressNG2016.Desktop
                 
                 await runReadTask;
                 success = runReadTask.Result;
-                _controller.SetMessage((string)Application.Current.FindResource("ProgressInPercent") + ":\t\t" + Math.Round((double)((double)(historyIndex + 1) / (double)(historyList.Count) * 100), 2).ToString("N2"));
-                _controller.SetProgress((double)(historyIndex + 1) / (double)(historyList.Count));
+                _controller.SetMessage((string)Application.Current.FindResource("ProgressInPercent") + ":\t\t" + Math.Round((double)(historyIndex + 1) / historyList.Count * 100, 2).ToString("N2"));
+                _controller.SetProgress((double)(historyIndex + 1) / historyList.Count);
                 if (success != ReadDataResult.OK)
                 {
                     break;

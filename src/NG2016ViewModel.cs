@@ -366,7 +366,7 @@ namespace iPressNG2016.Desktop
                 Visibility showLink = Visibility.Hidden;
                 // Start shows for any ProjectEnabled other than 1, Stop only for exactly 1, so
                 // exactly one of them is visible.
-                if (this.DeviceModel.projectData.ProjectEnabled != (byte)1)
+                if (this.DeviceModel.projectData.ProjectEnabled != 1)
                 {
                     showLink = Visibility.Visible;
                 }
@@ -380,7 +380,7 @@ namespace iPressNG2016.Desktop
             get
             {
                 Visibility showLink = Visibility.Hidden;
-                if (this.DeviceModel.projectData.ProjectEnabled == (byte)1)
+                if (this.DeviceModel.projectData.ProjectEnabled == 1)
                 {
                     showLink = Visibility.Visible;
                 }
@@ -396,9 +396,9 @@ namespace iPressNG2016.Desktop
                 Visibility showLink = Visibility.Hidden;
                 // Report needs ProjectEnabled to be exactly 0 and at least one project crimp. A
                 // value other than 0 or 1 shows Start without Report.
-                if (this.DeviceModel.projectData.ProjectEnabled == (byte)0x00)
+                if (this.DeviceModel.projectData.ProjectEnabled == 0x00)
                 {
-                    if (this.DeviceModel.counterData.Project.Crimpcount > (uint)0x0)
+                    if (this.DeviceModel.counterData.Project.Crimpcount > 0x0)
                     {
                         showLink = Visibility.Visible;
                     }
@@ -667,7 +667,7 @@ namespace iPressNG2016.Desktop
             get
             {
                 Visibility showChannel = Visibility.Hidden;
-                if (this.DeviceModel.iPressData.DeviceConfiguration.PressureSensor != (byte)0x00)
+                if (this.DeviceModel.iPressData.DeviceConfiguration.PressureSensor != 0x00)
                 {
                     showChannel = Visibility.Visible;
                 }
@@ -682,7 +682,7 @@ namespace iPressNG2016.Desktop
             {
                 Visibility showChannel = Visibility.Hidden;
                 // Reading UserLevel here may trigger a licence check and publish its result.
-                if (this.DeviceModel.iPressData.DeviceConfiguration.PressureSensor != (byte)0x00 && UserLevel == LicenceHelper.Level.LevelAdmin)
+                if (this.DeviceModel.iPressData.DeviceConfiguration.PressureSensor != 0x00 && UserLevel == LicenceHelper.Level.LevelAdmin)
                 {
                     showChannel = Visibility.Visible;
                 }
