@@ -434,8 +434,7 @@ namespace iPressNG2016.Desktop
 		{
 			using (var g = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
 			{
-				var sizef = g.MeasureString(input, font, width);
-				return (int)sizef.Height;
+				return (int)g.MeasureString(input, font, width).Height;
 			}
 		}
 

@@ -236,14 +236,11 @@ namespace iPressNG2016.Desktop
 
 
                         #region Set RTC
-                        var tmp_device_configuration = tempIPressData.DeviceConfiguration;
                         // The RTC is set only when the device configuration reports one. The Unix
                         // timestamp is sent in the machine's byte order.
-                        if (tmp_device_configuration.RTC > 0)
+                        if (tempIPressData.DeviceConfiguration.RTC > 0)
                         {
-                            var _timestamp = RTCHelper.DateTimeToUnixTimeStamp(DateTime.UtcNow);
-
-                            writeDataQueue.Add(new WriteData_struct(NG2016DataBlock.RTC, 21, BitConverter.GetBytes(_timestamp)));
+                            writeDataQueue.Add(new WriteData_struct(NG2016DataBlock.RTC, 21, BitConverter.GetBytes(RTCHelper.DateTimeToUnixTimeStamp(DateTime.UtcNow))));
                         }
                         #endregion
 

@@ -389,9 +389,7 @@ namespace iPressNG2016.Desktop
             if (data.All(b => b == 0xFF)) // only 0xFF bytes recognized as non-existing
                 return null;
 
-            iPressNG16.core.DeviceModel.HistoryData_Struct historyData = iPressNG16.core.DeviceModel.DeviceModelNG2016.ByteArray2NG2016Struct<iPressNG16.core.DeviceModel.HistoryData_Struct>(data);
-            
-            return historyData;
+            return iPressNG16.core.DeviceModel.DeviceModelNG2016.ByteArray2NG2016Struct<iPressNG16.core.DeviceModel.HistoryData_Struct>(data);
         }
     }
 }

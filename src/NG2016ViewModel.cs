@@ -163,8 +163,7 @@ namespace iPressNG2016.Desktop
         }
         public void ShowAboutDialogAction(object obj)
         {
-            var licwin = new AboutDialog();
-            licwin.ShowDialog();
+            new AboutDialog().ShowDialog();
         }
 
         /// <summary>
@@ -185,8 +184,7 @@ namespace iPressNG2016.Desktop
         public void ShowSettingsDialogAction(object obj)
         {
             // Reading UserLevel may query the licence helper before the dialog opens.
-            var licwin = new SettingsDialog(UserLevel);
-            licwin.ShowDialog();
+            new SettingsDialog(UserLevel).ShowDialog();
 
             // reload old user-settings
             iPressNG2016.Desktop.Properties.Settings.Default.Reload();

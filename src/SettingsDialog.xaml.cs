@@ -14,11 +14,9 @@ namespace iPressNG2016.Desktop {
         public SettingsDialog(LicenceHelper.Level userLevel) {
             this.InitializeComponent();
 
-            SettingsDialogViewModel viewModel = new SettingsDialogViewModel {
+            this.DataContext = new SettingsDialogViewModel {
                 UserLevel = userLevel
             };
-
-            this.DataContext = viewModel;
         }
 
         /// <summary>
