@@ -85,8 +85,8 @@ namespace iPressNG2016.Desktop
 						// example, 123 becomes 12.3. The runback level uses the same tenths
 						// scaling, and P750 never draws a runback mark.
 						float p = (kindOfData == NG2016DataBlock.SampleP750) ? data : data / 10f;
-						float pulow = _viewmodel.DeviceModel.iPressData.UserProfileParameter.PressureBorderLower;
-						float pupup = _viewmodel.DeviceModel.iPressData.UserProfileParameter.PressureBorderUpper;
+						float pressureBorderLower = _viewmodel.DeviceModel.iPressData.UserProfileParameter.PressureBorderLower;
+						float pressureBorderUpper = _viewmodel.DeviceModel.iPressData.UserProfileParameter.PressureBorderUpper;
 						float minp = _viewmodel.DeviceModel.iPressData.UserProfileParameter.MinPressure;
 						float runback = (kindOfData == NG2016DataBlock.SampleP750) ? 0f : data / 10f;
 
@@ -94,15 +94,15 @@ namespace iPressNG2016.Desktop
 						if (Properties.GlobalSettings.Default.Pressure_Unit == 1)
 						{
 							p = DeviceModelNG2016.PressureBarToPSI(p);
-							pulow = DeviceModelNG2016.PressureBarToPSI(pulow);
-							pupup = DeviceModelNG2016.PressureBarToPSI(pupup);
+							pressureBorderLower = DeviceModelNG2016.PressureBarToPSI(pressureBorderLower);
+							pressureBorderUpper = DeviceModelNG2016.PressureBarToPSI(pressureBorderUpper);
 							minp = DeviceModelNG2016.PressureBarToPSI(minp);
 							runback = DeviceModelNG2016.PressureBarToPSI(runback);
 						}
 
 						dataCurve.AddPoint(dataCurve.Points.Count, p);
-						borderLowerCurve?.AddPoint(dataCurve.Points.Count - 1, pulow);
-						borderUpperCurve?.AddPoint(dataCurve.Points.Count - 1, pupup);
+						borderLowerCurve?.AddPoint(dataCurve.Points.Count - 1, pressureBorderLower);
+						borderUpperCurve?.AddPoint(dataCurve.Points.Count - 1, pressureBorderUpper);
 						borderFuseCurve?.AddPoint(dataCurve.Points.Count - 1, minp);
 
 						// Only P20 samples carry the runback marker. The test runs after this
@@ -112,8 +112,8 @@ namespace iPressNG2016.Desktop
 							// Each detected marker adds another curve with the same tag. The
 							// lookup below takes the last one, the curve just added for this mark.
 							GraphAddLine((string)Application.Current.FindResource("Waveform_RunbackMark"), System.Drawing.Color.DarkOrange, "RunbackMark");
-							CurveItem canal = graph.GraphPane.CurveList.LastOrDefault(item => (string)item.Tag == "RunbackMark");
-							if (canal != null)
+							CurveItem runbackMarkCurve = graph.GraphPane.CurveList.LastOrDefault(item => (string)item.Tag == "RunbackMark");
+							if (runbackMarkCurve != null)
 							{
 								// Drops the last four data points, which are the marker bytes just
 								// plotted as pressure, so the marker does not show as a spike.
@@ -127,7 +127,7 @@ namespace iPressNG2016.Desktop
 								// level taken from the last marker byte.
 								for (int i = 0; i < dataCurve.Points.Count; i++)
 								{
-									canal.AddPoint(canal.Points.Count, runback);
+									runbackMarkCurve.AddPoint(runbackMarkCurve.Points.Count, runback);
 								}
 
 								graph.AxisChange();
@@ -216,8 +216,8 @@ namespace iPressNG2016.Desktop
 					if (dataCurve != null)
 					{
 						float p = (kindOfData == NG2016DataBlock.SampleP750) ? data * 4f : data / 10f;
-						float pulow = _viewmodel.DeviceModel.iPressData.UserProfileParameter.PressureBorderLower;
-						float pupup = _viewmodel.DeviceModel.iPressData.UserProfileParameter.PressureBorderUpper;
+						float pressureBorderLower = _viewmodel.DeviceModel.iPressData.UserProfileParameter.PressureBorderLower;
+						float pressureBorderUpper = _viewmodel.DeviceModel.iPressData.UserProfileParameter.PressureBorderUpper;
 						float minp = _viewmodel.DeviceModel.iPressData.UserProfileParameter.MinPressure;
 						float runback = (kindOfData == NG2016DataBlock.SampleP750) ? 0f : data;
 
@@ -225,22 +225,22 @@ namespace iPressNG2016.Desktop
 						if (Properties.GlobalSettings.Default.Pressure_Unit == 1)
 						{
 							p = DeviceModelNG2016.PressureBarToPSI(p);
-							pulow = DeviceModelNG2016.PressureBarToPSI(pulow);
-							pupup = DeviceModelNG2016.PressureBarToPSI(pupup);
+							pressureBorderLower = DeviceModelNG2016.PressureBarToPSI(pressureBorderLower);
+							pressureBorderUpper = DeviceModelNG2016.PressureBarToPSI(pressureBorderUpper);
 							minp = DeviceModelNG2016.PressureBarToPSI(minp);
 							runback = DeviceModelNG2016.PressureBarToPSI(runback);
 						}
 
 						dataCurve.AddPoint(dataCurve.Points.Count, p);
-						borderLowerCurve?.AddPoint(dataCurve.Points.Count - 1, pulow);
-						borderUpperCurve?.AddPoint(dataCurve.Points.Count - 1, pupup);
+						borderLowerCurve?.AddPoint(dataCurve.Points.Count - 1, pressureBorderLower);
+						borderUpperCurve?.AddPoint(dataCurve.Points.Count - 1, pressureBorderUpper);
 						borderFuseCurve?.AddPoint(dataCurve.Points.Count - 1, minp);
 
 						if (kindOfData == NG2016DataBlock.SampleP20 && CheckSequenceForRunbackMark(data, dataCurve.Points.Count == 1))
 						{
 							GraphAddLine((string)Application.Current.FindResource("Waveform_RunbackMark"), System.Drawing.Color.DarkOrange, "RunbackMark");
-							CurveItem canal = graph.GraphPane.CurveList.LastOrDefault(item => (string)item.Tag == "RunbackMark");
-							if (canal != null)
+							CurveItem runbackMarkCurve = graph.GraphPane.CurveList.LastOrDefault(item => (string)item.Tag == "RunbackMark");
+							if (runbackMarkCurve != null)
 							{
 								for (int i = 0; i < 4; i++)
 								{
@@ -248,7 +248,7 @@ namespace iPressNG2016.Desktop
 								}
 								for (int i = 0; i < dataCurve.Points.Count; i++)
 								{
-									canal.AddPoint(canal.Points.Count, runback);
+									runbackMarkCurve.AddPoint(runbackMarkCurve.Points.Count, runback);
 								}
 
 								graph.AxisChange();

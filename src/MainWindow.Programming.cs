@@ -112,17 +112,17 @@ namespace iPressNG2016.Desktop
                     ZenmebexDBModel parameterModel = new ZenmebexDBModel();
                     parameterModel.LoadDatabaseEntity(parameterSet);
                     DeviceModelNG2016 dm = new DeviceModelNG2016();
-                    var TempIPressData = new IPressData_Struct();
+                    var blankIPressData = new IPressData_Struct();
                     {
                         // Reads the struct, sets the field and assigns it back. iPressData is a
                         // struct property, so setting the field directly on the property would not
                         // reach dm.
-                        var _b = dm.iPressData;
+                        var iPressData = dm.iPressData;
 
                         // The parameter string has the form "<SAPID>.rev<revision>", fitted to the
                         // fixed length of the device field.
-                        _b.ParameterString = (parameterSet.Parameter.ParameterSAPID + ".rev" + parameterSet.ParameterRevision1).StringToCharArray(TempIPressData.ParameterString.Length);
-                        dm.iPressData = _b;
+                        iPressData.ParameterString = (parameterSet.Parameter.ParameterSAPID + ".rev" + parameterSet.ParameterRevision1).StringToCharArray(blankIPressData.ParameterString.Length);
+                        dm.iPressData = iPressData;
                     }
                     dm = parameterModel.SetDevice_ParameterRevision(ref dm);
                     #endregion
