@@ -91,7 +91,7 @@ namespace iPressNG2016.Desktop
 						float runback = (kindOfData == NG2016DataBlock.SampleP750) ? 0f : data / 10f;
 
 						//conversion to PSI
-						if (Properties.GlobalSettings.Default.Pressure_Unit == 1)
+						if ((NG2016ViewModel.PressureUnits)Properties.GlobalSettings.Default.Pressure_Unit == NG2016ViewModel.PressureUnits.PSI)
 						{
 							p = DeviceModelNG2016.PressureBarToPSI(p);
 							pressureBorderLower = DeviceModelNG2016.PressureBarToPSI(pressureBorderLower);
@@ -147,7 +147,7 @@ namespace iPressNG2016.Desktop
 					int stepcount = (byte)(data >> 8 & 0xff);
 
 					//conversion to PSI
-					if (Properties.GlobalSettings.Default.Pressure_Unit == 1)
+					if ((NG2016ViewModel.PressureUnits)Properties.GlobalSettings.Default.Pressure_Unit == NG2016ViewModel.PressureUnits.PSI)
 					{
 						stepheight = DeviceModelNG2016.PressureBarToPSI(stepheight);
 					}
@@ -222,7 +222,7 @@ namespace iPressNG2016.Desktop
 						float runback = (kindOfData == NG2016DataBlock.SampleP750) ? 0f : data;
 
 						//conversion to PSI
-						if (Properties.GlobalSettings.Default.Pressure_Unit == 1)
+						if ((NG2016ViewModel.PressureUnits)Properties.GlobalSettings.Default.Pressure_Unit == NG2016ViewModel.PressureUnits.PSI)
 						{
 							p = DeviceModelNG2016.PressureBarToPSI(p);
 							pressureBorderLower = DeviceModelNG2016.PressureBarToPSI(pressureBorderLower);

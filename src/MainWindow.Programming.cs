@@ -277,7 +277,7 @@ namespace iPressNG2016.Desktop
                                 // The second argument of WriteData_struct appears to be the
                                 // progress percentage shown while that block is written, rising
                                 // through the queue to 100.
-                                writeDataQueue.Add(new WriteData_struct((NG2016DataBlock)(16 + toolProfileCount), (byte)(30 + (toolProfileCount * 5)), writeUserProfileData2));
+                                writeDataQueue.Add(new WriteData_struct((NG2016DataBlock)((int)NG2016DataBlock.UserProfileDefault + toolProfileCount), (byte)(30 + (toolProfileCount * 5)), writeUserProfileData2));
                                 #endregion
                                 toolProfileCount++;
 
@@ -343,7 +343,7 @@ namespace iPressNG2016.Desktop
 
                                 // Table i goes to block 48+i. The progress value is 64+7.5i
                                 // truncated to a byte, e.g. i=3 gives 86.
-                                writeDataQueue.Add(new WriteData_struct((NG2016DataBlock)(48 + toolProfileCount), (byte)(64 + (7.5 * toolProfileCount)), data));
+                                writeDataQueue.Add(new WriteData_struct((NG2016DataBlock)((int)NG2016DataBlock.StatetableDefault + toolProfileCount), (byte)(64 + (7.5 * toolProfileCount)), data));
 
                                 toolProfileCount++;
 
