@@ -328,7 +328,7 @@ namespace iPressNG2016.Desktop
                                     foreach (var item in stateTable.Phases)
                                     {
                                         var phaseClass = item.Definition.Value.FromXElement<PhaseClass>();
-                                        phaseClass.Phasetype = (PhaseType_t)(Enum.Parse(typeof(PhaseType_t), item.PhaseType.Value)); ;
+                                        phaseClass.Phasetype = (PhaseType_t)(Enum.Parse(typeof(PhaseType_t), item.PhaseType.Value));
                                         phaseCombiner.AddPhase(phaseClass);
                                     }
 
@@ -375,7 +375,7 @@ namespace iPressNG2016.Desktop
                                     foreach (var item in stateTable.Phases)
                                     {
                                         var phaseClass = item.Definition.Value.FromXElement<PhaseClass>();
-                                        phaseClass.Phasetype = (PhaseType_t)(Enum.Parse(typeof(PhaseType_t), item.PhaseType.Value)); ;
+                                        phaseClass.Phasetype = (PhaseType_t)(Enum.Parse(typeof(PhaseType_t), item.PhaseType.Value));
                                         phaseCombiner.AddPhase(phaseClass);
                                     }
 
