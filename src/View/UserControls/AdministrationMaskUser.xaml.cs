@@ -46,7 +46,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             var password = ((PasswordBox)sender).SecurePassword;
             ((AdministrationUserModel)this.DataContext).ipressUser.Password = Crypto.ToInsecureString(password);
         }
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void Button_ClearPasswords_Click(object sender, RoutedEventArgs e)
         {
             // Clearing both boxes raises their PasswordChanged handlers, which also empties the
             // model's copies.

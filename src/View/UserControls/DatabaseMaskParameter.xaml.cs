@@ -74,7 +74,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             }
         }
         
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void Button_StoreParameter_Click(object sender, RoutedEventArgs e)
         {
             if (StoreParameter != null)
             {
