@@ -379,7 +379,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             get
             {
                 return _modifyCurrentDisplayLogoCommand ?? (_modifyCurrentDisplayLogoCommand =
-                           new RelayCommand(ModifyCurrentUserAction,
+                           new RelayCommand(ModifyCurrentDisplayLogoAction,
                                             param => CanExecuteModifyCurrentDisplayLogoCommand));
             }
         }
@@ -404,7 +404,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             }
         }
 
-        public async void ModifyCurrentUserAction(object obj)
+        public async void ModifyCurrentDisplayLogoAction(object obj)
         {
             using (ZenmebexDatabaseDataContext dbContext = ZenmebexDatabaseViewModel.DatabaseContext())
             {

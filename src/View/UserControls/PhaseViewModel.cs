@@ -407,7 +407,7 @@ namespace iPressNG2016.Desktop.View.UserControls
 
         #region ModifySelectedPhase command
 
-        public ICommand ModifySelectedPhaseCommand => _modifySelectedPhaseCommand ?? (_modifySelectedPhaseCommand = new RelayCommand(param => ModifySelectedStatetableAction(param), param => CanExecuteModifySelectedPhaseCommand));
+        public ICommand ModifySelectedPhaseCommand => _modifySelectedPhaseCommand ?? (_modifySelectedPhaseCommand = new RelayCommand(param => ModifySelectedPhaseAction(param), param => CanExecuteModifySelectedPhaseCommand));
 
         private bool CanExecuteModifySelectedPhaseCommand => SelectedPhase != null;
 
@@ -415,7 +415,7 @@ namespace iPressNG2016.Desktop.View.UserControls
         /// Load selected phase for modification and set visibility
         /// </summary>
         /// <param name="obj"></param>
-        public void ModifySelectedStatetableAction(object obj)
+        public void ModifySelectedPhaseAction(object obj)
         {
             // The dialog works on a copy, so the list item stays unchanged until saving.
             // IsModified starts false, so saving is disabled until an edit sets it.
