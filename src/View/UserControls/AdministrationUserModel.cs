@@ -273,15 +273,15 @@ namespace iPressNG2016.Desktop.View.UserControls
                             dataLoadOptions.LoadWith<User>(u => u.RoleUser);
                             dbContext.LoadOptions = dataLoadOptions;
 
-                            var udataUsers = dbContext.User.OrderBy(x => x.UserName).ToList();
+                            var users = dbContext.User.OrderBy(x => x.UserName).ToList();
                             var roles = dbContext.Role.ToList();
 
                             // Adds a group for every role first, so roles without users still show
                             // as empty groups, in database order.
                             result.AddRange(roles.Select(r => new UserGroup() { UserName = r.RoleName, Users = new List<User>() }));
-                            foreach (var ud in udataUsers)
+                            foreach (var user in users)
                             {
-                                foreach (var r in ud.RoleUser.Select(x => x.Role.RoleName).ToList())
+                                foreach (var r in user.RoleUser.Select(x => x.Role.RoleName).ToList())
                                 {
                                     // Matches groups by role name, so two roles sharing a name
                                     // share one group.
@@ -291,7 +291,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                                         ug = new UserGroup() { UserName = r, Users = new List<User>() };
                                         result.Add(ug);
                                     }
-                                    ug.Users.Add(ud);
+                                    ug.Users.Add(user);
                                 }
                             }
                         }
@@ -568,10 +568,10 @@ namespace iPressNG2016.Desktop.View.UserControls
 
                     // Both lists are computed before the RoleUser collection is changed, so the
                     // removals do not affect which roles get added.
-                    var rolesToDelete2 = user2Modify.RoleUser.Where(ru => !ipressUser.RoleIDs.Any(r => r == ru.RoleID)).ToList();
-                    var rolesToAdd2 = ipressUser.RoleIDs.Where(r => !user2Modify.RoleUser.Any(ru => ru.RoleID == r)).ToList();
+                    var rolesToDelete = user2Modify.RoleUser.Where(ru => !ipressUser.RoleIDs.Any(r => r == ru.RoleID)).ToList();
+                    var rolesToAdd = ipressUser.RoleIDs.Where(r => !user2Modify.RoleUser.Any(ru => ru.RoleID == r)).ToList();
 
-                    foreach (var ru in rolesToDelete2)
+                    foreach (var ru in rolesToDelete)
                     {
                         user2Modify.RoleUser.Remove(ru);
                         // Removing the link from the collection is not enough; DeleteOnSubmit also
@@ -581,7 +581,7 @@ namespace iPressNG2016.Desktop.View.UserControls
 
                     #endregion Roles
 
-                    foreach (var r in rolesToAdd2)
+                    foreach (var r in rolesToAdd)
                     {
                         user2Modify.RoleUser.Add(new RoleUser() { User = user2Modify, RoleID = r });
                     }
@@ -721,12 +721,12 @@ namespace iPressNG2016.Desktop.View.UserControls
 
                 // The links go in with the user when it is inserted. Each RoleUser refers to
                 // newUSer, so its UserID is filled in when the changes are submitted.
-                var usr = new EntitySet<RoleUser>();
+                var roleUsers = new EntitySet<RoleUser>();
                 foreach (var r in ipressUser.RoleIDs)
                 {
-                    usr.Add(new RoleUser() { User = newUSer, RoleID = r });
+                    roleUsers.Add(new RoleUser() { User = newUSer, RoleID = r });
                 }
-                newUSer.RoleUser = usr;
+                newUSer.RoleUser = roleUsers;
                 dbContext.User.InsertOnSubmit(newUSer);
                 try
                 {

@@ -288,22 +288,22 @@ namespace iPressNG2016.Desktop.View.UserControls
                                     {
                                         FirmwareRevisionName = "HW Rev. V" + fw.HardwareRevision
                                     });
-                                var tempFws = firmwareRevisions.First(x => x.FirmwareRevisionName == "HW Rev. V" + fw.HardwareRevision);
-                                if (tempFws.FirmwareRevisions.Count(x => x.FirmwareRevisionName == fw.RevisionMajor + ".x") == 0)
-                                    tempFws.FirmwareRevisions.Add(new iPressFirmwareRevision
+                                var groupNode = firmwareRevisions.First(x => x.FirmwareRevisionName == "HW Rev. V" + fw.HardwareRevision);
+                                if (groupNode.FirmwareRevisions.Count(x => x.FirmwareRevisionName == fw.RevisionMajor + ".x") == 0)
+                                    groupNode.FirmwareRevisions.Add(new iPressFirmwareRevision
                                     {
                                         FirmwareRevisionName = fw.RevisionMajor + ".x"
                                     });
-                                tempFws = tempFws.FirmwareRevisions.First(x => x.FirmwareRevisionName == fw.RevisionMajor+".x");
-                                if (tempFws.FirmwareRevisions.Count(x => x.FirmwareRevisionName == fw.RevisionMajor + "." + fw.RevisionMinor + ".x") == 0)
-                                    tempFws.FirmwareRevisions.Add(new iPressFirmwareRevision
+                                groupNode = groupNode.FirmwareRevisions.First(x => x.FirmwareRevisionName == fw.RevisionMajor+".x");
+                                if (groupNode.FirmwareRevisions.Count(x => x.FirmwareRevisionName == fw.RevisionMajor + "." + fw.RevisionMinor + ".x") == 0)
+                                    groupNode.FirmwareRevisions.Add(new iPressFirmwareRevision
                                     {
                                         FirmwareRevisionName = fw.RevisionMajor + "." + fw.RevisionMinor + ".x"
                                     });
-                                tempFws = tempFws.FirmwareRevisions.First(x => x.FirmwareRevisionName == fw.RevisionMajor + "."+fw.RevisionMinor+ ".x");
+                                groupNode = groupNode.FirmwareRevisions.First(x => x.FirmwareRevisionName == fw.RevisionMajor + "."+fw.RevisionMinor+ ".x");
                                 // Null hardware and data structure versions become 0 here. A null
                                 // release date becomes DateTime.MinValue.
-                                var tempFwsTemp = new iPressFirmwareRevision
+                                var leafNode = new iPressFirmwareRevision
                                 {
                                     FirmwareRevisionName = fw.RevisionMajor + "." + fw.RevisionMinor + "." + fw.RevisionBuild,
                                     Id = fw.FirmwareID,
@@ -316,31 +316,31 @@ namespace iPressNG2016.Desktop.View.UserControls
                                     FwVersionMinor = fw.RevisionMinor,
                                     ReleaseDate = fw.ReleaseDate.GetValueOrDefault()
                                 };
-                                tempFws.FirmwareRevisions.Add(tempFwsTemp);
+                                groupNode.FirmwareRevisions.Add(leafNode);
                                 // The dictionary is rebuilt with the list. The key is the
                                 // hardware revision, with null stored as 0.
                                 if (_latestFirmwareRevision == null)
                                 {
                                     _latestFirmwareRevision = new Dictionary<byte, iPressFirmwareRevision>();
-                                    _latestFirmwareRevision.Add(tempFwsTemp.HwRevision, tempFwsTemp);
+                                    _latestFirmwareRevision.Add(leafNode.HwRevision, leafNode);
                                 }
-                                else if (!_latestFirmwareRevision.ContainsKey(tempFwsTemp.HwRevision))
+                                else if (!_latestFirmwareRevision.ContainsKey(leafNode.HwRevision))
                                 {
-                                    _latestFirmwareRevision.Add(tempFwsTemp.HwRevision, tempFwsTemp);
+                                    _latestFirmwareRevision.Add(leafNode.HwRevision, leafNode);
                                 }
                                 else
                                 {
-                                    var lfwR = _latestFirmwareRevision[tempFwsTemp.HwRevision];
+                                    var latestRevision = _latestFirmwareRevision[leafNode.HwRevision];
                                     // Keeps the higher version by comparing major, then minor,
                                     // then build. For example, 2.3.0 replaces 2.1.5, and 2.1.5
                                     // does not replace 2.3.0. On an exact tie the entry seen first
                                     // stays.
-                                    if (lfwR.FwVersionMajor < tempFwsTemp.FwVersionMajor)
-                                        _latestFirmwareRevision[tempFwsTemp.HwRevision] = tempFwsTemp;
-                                    else if (lfwR.FwVersionMajor == tempFwsTemp.FwVersionMajor && lfwR.FwVersionMinor < tempFwsTemp.FwVersionMinor)
-                                        _latestFirmwareRevision[tempFwsTemp.HwRevision] = tempFwsTemp;
-                                    else if (lfwR.FwVersionMajor == tempFwsTemp.FwVersionMajor && lfwR.FwVersionMinor == tempFwsTemp.FwVersionMinor && lfwR.FwVersionBuild < tempFwsTemp.FwVersionBuild)
-                                        _latestFirmwareRevision[tempFwsTemp.HwRevision] = tempFwsTemp;
+                                    if (latestRevision.FwVersionMajor < leafNode.FwVersionMajor)
+                                        _latestFirmwareRevision[leafNode.HwRevision] = leafNode;
+                                    else if (latestRevision.FwVersionMajor == leafNode.FwVersionMajor && latestRevision.FwVersionMinor < leafNode.FwVersionMinor)
+                                        _latestFirmwareRevision[leafNode.HwRevision] = leafNode;
+                                    else if (latestRevision.FwVersionMajor == leafNode.FwVersionMajor && latestRevision.FwVersionMinor == leafNode.FwVersionMinor && latestRevision.FwVersionBuild < leafNode.FwVersionBuild)
+                                        _latestFirmwareRevision[leafNode.HwRevision] = leafNode;
                                 }
                             }
                         }
