@@ -51,9 +51,8 @@ namespace iPressNG2016.Desktop.View.UserControls
                     key = null;
                 }
 
-                SelectedItemsEventArgs eventArgs = new SelectedItemsEventArgs(key);
                 // Subscribers must accept a null key.
-                ValueChanged(this, eventArgs);
+                ValueChanged(this, new SelectedItemsEventArgs(key));
             }
         }
     }

@@ -69,8 +69,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                 {
                     id = -1;
                 }
-                var e1 = new ParameterRevisionEventArgs(id);
-                SelectedRevisionChanged(this, e1);
+                SelectedRevisionChanged(this, new ParameterRevisionEventArgs(id));
             }
         }
         
@@ -78,8 +77,7 @@ namespace iPressNG2016.Desktop.View.UserControls
         {
             if (StoreParameter != null)
             {
-                var e1 = new StoreParameterEventArgs(DatabaseParameterName.Text, DatabaseParameterNote.Text);
-                StoreParameter(this, e1);
+                StoreParameter(this, new StoreParameterEventArgs(DatabaseParameterName.Text, DatabaseParameterNote.Text));
             }
         }
         #endregion

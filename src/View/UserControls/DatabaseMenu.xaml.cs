@@ -35,8 +35,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                     tmpSelectedItem = null;
                 }
                
-                SelectedItemsEventArgs args = new SelectedItemsEventArgs(tmpSelectedItem);
-                ValueChanged(this, args);
+                ValueChanged(this, new SelectedItemsEventArgs(tmpSelectedItem));
             }
         }
     }

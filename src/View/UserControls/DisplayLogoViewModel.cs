@@ -218,13 +218,11 @@ namespace iPressNG2016.Desktop.View.UserControls
                         using (ZenmebexDatabaseDataContext dbContext = ZenmebexDatabaseViewModel.DatabaseContext())
                         {
                             // ReSharper disable once AccessToDisposedClosure
-                            var displays = dbContext.DisplayLogo.Select(a => new { a.DisplayLogoName, a.DisplayLogoID }).ToList().Select(logo => new iPressDisplayLogo()
+                            logosList.AddRange(dbContext.DisplayLogo.Select(a => new { a.DisplayLogoName, a.DisplayLogoID }).ToList().Select(logo => new iPressDisplayLogo()
                             {
                                 DisplayLogoName = logo.DisplayLogoName,
                                 Id = logo.DisplayLogoID,
-                            });
-
-                            logosList.AddRange(displays);
+                            }));
                         }
                     }
                 }
@@ -584,8 +582,7 @@ namespace iPressNG2016.Desktop.View.UserControls
                     // it is re-encoded to bytes by ImageConverter.
                     using (var displayLogoBitmap = (Bitmap)Image.FromFile(ofd.FileName, true))
                     {
-                        ImageConverter ic = new ImageConverter();
-                        IpressDisplayLogo.DisplayLogoBinary = (byte[])ic.ConvertTo(displayLogoBitmap, typeof(byte[]));
+                        IpressDisplayLogo.DisplayLogoBinary = (byte[])new ImageConverter().ConvertTo(displayLogoBitmap, typeof(byte[]));
                     }
                     // The file name becomes the default logo name and overwrites any name already
                     // typed.

@@ -955,8 +955,7 @@ namespace iPressNG2016.Desktop.View.UserControls
             byte[] bin;
             using (var dbContext = ZenmebexDatabaseViewModel.DatabaseContext())
             {
-                var fw = dbContext.Firmware.First(x => x.FirmwareID == fwrev.Id);
-                bin =  fw.FirmwareBinary.ToArray();
+                bin =  dbContext.Firmware.First(x => x.FirmwareID == fwrev.Id).FirmwareBinary.ToArray();
             }
             return bin;
         }
